@@ -1,0 +1,7 @@
+namespace SHARE.ABSTRACT
+{
+    abstract class DLLRUN
+    {
+        public abstract void abstractMethod();
+    }
+}

@@ -1,0 +1,29 @@
+using System.Windows.Forms;
+
+namespace SHARE.AGENT
+{
+	public class IEAgent
+	{
+		private WebBrowser webBrowser1 = new WebBrowser ();	
+		public string data = string.Empty ;
+
+		public IEAgent()
+		{	
+			webBrowser1.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(PrintDocument);
+		}
+
+		public void GetIEAgent(string url)
+		{
+			webBrowser1.Navigate (url);		
+			HtmlDocument doc1 =webBrowser1.Document; 
+		}
+		
+		private void PrintDocument(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
+		{
+			data =string.Empty ;
+			HtmlDocument doc1 =webBrowser1.Document; 
+			data = doc1.GetElementsByTagName("Table")[0].InnerHtml ;
+		}
+	}
+	
+}

@@ -1,0 +1,9 @@
+namespace SHARE.AGENT
+{
+	public class MSWorkBook2Excel
+	{
+		public MSWorkBook2Excel()
+		{
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using System.Data;
+
+
+namespace Share.DS
+{
+    public class MeetingMastDS : DataSet
+    {
+        public MeetingMastDS()
+        {
+            Schema mast = new Schema();
+            this.Tables.Add(mast.meetingMast());
+            this.Tables.Add(mast.meetingDet());
+            this.Tables.Add(mast.meetingRes());
+            Common.Schema cmnSchema = new Common.Schema();
+            this.Tables.Add(cmnSchema.logmast());
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Data;
+
+
+namespace Share.DS
+{
+    public class NcsCropMastDS : DataSet
+    {
+        public NcsCropMastDS()
+        {
+            Schema ncs = new Schema();
+            this.Tables.Add(ncs.ncscrop());
+            Common.Schema cmnSchema = new Common.Schema();
+            this.Tables.Add(cmnSchema.logmast());
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Linq;
+
+namespace SHARE.Utility.Satus
+{
+    public class BankInfoSatus
+    {
+        private static System.Collections.Hashtable DescHashtable = new System.Collections.Hashtable();
+
+        private static BankInfoSatus mBankInfoSatus = new BankInfoSatus();
+        private BankInfoSatus()
+        {
+            DescHashtable.Add(Success, "");
+            DescHashtable.Add(Error, "祇ネ岿粇");
+        }
+
+        public static string GetDesc(string ErrorCode)
+        {
+            if (!DescHashtable.Contains(ErrorCode))
+                return "";
+            else
+                return DescHashtable[ErrorCode].ToString();
+        }
+
+        public static string Success
+        {
+            get { return "0000"; }
+        }
+
+        public static string Error
+        {
+            get { return "9999"; }
+        }
+    }
+}
