@@ -16,7 +16,7 @@ namespace SHARE.AGENT {
             if (RemoteFlag != "Y") {
                 return true;
             }
-            NetConnectProcess process = NetConnectProcess.Instance;
+            NetUseAgent process = NetUseAgent.Instance;
             if (!Connect(server, user, pass, ref ErrDsc)) {
                 // The server name and a fixed message go before whatever Connect appended, so
                 // ErrDsc shows the server, the masked command and any net.exe error.
@@ -31,7 +31,7 @@ namespace SHARE.AGENT {
             if (RemoteFlag != "Y") {
                 return true;
             }
-            NetConnectProcess process = NetConnectProcess.Instance;
+            NetUseAgent process = NetUseAgent.Instance;
             if (!Connect(APServer, APUser, APPass, ref ErrDsc)) {
                 ErrDsc = APServer + "无法连接到FileServer！" + ErrDsc;
                 return false;

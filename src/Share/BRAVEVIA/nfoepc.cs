@@ -6,6 +6,6 @@ namespace SHARE.BRAVEVIA
     public class nfoepc
     {
         [XmlElement("job", typeof(PARMS))]
-        public job PARMS = new job();
+        public PARMS PARMS = new PARMS();
     }
 }

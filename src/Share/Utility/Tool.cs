@@ -554,7 +554,7 @@ namespace SHARE.Utility
                 strLog.WriteLine("Str : " + Str);
 
                 //自定義字型路徑
-                Font myFont = Tool.GetFontByPath_Size(fname, FontSize, Color.BLUE);
+                Font myFont = Tool.GetFontByPath_Size(fname, FontSize, BaseColor.Blue);
 
 
                 Paragraph p = new Paragraph();
@@ -587,7 +587,7 @@ namespace SHARE.Utility
                 strLog.WriteLine("Str : " + Str);
 
                 //自定義字型路徑
-                Font myFont = Tool.GetFontByPath_Size(fname, FontSize, Color.BLUE);
+                Font myFont = Tool.GetFontByPath_Size(fname, FontSize, BaseColor.Blue);
 
                 string strNowStr = "C:\\Log\\CA\\" + DateTime.Now.ToString("yyyyMMddHHss") + "\\";
                 if (!Directory.Exists(strNowStr))
@@ -651,7 +651,7 @@ namespace SHARE.Utility
                 strLog.WriteLine("Str : " + DataStr);
 
                 //自定義字型路徑
-                Font myFont = Tool.GetFontByPath_Size(fname, FontSize, Color.BLUE);
+                Font myFont = Tool.GetFontByPath_Size(fname, FontSize, BaseColor.Blue);
 
                 Document p_pdfDocument = new Document(PageSize.A4);
                 MemoryStream f_fileStream1 = new MemoryStream(); 
@@ -702,7 +702,7 @@ namespace SHARE.Utility
             }
         }
 
-        public static Font GetFontByPath_Size(string FontPathName, float FontSize, Color Color)
+        public static Font GetFontByPath_Size(string FontPathName, float FontSize, BaseColor Color)
         {
 
             if (FontPathName.ToLower().Contains(".pfm"))
@@ -717,7 +717,7 @@ namespace SHARE.Utility
             
         }
 
-        public static Font GetFontByPath_SizeCP1252(string FontPathName, float FontSize, Color Color)
+        public static Font GetFontByPath_SizeCP1252(string FontPathName, float FontSize, BaseColor Color)
         {
 
              BaseFont FontPath = BaseFont.CreateFont(FontPathName, BaseFont.CP1252, BaseFont.EMBEDDED);

@@ -1,0 +1,61 @@
+#!/usr/bin/env bash
+# Builds the Share library and runs its tests or its example under Mono.
+#   ./build.sh          restore and build
+#   ./build.sh test     build, start the services the tests need, run every test, stop the services
+#   ./build.sh example  build, start the stand-in database, run the example program
+set -euo pipefail
+cd "$(dirname "$0")"
+root=$(pwd)
+export MONO_IOMAP=all
+export PATH="$root/stubs/bin:$PATH"
+
+build() {
+    dotnet build tests/Share.Tests/Share.Tests.csproj -nologo -v q
+}
+
+start_rabbit() {
+    # MSMQAgent's queues: Mono's System.Messaging talks to RabbitMQ, bound to 127.0.0.1 only.
+    export RABBIT_DIR=$(mktemp -d /tmp/share-rabbit.XXXXXX)
+    echo '[].' > "$RABBIT_DIR/enabled_plugins"
+    chown -R rabbitmq: "$RABBIT_DIR" 2>/dev/null || true
+    (
+        export HOME="$RABBIT_DIR" RABBITMQ_NODENAME=rabbit@localhost RABBITMQ_NODE_IP_ADDRESS=127.0.0.1 \
+            ERL_EPMD_ADDRESS=127.0.0.1 RABBITMQ_MNESIA_BASE="$RABBIT_DIR/mnesia" RABBITMQ_LOG_BASE="$RABBIT_DIR/log" \
+            RABBITMQ_FEATURE_FLAGS_FILE="$RABBIT_DIR/feature_flags" RABBITMQ_ENABLED_PLUGINS_FILE="$RABBIT_DIR/enabled_plugins" \
+            RABBITMQ_SERVER_ADDITIONAL_ERL_ARGS="-kernel inet_dist_use_interface {127,0,0,1}"
+        rabbitmq-server > "$RABBIT_DIR/server.log" 2>&1 &
+        echo $! > "$RABBIT_DIR/pid"
+        for i in $(seq 60); do
+            rabbitmqctl -n rabbit@localhost await_startup > /dev/null 2>&1 && exit 0
+            kill -0 "$(cat "$RABBIT_DIR/pid")" 2> /dev/null || break
+            sleep 1
+        done
+        echo "rabbitmq did not start" >&2; cat "$RABBIT_DIR/server.log" >&2; exit 1
+    )
+}
+
+stop_rabbit() {
+    [ -n "${RABBIT_DIR:-}" ] || return 0
+    HOME="$RABBIT_DIR" rabbitmqctl -n rabbit@localhost stop > /dev/null 2>&1 || true
+    pkill -f "$RABBIT_DIR" 2>/dev/null || true
+    pkill -x epmd 2>/dev/null || true
+    rm -rf "$RABBIT_DIR"
+}
+
+start_db() { [ ! -f stubs/SqlServer/start-db.sh ] || bash stubs/SqlServer/start-db.sh; }
+stop_db() { [ ! -f stubs/SqlServer/start-db.sh ] || bash stubs/SqlServer/start-db.sh stop || true; }
+
+case "${1:-build}" in
+    build)
+        build ;;
+    test)
+        build
+        trap 'stop_rabbit; stop_db' EXIT
+        start_db
+        start_rabbit
+        cd tests/Share.Tests/bin/Debug/net48
+        xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Share.Tests.dll -parallel none 2>&1 | tee "$root/test-result.txt"
+        ;;
+    *)
+        echo "usage: $0 [build|test|example]" >&2; exit 2 ;;
+esac
