@@ -22,7 +22,7 @@ namespace Share
 
 		public static string ReadData(string filePath, bool autoCode)
 		{
-			return ReadData(filePath, Encoding.Default, true);
+			return ReadData(filePath, Encoding.Default, autoCode);
 		}
 
 		public static string ReadData(string filePath, Encoding code, bool autoCode)

@@ -189,10 +189,10 @@ namespace SHARE.AGENT
             {
                 HtmlNodeCollection tables = document.DocumentNode.SelectNodes("//table");
                 int mi = tables.Count;
-                HtmlNodeCollection rows = tables[0].SelectNodes(".//TR");
+                HtmlNodeCollection rows = tables[0].SelectNodes(".//tr");
                 for (int i = 0; i < rows.Count; i++)
                 {
-                    HtmlNodeCollection cells = rows[i].SelectNodes(".//TD");
+                    HtmlNodeCollection cells = rows[i].SelectNodes(".//td");
                     for (int j = 0; j < cells.Count; j++)
                     {
                         string content = cells[j].InnerText;

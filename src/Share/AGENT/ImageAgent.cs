@@ -75,7 +75,7 @@ namespace SHARE.AGENT
 		/// <summary>
 		/// 加浮水印
 		/// </summary>
-		/// <param name="SourcePath">NewFile路徑</param>
+		/// <param name="SourcePath">OrgFile路徑</param>
 		/// <param name="TargetPath">目標目錄</param>
 		/// <param name="OrgFileName">OrgFileName圖檔</param>
 		/// <param name="NewFileName">NewFile</param>
@@ -89,7 +89,7 @@ namespace SHARE.AGENT
 			//原檔案路徑
 			string fileB= SourcePath + OrgFileName;
 			//新檔案路徑
-			string fileA= SourcePath + NewFileName;
+			string fileA= TargetPath + NewFileName;
 			//浮水印路徑
 			string fileW=SourcePath + waterFileName;
 		
@@ -236,7 +236,7 @@ namespace SHARE.AGENT
 		{
 
 			//原圖路徑
-			string orgImage= TargetPath + OrgFileName;
+			string orgImage= SourcePath + OrgFileName;
 			System.Drawing.Image image= System.Drawing.Image.FromFile (orgImage);
 
 			//依新檔(NewFile)長與寬建立新的image
@@ -270,7 +270,7 @@ namespace SHARE.AGENT
 		{
 
 			//原圖路徑
-			string orgImage= TargetPath + OrgFileName;
+			string orgImage= SourcePath + OrgFileName;
 			System.Drawing.Image image= System.Drawing.Image.FromFile (orgImage);
 
 			//依新檔(NewFile)長與寬建立新的image

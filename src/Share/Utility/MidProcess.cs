@@ -116,9 +116,9 @@ namespace SHARE.Utility
             {
             }
 
-            public static void WriteObjectToXmlFile(Type bluestar, string fileName)
+            public static void WriteObjectToXmlFile(object bluestar, string fileName)
             {
-                XmlSerializer serializer = new XmlSerializer(bluestar);
+                XmlSerializer serializer = new XmlSerializer(bluestar.GetType());
                 TextWriter textWriter = new System.IO.StreamWriter(fileName);
                 serializer.Serialize(textWriter, bluestar);
                 textWriter.Close();

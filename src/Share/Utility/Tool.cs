@@ -297,7 +297,7 @@ namespace SHARE.Utility
 
             if (sFormat.LastIndexOf("y") == sFormat.Length - 1)
             {
-                sTmpDate = sDate.Substring(0, sFormat.IndexOf("y") - 1);
+                sTmpDate = sDate.Substring(0, sFormat.IndexOf("y"));
                 sTmpDate = sTmpDate + iYear.ToString();
             }
             else
@@ -421,7 +421,7 @@ namespace SHARE.Utility
         /// <returns />
         public static string GetEToday(string sFormat)
         {
-            return DateTime.Now.ToString("yyyyMMdd", DateTimeFormatInfo.InvariantInfo);
+            return DateTime.Now.ToString(sFormat, DateTimeFormatInfo.InvariantInfo);
         }
         #endregion
         #endregion

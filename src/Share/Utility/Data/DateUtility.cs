@@ -163,10 +163,10 @@ namespace SHARE.Utility.Data
         /// 將西元日期轉為民國日期，无分隔符号
         /// </summary>
         /// <param name="sInDate">輸入的西元日期:2010/4/13, 20100413</param>
-        /// <returns>輸出的民國日期:990413</returns>
+        /// <returns>輸出的民國日期:0990413</returns>
         public static string GRE2CNS(string sInDate)
         {
-            return DateConvert(1, sInDate, 2, 2, (char)0);
+            return DateConvert(1, sInDate, 3, 2, (char)0);
         }
 
         /// <summary>
@@ -185,10 +185,10 @@ namespace SHARE.Utility.Data
         /// </summary>
         /// <param name="sInDate">輸入的西元日期:2010/4/13, 20100413</param>
         /// <param name="cDelimiter">輸出的民國日期分隔符號</param>
-        /// <returns>輸出的民國日期:99/4/13</returns>
+        /// <returns>輸出的民國日期:099/4/13</returns>
         public static string GRE2CNS(string sInDate, char cDelimiter)
         {
-            return DateConvert(1, sInDate, 2, 1, cDelimiter);
+            return DateConvert(1, sInDate, 3, 1, cDelimiter);
         }
 
         /// <summary>
