@@ -6,10 +6,10 @@ set -e
 here="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 root="$(cd "$here/../.." && pwd)"
 port="${PGPORT:-54320}"
-state="${TMPDIR:-/tmp}/share-pg-$port.dir"
+state="/tmp/share-pg-$port.dir"
 bin="${PGBIN:-/usr/lib/postgresql/15/bin}"
 [ -x "$bin/pg_ctl" ] || bin="$(dirname "$(command -v pg_ctl)")"
-as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+as_pg() { if [ "$(id -u)" = 0 ]; then (cd / && runuser -u postgres -- "$@"); else "$@"; fi; }
 
 stop_db() {
   [ -f "$state" ] || return 0
@@ -20,7 +20,7 @@ stop_db() {
 
 if [ "$1" = stop ]; then stop_db; exit 0; fi
 stop_db
-dir="$(mktemp -d "${TMPDIR:-/tmp}/share-pg.XXXXXX")"
+dir="$(mktemp -d /tmp/share-pg.XXXXXX)"
 echo "$dir" > "$state"
 [ "$(id -u)" = 0 ] && chown postgres: "$dir"
 chmod 700 "$dir"
