@@ -85,7 +85,7 @@ namespace Share
 
             if (dr["Name"].ToString() != string.Empty)
             {
-                string name = getSHGCenterIDByName(Common.Utility.CleanString(dr["name"].ToString()));
+                string name = getSHGCenterIDByName(dr["name"].ToString());
                 if (name != null && name != string.Empty)
                 {
                     if (name != dr["SHGCentreID"].ToString())

@@ -88,7 +88,7 @@ namespace Share
 
             if (dr["Code"].ToString() != string.Empty)
             {
-                string name = getSHGCircleIDByCircleCode(Common.Utility.CleanString(dr["Code"].ToString()));
+                string name = getSHGCircleIDByCircleCode(dr["Code"].ToString());
                 if (name != null && name != string.Empty)
                 {
                     if (name != dr["SHGCircleID"].ToString())

@@ -85,7 +85,7 @@ namespace Share
 
             if (dr["DistrictCode"].ToString() != string.Empty)
             {
-                string shgDistrictID = getShgDistrictIDByDistrictCode(Common.Utility.CleanString(dr["DistrictCode"].ToString()));
+                string shgDistrictID = getShgDistrictIDByDistrictCode(dr["DistrictCode"].ToString());
                 if (shgDistrictID != null && shgDistrictID != string.Empty)
                 {
                     if (shgDistrictID != dr["ShgDistrictID"].ToString())
@@ -97,7 +97,7 @@ namespace Share
 
             if (dr["DistrictId"].ToString() != string.Empty)
             {
-                string shgDistrictID = getShgDistrictIDByDistrictID(Common.Utility.CleanString(dr["DistrictId"].ToString()));
+                string shgDistrictID = getShgDistrictIDByDistrictID(dr["DistrictId"].ToString());
                 if (shgDistrictID != null && shgDistrictID != string.Empty)
                 {
                     if (shgDistrictID != dr["shgDistrictID"].ToString())

@@ -86,7 +86,7 @@ namespace Share
 
             if (dr["talukCode"].ToString() != string.Empty)
             {
-                string shgTalukID = getShgTalukIDByTalukcode(Common.Utility.CleanString(dr["TalukCode"].ToString()), Common.Utility.CleanString(dr["SHGDISTRICTID"].ToString()));
+                string shgTalukID = getShgTalukIDByTalukcode(dr["TalukCode"].ToString(), dr["SHGDISTRICTID"].ToString());
                 if (shgTalukID != null && shgTalukID != string.Empty)
                 {
                     if (shgTalukID != dr["ShgTalukID"].ToString())
@@ -98,7 +98,7 @@ namespace Share
 
             if (dr["TalukId"] != null && dr["TalukId"].ToString() != string.Empty)
             {
-                string shgTalukID = getShgTalukIDByTalukId(Common.Utility.CleanString(dr["TalukId"].ToString()));
+                string shgTalukID = getShgTalukIDByTalukId(dr["TalukId"].ToString());
                 if (shgTalukID != null && shgTalukID != string.Empty)
                 {
                     if (shgTalukID != dr["shgTalukID"].ToString())
