@@ -39,5 +39,24 @@ namespace BusinessRules
             errorData.Tables[ErrorData.ERROR_TABLE].Rows.Add(code, message);
             return false;
         }
+
+        /// <summary>
+        /// Adds a message known by its code (the host shows the code's text) with its context; an
+        /// error answers false, so that callers can write valid &amp;= logerror(...).
+        /// </summary>
+        public static bool logerror(string code, ErrorData errorData, bool isError, string message)
+        {
+            errorData.Tables[ErrorData.ERROR_TABLE].Rows.Add(code, message);
+            return !isError;
+        }
+
+        /// <summary>Adds the column to the first table of ds, of the type named (STRING, DECIMAL, ...), unless it has it.</summary>
+        public static void createColumn(DataSet ds, string columnName, string typeName)
+        {
+            if (!ds.Tables[0].Columns.Contains(columnName))
+            {
+                ds.Tables[0].Columns.Add(columnName, Type.GetType("System." + typeName, true, true));
+            }
+        }
     }
 }

@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Share
 {
