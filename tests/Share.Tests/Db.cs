@@ -7,17 +7,15 @@ namespace Share.Tests
     /// <summary>Rows and fixed data that the database tests share.</summary>
     public static class Db
     {
-        private static int counter;
-
         public static string Id()
         {
             return Guid.NewGuid().ToString("N");
         }
 
-        /// <summary>A short code that no other test uses.</summary>
+        /// <summary>A six-character code that no other test uses.</summary>
         public static string Code()
         {
-            return "C" + System.Threading.Interlocked.Increment(ref counter) + new Random().Next(999);
+            return Id().Substring(0, 6);
         }
 
         /// <summary>A new row with its id and the columns that every table requires.</summary>
