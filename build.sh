@@ -56,6 +56,12 @@ case "${1:-build}" in
         cd tests/Share.Tests/bin/Debug/net48
         xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Share.Tests.dll -parallel none 2>&1 | tee "$root/test-result.txt"
         ;;
+    example)
+        dotnet build examples/ShareExample/ShareExample.csproj -nologo -v q
+        trap 'stop_db' EXIT
+        start_db
+        mono examples/ShareExample/bin/Debug/net48/ShareExample.exe
+        ;;
     *)
         echo "usage: $0 [build|test|example]" >&2; exit 2 ;;
 esac
