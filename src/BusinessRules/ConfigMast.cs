@@ -36,14 +36,8 @@ namespace BusinessRules
             {
                 IDbCommand command = connection.CreateCommand();
                 command.CommandText = sql;
-                IDbDataParameter id = command.CreateParameter();
-                id.ParameterName = "@id";
-                id.Value = configId;
-                command.Parameters.Add(id);
-                IDbDataParameter loc = command.CreateParameter();
-                loc.ParameterName = "@loc";
-                loc.Value = key ?? string.Empty;
-                command.Parameters.Add(loc);
+                DataBase.addParameter(command, "@id", configId);
+                DataBase.addParameter(command, "@loc", key ?? string.Empty);
                 object value = command.ExecuteScalar();
                 return value == DBNull.Value ? null : value;
             }

@@ -352,7 +352,7 @@ namespace DataAccess
             return command;
         }
 
-        private static void addParameter(IDbCommand command, string name, object value)
+        internal static void addParameter(IDbCommand command, string name, object value)
         {
             IDbDataParameter parameter = command.CreateParameter();
             parameter.ParameterName = name;

@@ -19,8 +19,8 @@ namespace DataAccess
             {
                 command.Transaction = transaction;
                 command.CommandText = "SELECT NoEntryType, Pfix, Sfix, Width, LastNo FROM NoMast WHERE NoMastID = @id AND FromDt <= @dt ORDER BY FromDt DESC";
-                addParameter(command, "@id", nomastId);
-                addParameter(command, "@dt", date);
+                DataBase.addParameter(command, "@id", nomastId);
+                DataBase.addParameter(command, "@dt", date);
                 Number number = new Number();
                 using (IDataReader reader = command.ExecuteReader())
                 {
@@ -100,9 +100,9 @@ namespace DataAccess
             IDbCommand command = transaction.Connection.CreateCommand();
             command.Transaction = transaction;
             command.CommandText = "SELECT COUNT(*) FROM AcMast WHERE Account = @account AND AcParentId = @parent AND AcMastID <> @id AND R = 0";
-            addParameter(command, "@account", acmastRow["Account"].ToString());
-            addParameter(command, "@parent", acmastRow["AcParentId"].ToString());
-            addParameter(command, "@id", acmastRow["AcMastID"].ToString());
+            DataBase.addParameter(command, "@account", acmastRow["Account"].ToString());
+            DataBase.addParameter(command, "@parent", acmastRow["AcParentId"].ToString());
+            DataBase.addParameter(command, "@id", acmastRow["AcMastID"].ToString());
             return Convert.ToInt32(command.ExecuteScalar()) == 0;
         }
 
@@ -112,18 +112,10 @@ namespace DataAccess
             IDbCommand command = transaction.Connection.CreateCommand();
             command.Transaction = transaction;
             command.CommandText = "UPDATE NoMast SET LastNo = @no WHERE NoMastID = @id AND FromDt = (SELECT MAX(FromDt) FROM NoMast WHERE NoMastID = @id AND FromDt <= @dt)";
-            addParameter(command, "@no", number.vcNo);
-            addParameter(command, "@id", nomastId);
-            addParameter(command, "@dt", date);
+            DataBase.addParameter(command, "@no", number.vcNo);
+            DataBase.addParameter(command, "@id", nomastId);
+            DataBase.addParameter(command, "@dt", date);
             command.ExecuteNonQuery();
-        }
-
-        private static void addParameter(IDbCommand command, string name, object value)
-        {
-            IDbDataParameter parameter = command.CreateParameter();
-            parameter.ParameterName = name;
-            parameter.Value = value;
-            command.Parameters.Add(parameter);
         }
     }
 }
