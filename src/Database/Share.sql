@@ -84,6 +84,9 @@ CREATE TABLE Voucher (
     LocID varchar(40),
     SecID varchar(40),
     Remark varchar(100) DEFAULT '',
+    CqLeafNo varchar(20) DEFAULT '',
+    DescAcMastID varchar(40),
+    DescAcSubID varchar(40),
     R smallint DEFAULT 0,
     T smallint DEFAULT 0
 );
@@ -132,7 +135,8 @@ CREATE TABLE AcMast (
     Pzero text DEFAULT '',
     VcNo integer DEFAULT 0,
     Sfix text DEFAULT '',
-    IsClosed smallint DEFAULT 0
+    IsClosed smallint DEFAULT 0,
+    AcPfix text DEFAULT ''
 );
 
 CREATE TABLE AcmastK (
@@ -1097,11 +1101,12 @@ CREATE TABLE YashMem (
     AadharIdNo varchar(30)
 );
 
--- The closing balance (Cr - Dr) of a sub-account in a ledger up to a date: its opening balance and
--- its live voucher lines, of one branch and section or of '#ALL'.
+-- The closing balance (Cr - Dr) of a sub-account in a ledger up to a date: its opening balance (in
+-- its head's ledger) and its live voucher lines, of one branch and section or of '#ALL'.
 CREATE FUNCTION SubAcClBal(acSubId varchar, ledgerId varchar, toDt varchar, yearStartDt varchar, locId varchar, secId varchar)
 RETURNS numeric LANGUAGE sql STABLE AS $$
-    SELECT COALESCE((SELECT SUM(OpCr - OpDr) FROM AcOp WHERE AcOp.AcMastID = acSubId AND AcOp.R = 0), 0)
+    SELECT COALESCE((SELECT SUM(OpCr - OpDr) FROM AcOp INNER JOIN AcMast ON AcOp.AcMastID = AcMast.AcMastID
+            WHERE AcOp.AcMastID = acSubId AND AcMast.AcParentId = ledgerId AND AcOp.R = 0), 0)
         + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = acSubId AND Voucher.AcMastID = ledgerId
             AND Voucher.Dt < CAST(toDt AS date) + 1 AND Voucher.R = 0 AND Voucher.T = 0
             AND (locId = '#ALL' OR Voucher.LocID = locId) AND (secId = '#ALL' OR Voucher.SecID = secId)), 0)
@@ -1119,3 +1124,208 @@ CREATE VIEW ShgTalukAll AS
 
 CREATE VIEW ShgTalukView AS
     SELECT ShgTalukID, TalukID, ShgDistrictID, TalukCode, PlaceName FROM ShgTalukAll WHERE R = 0 AND T = 0;
+
+-- Share accounts, share vouchers and share reports ------------------------------------------------
+
+-- The number series of a head's new sub-accounts at a branch and section ('' = all of them).
+CREATE TABLE AcNomast (
+    AcMastID varchar(40),
+    LocID varchar(40) DEFAULT '',
+    SecID varchar(40) DEFAULT '',
+    NoMastID varchar(40),
+    PRIMARY KEY (AcMastID, LocID, SecID)
+);
+
+-- The elements a share voucher line splits into.
+CREATE TABLE Element (
+    ElementID varchar(40) PRIMARY KEY,
+    Name varchar(40) DEFAULT '',
+    IsShare smallint DEFAULT 0,
+    SlNo integer DEFAULT 0,
+    R smallint DEFAULT 0
+);
+INSERT INTO Element (ElementID, Name, IsShare, SlNo) VALUES ('#PRINCIPLE', 'Share', 1, 1),
+    ('#SHAREFEE', 'Share Fee', 1, 2), ('#ENTRNFEE', 'Entrance Fee', 1, 3), ('#DIVIDEND', 'Dividend', 1, 4);
+
+-- The element lines of share vouchers: each tells what a Voucher line of a bill posts to a share
+-- account (AcSubID) and for which element, with its transaction type (#SHRECEIPT, ...).
+CREATE TABLE VoShareDet (
+    VoShareDetID varchar(40) PRIMARY KEY,
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0,
+    SlNo integer DEFAULT 0,
+    LocID varchar(40),
+    SecID varchar(40),
+    EDt timestamp,
+    BillMastID varchar(40),
+    VoucherID varchar(40),
+    VoMastID varchar(40),
+    AcMastID varchar(40),
+    AcHeadID varchar(40),
+    AcSubID varchar(40),
+    ElementID varchar(40),
+    VoTrTypeID varchar(40),
+    Cr numeric(18,2) DEFAULT 0,
+    Dr numeric(18,2) DEFAULT 0,
+    TillDt timestamp,
+    EffectDt timestamp,
+    BmrDt timestamp,
+    BmrNo varchar(40) DEFAULT ''
+);
+
+CREATE TABLE VoucherBillType (
+    VoucherBillTypeID varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    Pfix varchar(15) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+CREATE TABLE Narration (
+    NarrationID varchar(40) PRIMARY KEY,
+    BillMastID varchar(40),
+    Narration varchar(250) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+-- Masters that the share lists name: party status by PartyMast.T, caste, relation, designation,
+-- branch (LocSec), employer and its branches, salary demands.
+CREATE TABLE PartyStatus (
+    IntCode smallint PRIMARY KEY,
+    PLCodeName varchar(50) DEFAULT ''
+);
+
+CREATE TABLE Caste (
+    CasteID varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    NameK varchar(50) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+CREATE TABLE Relation (
+    RelationID varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    NameK varchar(50) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+CREATE TABLE Designation (
+    DesignationID varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    NameK varchar(50) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+CREATE TABLE LocSec (
+    LocSecID varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    BrPfix varchar(15) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+CREATE TABLE OrgMast (
+    OrgMastID varchar(40) PRIMARY KEY,
+    OrgName varchar(60) DEFAULT '',
+    OrgCode varchar(20) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+CREATE TABLE OrgBrMast (
+    OrgBrMastID varchar(40) PRIMARY KEY,
+    OrgMastID varchar(40),
+    BrName varchar(60) DEFAULT '',
+    BrCode varchar(20) DEFAULT '',
+    OrgUniqueCode varchar(20) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+CREATE TABLE PaySalDmdMast (
+    PaySalDmdMastID varchar(40) PRIMARY KEY,
+    PayOrgMastID varchar(40),
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+
+-- Every account (heads and sub-accounts) with what the reports show of it.
+CREATE VIEW Account AS
+    SELECT AcMastID, Account, AccountK, AcActId, AcSuperId, AcParentId, AcPfix, Type, R, T FROM AcMast;
+
+-- A sub-account's regional-language texts: its own (AcmastK) and its party's address (PartyLang
+-- is the language of the party's row, NULL when the party has none in that language).
+CREATE VIEW AcSubK AS
+    SELECT AcmastK.AcMastID, AcmastK.Lang, PartyMastK.Lang AS PartyLang, AcmastK.SaluteK, AcmastK.NameK,
+        AcmastK.PNameK, PartyMastK.DoorNoK, PartyMastK.Add1K, PartyMastK.Add2K, PartyMastK.Add3K, PartyMastK.PostK
+    FROM AcmastK INNER JOIN AcMast ON AcmastK.AcMastID = AcMast.AcMastID
+        LEFT JOIN PartyMastK ON AcMast.PartyMastId = PartyMastK.PartyMastId AND PartyMastK.R = 0
+            AND PartyMastK.Lang = AcmastK.Lang
+    WHERE AcmastK.R = 0;
+
+-- The joint holders / operators of an account, with their party's details.
+CREATE VIEW AcMemView AS
+    SELECT AcMem.AcMastID, AcMem.PartyMastId, AcMem.SlNo, PartyMast.salute, PartyMast.Name, PartyMast.Prelation,
+        PartyMast.Pname, PartyMast.DoorNo, PartyMast.Add1, PartyMast.Add2, PartyMast.Add3, PartyMast.post,
+        PartyMast.PinCode, Designation.Name AS DesignationName, PartyMast.PartyNo, PartyMast.MemberNo,
+        PartyMast.MemShortAc, PartyMast.MemHdPfix
+    FROM AcMem INNER JOIN PartyMast ON AcMem.PartyMastId = PartyMast.PartyMastId
+        LEFT JOIN Designation ON AcMem.DesignationId = Designation.DesignationID
+    WHERE AcMem.R = 0 AND AcMem.T = 0;
+
+-- Every sub-account with its holder's name and address.
+CREATE VIEW AcSubMastAll AS
+    SELECT AcMast.AcMastID, AcMast.PartyMastId, AcMast.salute, AcMast.Name, AcMast.Prelation, AcMast.PName,
+        AcMast.DoorNo, AcMast.Add1, AcMast.Add2, AcMast.Add3, AcMast.Post, AcMast.PinCode,
+        Designation.Name AS DesignationName
+    FROM AcMast LEFT JOIN PartyMast ON AcMast.PartyMastId = PartyMast.PartyMastId
+        LEFT JOIN Designation ON PartyMast.DesignationId = Designation.DesignationID
+    WHERE AcMast.Type = 3;
+
+-- The current share voucher lines with their bill's date (VoDt): all, the principal's, the others.
+CREATE VIEW VoShareDetAll AS
+    SELECT VoShareDet.VoShareDetID, VoShareDet.BillMastID, VoShareDet.VoucherID, VoShareDet.AcMastID,
+        VoShareDet.AcHeadID, VoShareDet.AcSubID, VoShareDet.ElementID, VoShareDet.VoTrTypeID, VoShareDet.Cr,
+        VoShareDet.Dr, VoShareDet.TillDt, VoShareDet.EffectDt, VoShareDet.BmrDt, VoShareDet.BmrNo,
+        VoShareDet.SlNo, VoShareDet.LocID, VoShareDet.SecID, BillMast.Dt AS VoDt
+    FROM VoShareDet INNER JOIN BillMast ON VoShareDet.BillMastID = BillMast.BillMastID
+    WHERE VoShareDet.R = 0 AND VoShareDet.T = 0 AND BillMast.R = 0 AND BillMast.T = 0;
+
+CREATE VIEW VoShareDetPr AS
+    SELECT * FROM VoShareDetAll WHERE ElementID = '#PRINCIPLE';
+
+CREATE VIEW VoShareDetOtr AS
+    SELECT * FROM VoShareDetAll WHERE ElementID <> '#PRINCIPLE';
+
+-- The ledger summary of sub-accounts: Dr, Cr and balance (Cr - Dr) a day, the opening balance on
+-- the book's begin date (else the opening date) in the head's ledger.
+CREATE VIEW AcSubSum AS
+    SELECT AcMastID, AcHeadID, AcSubID, Dt, SUM(Dr) AS Dr, SUM(Cr) AS Cr, SUM(Cr - Dr) AS bal
+    FROM Voucher WHERE R = 0 AND T = 0 GROUP BY AcMastID, AcHeadID, AcSubID, Dt
+    UNION ALL
+    SELECT AcMast.AcParentId, AcMast.AcParentId, AcOp.AcMastID, COALESCE(AcOp.BookBeginDT, AcMast.AcOpenDt),
+        AcOp.OpDr, AcOp.OpCr, AcOp.OpCr - AcOp.OpDr
+    FROM AcOp INNER JOIN AcMast ON AcOp.AcMastID = AcMast.AcMastID WHERE AcOp.R = 0;
+
+CREATE VIEW OrgBrMastAll AS
+    SELECT OrgBrMast.OrgBrMastID, OrgBrMast.OrgMastID, OrgBrMast.BrName, OrgMast.OrgName
+    FROM OrgBrMast LEFT JOIN OrgMast ON OrgBrMast.OrgMastID = OrgMast.OrgMastID
+    WHERE OrgBrMast.R = 0;
+
+-- The balance of a sub-account in a ledger before a date.
+CREATE FUNCTION SubAcOpBal(acSubId varchar, ledgerId varchar, fromDt varchar, yearStartDt varchar, locId varchar, secId varchar)
+RETURNS numeric LANGUAGE sql STABLE AS $$
+    SELECT SubAcClBal(acSubId, ledgerId, CAST(CAST(fromDt AS date) - 1 AS varchar), yearStartDt, locId, secId)
+$$;
+
+-- The date of the last share (principal) credit of a share account up to a date; NULL when none.
+CREATE FUNCTION getLastPrincipleCrVoucherDt(acSubId varchar, statusDt varchar, locId varchar, secId varchar)
+RETURNS timestamp LANGUAGE sql STABLE AS $$
+    SELECT MAX(VoDt) FROM VoShareDetPr WHERE AcSubID = acSubId AND Cr > 0 AND VoDt < CAST(statusDt AS date) + 1
+        AND (locId = '#ALL' OR LocID = locId) AND (secId = '#ALL' OR SecID = secId)
+$$;
+
+-- The balance (Cr - Dr) of a linked ledger (e.g. the dividend payable) kept for a sub-account of a
+-- head, up to a date.
+CREATE FUNCTION LinkedSubAcClBal(linkedId varchar, headId varchar, acSubId varchar, toDt varchar, yearStartDt varchar, locId varchar, secId varchar)
+RETURNS numeric LANGUAGE sql STABLE AS $$
+    SELECT SUM(Cr - Dr) FROM Voucher WHERE AcMastID = linkedId AND AcHeadID = headId AND AcSubID = acSubId
+        AND Dt < CAST(toDt AS date) + 1 AND R = 0 AND T = 0
+        AND (locId = '#ALL' OR LocID = locId) AND (secId = '#ALL' OR SecID = secId)
+$$;

@@ -306,7 +306,7 @@ namespace Share.DAL
         public DataSet getAcMemListByAcmastID(string acmastID)
         {
 
-            string cmdString = "SELECT AcMemView.PartyMastId, AcMemView.AcmastId,AcMemView.salute,AcMemView.Name, AcMemView.Prelation,AcMemView.Pname, AcMemView.DoorNo, AcMemView.Add1, AcMemView.Add2, AcMemView.Add3, AcMemView.post, AcMemView.PinCode, AcMemView.DesignationName,  ISNULL(RTRIM(LTRIM(AcMemView.DOORNO)),' ') + ISNULL(LTRIM(RTRIM(AcMemView.Add1)),' ') +  ISNULL(LTRIM(RTRIM(AcMemView.Add2)),' ') +  ISNULL(RTRIM(LTRIM(AcMemView.Add3)),' ') + " + ' ' + " ISNULL(RTRIM(LTRIM(AcMemView.POST)),' ') + '-' + ISNULL(RTRIM(LTRIM(AcMemView.Pincode)),' ') AS Address,  AcMemView.PartyNo,AcMemView.MemberNo,AcMemView.MemShortAc,AcMemView.MemHdPfix  FROM AcMemView " + Settings.dbNoLockString + " WHERE AcmastId ='" + SqlText(acmastID) + "'";
+            string cmdString = "SELECT AcMemView.PartyMastId, AcMemView.AcmastId,AcMemView.salute,AcMemView.Name, AcMemView.Prelation,AcMemView.Pname, AcMemView.DoorNo, AcMemView.Add1, AcMemView.Add2, AcMemView.Add3, AcMemView.post, AcMemView.PinCode, AcMemView.DesignationName,  ISNULL(RTRIM(LTRIM(AcMemView.DOORNO)),' ') + ISNULL(LTRIM(RTRIM(AcMemView.Add1)),' ') +  ISNULL(LTRIM(RTRIM(AcMemView.Add2)),' ') +  ISNULL(RTRIM(LTRIM(AcMemView.Add3)),' ') + ' ' + ISNULL(RTRIM(LTRIM(AcMemView.POST)),' ') + '-' + ISNULL(RTRIM(LTRIM(AcMemView.Pincode)),' ') AS Address,  AcMemView.PartyNo,AcMemView.MemberNo,AcMemView.MemShortAc,AcMemView.MemHdPfix  FROM AcMemView " + Settings.dbNoLockString + " WHERE AcmastId ='" + SqlText(acmastID) + "'";
 
             DataBase dataBase = new DataBase();
             DataSet ds;

@@ -134,8 +134,14 @@ namespace Share.DAL
             }
 
             strQry = strQry + "  GROUP BY ACSUBSUM.ACsubID) as bal " +
-                              " ON #FULLADDRESS.ACMASTID = BAL.ACsubID  WHERE " + balCondition +
-                              " ORDER BY #FULLADDRESS.BrPfix,#FULLADDRESS.PrintOrder,#FULLADDRESS.Pfix,#FULLADDRESS.Vcno,#FULLADDRESS.Sfix";
+                              " ON #FULLADDRESS.ACMASTID = BAL.ACsubID ";
+
+            if (balCondition != "#ALL")
+            {
+                strQry = strQry + " WHERE " + balCondition;
+            }
+
+            strQry = strQry + " ORDER BY #FULLADDRESS.BrPfix,#FULLADDRESS.PrintOrder,#FULLADDRESS.Pfix,#FULLADDRESS.Vcno,#FULLADDRESS.Sfix";
 
             DataBase DB = new DataBase();
             using (IDbConnection cnn = DB.GetConnection())
@@ -291,23 +297,23 @@ namespace Share.DAL
         public DataSet getShare16OrMonthEndTotDrCrMonthWise(string acmastID, string acSubID, string fromDate, string toDate)
         {
             string strQry;
-            strQry = "SELECT Voucher.Acmastid,Voucher.AcSubId, year(Voucher.dt) as Yr, case when month(dt)<=3 " +
+            strQry = "SELECT Voucher.Acmastid,Voucher.AcSubId, year(Voucher.dt) as Yr, case when month(Voucher.Dt)<=3 " +
                     " then 4 " +
                     " else " +
-                    " case when month(dt)>3 " +
-                    " and month(dt)<=6 " +
+                    " case when month(Voucher.Dt)>3 " +
+                    " and month(Voucher.Dt)<=6 " +
                     " then 1 " +
                     " else " +
-                    " case when month(dt)>6 " +
-                    " and month(dt)<=9 " +
+                    " case when month(Voucher.Dt)>6 " +
+                    " and month(Voucher.Dt)<=9 " +
                     " then 2 " +
                     " else " +
-                    " case when month(dt)>9 " +
-                    " and month(dt)<=12 " +
+                    " case when month(Voucher.Dt)>9 " +
+                    " and month(Voucher.Dt)<=12 " +
                     " then 3 " +
                     " else 0 " +
-                    " END " +
-                    " Mn,  " +
+                    " END END END END " +
+                    " AS Mn,  " +
                     " SUM(CASE WHEN day(Voucher.Dt) < 16 THEN Voucher.Cr ELSE 0 END) As Bal16Cr,  " +
                     " SUM(CASE WHEN day(Voucher.Dt) < 16 THEN Voucher.Dr ELSE 0 END) As Bal16Dr,  " +
                     " SUM(Voucher.Cr) As BalMonthEndCr, SUM(Voucher.Dr) As BalMonthEndDr  " +
@@ -320,23 +326,23 @@ namespace Share.DAL
                 strQry = strQry + " AND Voucher.AcSubId ='" + acSubID + "'";
             }
             strQry = strQry + " GROUP BY Voucher.AcmastId,Voucher.AcHeadId,Voucher.AcsubId, " +
-                              " Year(Voucher.Dt), case when month(dt)<=3 " +
+                              " Year(Voucher.Dt), case when month(Voucher.Dt)<=3 " +
                               " then 4 " +
                               " else " +
-                              " case when month(dt)>3 " +
-                              " and month(dt)<=6 " +
+                              " case when month(Voucher.Dt)>3 " +
+                              " and month(Voucher.Dt)<=6 " +
                               " then 1 " +
                               " else " +
-                              " case when month(dt)>6 " +
-                              " and month(dt)<=9 " +
+                              " case when month(Voucher.Dt)>6 " +
+                              " and month(Voucher.Dt)<=9 " +
                               " then 2 " +
                               " else " +
-                              " case when month(dt)>9 " +
-                              " and month(dt)<=12 " +
+                              " case when month(Voucher.Dt)>9 " +
+                              " and month(Voucher.Dt)<=12 " +
                               " then 3 " +
                                " else 0 " +
-                              " END " +
-                              "ORDER BY Year(Voucher.Dt),Month(Voucher.Dt)";
+                              " END END END END " +
+                              "ORDER BY Yr, Mn";
 
             DataBase DB = new DataBase();
             DataSet ds;
