@@ -132,7 +132,8 @@ CREATE TABLE AcMast (
     Pzero text DEFAULT '',
     VcNo integer DEFAULT 0,
     Sfix text DEFAULT '',
-    IsClosed smallint DEFAULT 0
+    IsClosed smallint DEFAULT 0,
+    PrintOrder integer DEFAULT 0
 );
 
 CREATE TABLE AcmastK (
@@ -1098,13 +1099,15 @@ CREATE TABLE YashMem (
 );
 
 -- The closing balance (Cr - Dr) of a sub-account in a ledger up to a date: its opening balance and
--- its live voucher lines, of one branch and section or of '#ALL'.
+-- its live voucher lines, of one branch and section or of '#ALL'. Its parameters are written qualified where
+-- Voucher has a column of the same name (in PostgreSQL the column would win).
 CREATE FUNCTION SubAcClBal(acSubId varchar, ledgerId varchar, toDt varchar, yearStartDt varchar, locId varchar, secId varchar)
 RETURNS numeric LANGUAGE sql STABLE AS $$
-    SELECT COALESCE((SELECT SUM(OpCr - OpDr) FROM AcOp WHERE AcOp.AcMastID = acSubId AND AcOp.R = 0), 0)
-        + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = acSubId AND Voucher.AcMastID = ledgerId
+    SELECT COALESCE((SELECT SUM(OpCr - OpDr) FROM AcOp WHERE AcOp.AcMastID = SubAcClBal.acSubId AND AcOp.R = 0), 0)
+        + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = SubAcClBal.acSubId AND Voucher.AcMastID = ledgerId
             AND Voucher.Dt < CAST(toDt AS date) + 1 AND Voucher.R = 0 AND Voucher.T = 0
-            AND (locId = '#ALL' OR Voucher.LocID = locId) AND (secId = '#ALL' OR Voucher.SecID = secId)), 0)
+            AND (SubAcClBal.locId = '#ALL' OR Voucher.LocID = SubAcClBal.locId)
+            AND (SubAcClBal.secId = '#ALL' OR Voucher.SecID = SubAcClBal.secId)), 0)
 $$;
 
 CREATE VIEW ShgDistrictView AS
@@ -1119,3 +1122,62 @@ CREATE VIEW ShgTalukAll AS
 
 CREATE VIEW ShgTalukView AS
     SELECT ShgTalukID, TalukID, ShgDistrictID, TalukCode, PlaceName FROM ShgTalukAll WHERE R = 0 AND T = 0;
+
+-- Meetings, general-body attendance and the NCS crop scheme.
+-- An employee's designation (HrAcExtra, by account), shown against a meeting's attendees.
+CREATE TABLE EmpDesig (
+    EmpDesigID varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT ''
+);
+
+CREATE TABLE HrAcExtra (
+    HrAcExtraID varchar(40) PRIMARY KEY,
+    AcMastID varchar(40),
+    EmpDesigID varchar(40)
+);
+
+-- The units that NCS crops are measured in.
+CREATE TABLE NcsUnit (
+    NcsUnitID varchar(40) PRIMARY KEY,
+    Name varchar(40) DEFAULT '',
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+
+-- Live accounts with their head (AcParent...) and party. ShortAc is the number without its zeros.
+CREATE VIEW AcSubAll AS
+    SELECT AcMast.AcMastID, AcMast.AcParentId, AcMast.Account, AcMast.Pfix, AcMast.VcNo, AcMast.Sfix,
+        AcMast.Pfix || AcMast.VcNo || AcMast.Sfix AS ShortAc, AcMast.Type, AcMast.AcOpenDt, AcMast.EDt, AcMast.UN,
+        AcMast.T, AcMast.TNo, AcMast.LocID, AcMast.SecID, AcMast.IsClosed, AcMast.PartyMastId, AcMast.salute,
+        AcMast.Name, AcMast.Prelation, AcMast.PName, AcMast.DoorNo, AcMast.Add1, AcMast.Add2, AcMast.Add3,
+        AcMast.Post, AcMast.PinCode, Head.Name AS AcParentName,
+        (SELECT MAX(AcmastK.NameK) FROM AcmastK WHERE AcmastK.AcMastID = Head.AcMastID AND AcmastK.R = 0) AS AcParentNameK,
+        Head.PrintOrder AS AcPrintOrder, PartyMast.PartyNo, PartyMast.MemberNo, PartyMast.MobileCode,
+        PartyMast.MobileNo, PartyMast.Email, AcExtra.BmrNo, AcExtra.BmrDt
+    FROM AcMast
+        LEFT JOIN AcMast Head ON AcMast.AcParentId = Head.AcMastID
+        LEFT JOIN PartyMast ON AcMast.PartyMastId = PartyMast.PartyMastId
+        LEFT JOIN AcExtra ON AcMast.AcMastID = AcExtra.AcMastID AND AcExtra.R = 0
+    WHERE AcMast.R = 0;
+
+CREATE VIEW AcSub AS
+    SELECT AcMastID, AcParentId, Account, Name, ShortAc, MemberNo, AcParentName, VcNo, Type, UN, T, AcOpenDt, EDt
+    FROM AcSubAll;
+
+-- Share accounts (those under a head of the share capital group) with the member's village and ids.
+CREATE VIEW ShareViewAll AS
+    SELECT AcMast.AcMastID, AcMast.AcParentId, AcMast.PartyMastId, AcMast.Account, AcMast.Pfix, AcMast.VcNo,
+        AcMast.Sfix, AcMast.Pfix || AcMast.VcNo || AcMast.Sfix AS ShortAc, AcMast.Name, AcMast.Prelation,
+        AcMast.DoorNo, AcMast.Add1, AcMast.Add2, AcMast.Add3, PlaceMast.PlaceName, PlaceMast.PlaceNameK,
+        PartyExtra.AadharIdNo, PartyExtra.RupayCardNo, AcMast.R, AcMast.T
+    FROM AcMast
+        INNER JOIN AcMast Head ON AcMast.AcParentId = Head.AcMastID AND Head.AcSuperId = '#ACMASSHARECAPITAL'
+        LEFT JOIN PartyMast ON AcMast.PartyMastId = PartyMast.PartyMastId
+        LEFT JOIN PlaceMast ON PartyMast.VillageId = PlaceMast.PlaceMastID
+        LEFT JOIN PartyExtra ON AcMast.PartyMastId = PartyExtra.PartyMastId AND PartyExtra.R = 0;
+
+-- The accounts marked at each general-body meeting (live sheets and lines).
+CREATE VIEW GBAtndMastView AS
+    SELECT GBAtndMast.GBAtndMastID, GBAtndMast.GBDt, GBAtndDet.AcmastId
+    FROM GBAtndMast INNER JOIN GBAtndDet ON GBAtndMast.GBAtndMastID = GBAtndDet.GBAtndMastId
+    WHERE GBAtndMast.R = 0 AND GBAtndMast.T = 0 AND GBAtndDet.R = 0;

@@ -37,3 +37,11 @@ CREATE OR REPLACE FUNCTION dbo.tsql_concat(text, text) RETURNS text
   LANGUAGE sql IMMUTABLE AS 'SELECT $1 || $2';
 DROP OPERATOR IF EXISTS dbo.+ (text, text);
 CREATE OPERATOR dbo.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = dbo.tsql_concat);
+
+-- CAST(text AS int): SQL Server reads '' (or blanks) as 0, where PostgreSQL refuses it.
+CREATE OR REPLACE FUNCTION dbo.tsql_text_int(text) RETURNS integer
+  LANGUAGE sql IMMUTABLE STRICT AS $$SELECT CASE WHEN btrim($1) = '' THEN 0 ELSE int4in(textout(btrim($1))) END$$;
+DROP CAST IF EXISTS (varchar AS integer);
+DROP CAST IF EXISTS (text AS integer);
+CREATE CAST (varchar AS integer) WITH FUNCTION dbo.tsql_text_int(text);
+CREATE CAST (text AS integer) WITH FUNCTION dbo.tsql_text_int(text);

@@ -3,6 +3,9 @@ namespace Share.DS
 {
     public class GBAtndMastDS : DataSet
     {
+        public const string GBATNDMAST_TABLE = "GBAtndMast";
+        public const string GBATNDMASTID_FIELD = "GBAtndMastID";
+
         public GBAtndMastDS()
         {
             Schema mast = new Schema();

@@ -5,6 +5,11 @@ namespace Share.DS
 {
     public class MeetingMastDS : DataSet
     {
+        public const string MEETINGMAST_TABLE = "MeetingMast";
+        public const string MEETINGMASTID_FIELD = "MeetingMastID";
+        public const string MEETINGDET_TABLE = "MeetingDet";
+        public const string MEETINGRES_TABLE = "MeetingRes";
+
         public MeetingMastDS()
         {
             Schema mast = new Schema();

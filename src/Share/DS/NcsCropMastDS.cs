@@ -5,6 +5,9 @@ namespace Share.DS
 {
     public class NcsCropMastDS : DataSet
     {
+        public const string NCSCROP_TABLE = "ncscrop";
+        public const string NCSCROPID_FIELD = "NCSCROPID";
+
         public NcsCropMastDS()
         {
             Schema ncs = new Schema();

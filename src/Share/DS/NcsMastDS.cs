@@ -5,6 +5,9 @@ namespace Share.DS
 {
     public class NcsMastDS : DataSet
     {
+        public const string NCSMAST_TABLE = "NcsMast";
+        public const string NCSMASTID_FIELD = "NcsMastID";
+
         public NcsMastDS()
         {
             Schema ncs = new Schema();

@@ -5,6 +5,9 @@ namespace Share.DS
 {
     public class NcsRateDS : DataSet
     {
+        public const string NCSRATEMAST_TABLE = "NcsRateMast";
+        public const string NCSRATEMASTID_FIELD = "NCSRATEMASTID";
+
         public NcsRateDS()
         {
             Schema ncs = new Schema();
