@@ -46,6 +46,23 @@ namespace Share.Tests
             return id;
         }
 
+        /// <summary>An account head of the group superId.</summary>
+        public static string Head(string name, string superId)
+        {
+            string id = Id();
+            Execute("INSERT INTO AcMast (AcMastID, Name, AcSuperId) VALUES ('" + id + "', '" + name + "', '" + superId + "')");
+            return id;
+        }
+
+        /// <summary>A live account under the head, numbered vcNo, of the party (or none).</summary>
+        public static string Account(string headId, int vcNo, string name, string partyMastId)
+        {
+            string id = Id();
+            Execute("INSERT INTO AcMast (AcMastID, AcParentId, Pfix, VcNo, Account, Name, PartyMastId, LocID) VALUES ('" + id + "', '"
+                + headId + "', 'A', " + vcNo + ", 'A" + vcNo.ToString("000") + "', '" + name + "', " + (partyMastId == null ? "NULL" : "'" + partyMastId + "'") + ", '#L1')");
+            return id;
+        }
+
         public static void Execute(string sql)
         {
             DataBase db = new DataBase();

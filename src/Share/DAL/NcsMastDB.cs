@@ -140,7 +140,7 @@ namespace Share.DAL
           "  FROM ncsmast  INNER join ShareViewAll on   " +
           "ncsmast.AcSubid = ShareViewAll.acMastID" +
           "  where  ShareViewAll.PartyMastID = '" +
-          escapeQuotes(strPartyMastId) + "'  order by FromDt desc";
+          escapeQuotes(strPartyMastId) + "' and NcsMast.R = 0 and NcsMast.T = 0  order by FromDt desc";
 
 
             DataSet ds;

@@ -100,6 +100,7 @@ namespace Share.DAL
             " where NcsRateDet.NcscropId" +
             " = '" + escapeQuotes(strNcsCropMastId) + "' and NcsRateMast.date" +
             "<= '" + escapeQuotes(strDt) + "'" +
+            " and NcsRateMast.R = 0 and NcsRateMast.T = 0 and NcsRateDet.R = 0" +
             "  order by NcsRateMast.date desc ";
 
             object obj;
