@@ -11,6 +11,8 @@ export PATH="$root/stubs/bin:$PATH"
 
 build() {
     dotnet build tests/Share.Tests/Share.Tests.csproj -nologo -v q
+    # NetUseAgent's NetApi32.dll: the stand-in library, beside Share.dll and its dllmap.
+    gcc -shared -fPIC -O2 -o tests/Share.Tests/bin/Debug/net48/libnetapi32.so stubs/NetApi32/netapi32.c
 }
 
 start_rabbit() {
@@ -54,7 +56,8 @@ case "${1:-build}" in
         start_db
         start_rabbit
         cd tests/Share.Tests/bin/Debug/net48
-        xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Share.Tests.dll -parallel none 2>&1 | tee "$root/test-result.txt"
+        # -noshadow: Mono looks for the dllmap's libnetapi32.so beside Share.dll, not in a shadow copy.
+        xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Share.Tests.dll -parallel none -noshadow 2>&1 | tee "$root/test-result.txt"
         ;;
     *)
         echo "usage: $0 [build|test|example]" >&2; exit 2 ;;
