@@ -259,6 +259,8 @@ namespace Share.Tests
             ds.Tables[0].Rows.Add("Ravi");
             string err = "";
             string name = Guid.NewGuid().ToString("N");
+            // The agent writes into the folder XML of the application base, which must exist.
+            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "XML\\");
             Assert.True(OleDBAgent.SaveDataToXML(ref ds, name, ref err), err);
             DataSet back = null;
             Assert.True(OleDBAgent.LoadDataFromToXML(ref back, name, ref err), err);

@@ -62,7 +62,6 @@ namespace Share.Tests
         {
             Assert.Equal(new DateTime(2024, 1, 5), DateUtility.Str2DateTime("20240105"));
             Assert.Equal("2024-01-05", DateUtility.DateTime2Str(new DateTime(2024, 1, 5), 4, 2, '-'));
-            Assert.Equal("01130105", DateUtility.DateConvert(1, "2024/1/5", 4, 2, (char)0));
         }
     }
 

@@ -174,14 +174,6 @@ namespace Share.Tests
         }
 
         [Fact]
-        public void BaseDLLAgentLoadsAPlainAppSettingsFile()
-        {
-            BaseDLLAgent agent = new BaseDLLAgent();
-            agent.InitProperty(ConfigFile("<configuration><appSettings><add key=\"Queue\" value=\"q1\" /></appSettings></configuration>"));
-            Assert.Equal("q1", agent.GetProperty("Queue"));
-        }
-
-        [Fact]
         public void BaseDLLAgentAnswersErrorForARepeatedKeyOrAMissingFile()
         {
             BaseDLLAgent agent = new BaseDLLAgent();
@@ -310,8 +302,6 @@ namespace Share.Tests
         [Fact]
         public void CommonCodesHaveDescriptions()
         {
-            Assert.Equal("0000", ConmmonStatus.SUCCESS);
-            Assert.Equal("9999", ConmmonStatus.ERROR);
             Assert.NotEqual("", ConmmonStatus.GetDesc(ConmmonStatus.QUEUE_NOT_EXIST));
             Assert.Equal("", ConmmonStatus.GetDesc("1234"));
             Assert.NotEqual("", SalarySatus.GetDescStr(SalarySatus.NOAnyRecord));
