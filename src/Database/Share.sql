@@ -136,6 +136,7 @@ CREATE TABLE AcMast (
     VcNo integer DEFAULT 0,
     Sfix text DEFAULT '',
     IsClosed smallint DEFAULT 0,
+    PrintOrder integer DEFAULT 0,
     AcPfix text DEFAULT ''
 );
 
@@ -1102,14 +1103,16 @@ CREATE TABLE YashMem (
 );
 
 -- The closing balance (Cr - Dr) of a sub-account in a ledger up to a date: its opening balance (in
--- its head's ledger) and its live voucher lines, of one branch and section or of '#ALL'.
+-- its head's ledger) and its live voucher lines, of one branch and section or of '#ALL'. Its parameters
+-- are written qualified where a table has a column of the same name (in PostgreSQL the column would win).
 CREATE FUNCTION SubAcClBal(acSubId varchar, ledgerId varchar, toDt varchar, yearStartDt varchar, locId varchar, secId varchar)
 RETURNS numeric LANGUAGE sql STABLE AS $$
     SELECT COALESCE((SELECT SUM(OpCr - OpDr) FROM AcOp INNER JOIN AcMast ON AcOp.AcMastID = AcMast.AcMastID
-            WHERE AcOp.AcMastID = acSubId AND AcMast.AcParentId = ledgerId AND AcOp.R = 0), 0)
-        + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = acSubId AND Voucher.AcMastID = ledgerId
+            WHERE AcOp.AcMastID = SubAcClBal.acSubId AND AcMast.AcParentId = ledgerId AND AcOp.R = 0), 0)
+        + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = SubAcClBal.acSubId AND Voucher.AcMastID = ledgerId
             AND Voucher.Dt < CAST(toDt AS date) + 1 AND Voucher.R = 0 AND Voucher.T = 0
-            AND (locId = '#ALL' OR Voucher.LocID = locId) AND (secId = '#ALL' OR Voucher.SecID = secId)), 0)
+            AND (SubAcClBal.locId = '#ALL' OR Voucher.LocID = SubAcClBal.locId)
+            AND (SubAcClBal.secId = '#ALL' OR Voucher.SecID = SubAcClBal.secId)), 0)
 $$;
 
 CREATE VIEW ShgDistrictView AS
@@ -1124,6 +1127,65 @@ CREATE VIEW ShgTalukAll AS
 
 CREATE VIEW ShgTalukView AS
     SELECT ShgTalukID, TalukID, ShgDistrictID, TalukCode, PlaceName FROM ShgTalukAll WHERE R = 0 AND T = 0;
+
+-- Meetings, general-body attendance and the NCS crop scheme.
+-- An employee's designation (HrAcExtra, by account), shown against a meeting's attendees.
+CREATE TABLE EmpDesig (
+    EmpDesigID varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT ''
+);
+
+CREATE TABLE HrAcExtra (
+    HrAcExtraID varchar(40) PRIMARY KEY,
+    AcMastID varchar(40),
+    EmpDesigID varchar(40)
+);
+
+-- The units that NCS crops are measured in.
+CREATE TABLE NcsUnit (
+    NcsUnitID varchar(40) PRIMARY KEY,
+    Name varchar(40) DEFAULT '',
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+
+-- Live accounts with their head (AcParent...) and party. ShortAc is the number without its zeros.
+CREATE VIEW AcSubAll AS
+    SELECT AcMast.AcMastID, AcMast.AcParentId, AcMast.Account, AcMast.Pfix, AcMast.VcNo, AcMast.Sfix,
+        AcMast.Pfix || AcMast.VcNo || AcMast.Sfix AS ShortAc, AcMast.Type, AcMast.AcOpenDt, AcMast.EDt, AcMast.UN,
+        AcMast.T, AcMast.TNo, AcMast.LocID, AcMast.SecID, AcMast.IsClosed, AcMast.PartyMastId, AcMast.salute,
+        AcMast.Name, AcMast.Prelation, AcMast.PName, AcMast.DoorNo, AcMast.Add1, AcMast.Add2, AcMast.Add3,
+        AcMast.Post, AcMast.PinCode, Head.Name AS AcParentName,
+        (SELECT MAX(AcmastK.NameK) FROM AcmastK WHERE AcmastK.AcMastID = Head.AcMastID AND AcmastK.R = 0) AS AcParentNameK,
+        Head.PrintOrder AS AcPrintOrder, PartyMast.PartyNo, PartyMast.MemberNo, PartyMast.MobileCode,
+        PartyMast.MobileNo, PartyMast.Email, AcExtra.BmrNo, AcExtra.BmrDt
+    FROM AcMast
+        LEFT JOIN AcMast Head ON AcMast.AcParentId = Head.AcMastID
+        LEFT JOIN PartyMast ON AcMast.PartyMastId = PartyMast.PartyMastId
+        LEFT JOIN AcExtra ON AcMast.AcMastID = AcExtra.AcMastID AND AcExtra.R = 0
+    WHERE AcMast.R = 0;
+
+CREATE VIEW AcSub AS
+    SELECT AcMastID, AcParentId, Account, Name, ShortAc, MemberNo, AcParentName, VcNo, Type, UN, T, AcOpenDt, EDt
+    FROM AcSubAll;
+
+-- Share accounts (those under a head of the share capital group) with the member's village and ids.
+CREATE VIEW ShareViewAll AS
+    SELECT AcMast.AcMastID, AcMast.AcParentId, AcMast.PartyMastId, AcMast.Account, AcMast.Pfix, AcMast.VcNo,
+        AcMast.Sfix, AcMast.Pfix || AcMast.VcNo || AcMast.Sfix AS ShortAc, AcMast.Name, AcMast.Prelation,
+        AcMast.DoorNo, AcMast.Add1, AcMast.Add2, AcMast.Add3, PlaceMast.PlaceName, PlaceMast.PlaceNameK,
+        PartyExtra.AadharIdNo, PartyExtra.RupayCardNo, AcMast.R, AcMast.T
+    FROM AcMast
+        INNER JOIN AcMast Head ON AcMast.AcParentId = Head.AcMastID AND Head.AcSuperId = '#ACMASSHARECAPITAL'
+        LEFT JOIN PartyMast ON AcMast.PartyMastId = PartyMast.PartyMastId
+        LEFT JOIN PlaceMast ON PartyMast.VillageId = PlaceMast.PlaceMastID
+        LEFT JOIN PartyExtra ON AcMast.PartyMastId = PartyExtra.PartyMastId AND PartyExtra.R = 0;
+
+-- The accounts marked at each general-body meeting (live sheets and lines).
+CREATE VIEW GBAtndMastView AS
+    SELECT GBAtndMast.GBAtndMastID, GBAtndMast.GBDt, GBAtndDet.AcmastId
+    FROM GBAtndMast INNER JOIN GBAtndDet ON GBAtndMast.GBAtndMastID = GBAtndDet.GBAtndMastId
+    WHERE GBAtndMast.R = 0 AND GBAtndMast.T = 0 AND GBAtndDet.R = 0;
 
 -- Share accounts, share vouchers and share reports ------------------------------------------------
 
@@ -1315,17 +1377,21 @@ RETURNS numeric LANGUAGE sql STABLE AS $$
 $$;
 
 -- The date of the last share (principal) credit of a share account up to a date; NULL when none.
+-- (Parameters that share a column's name are written qualified, as in SubAcClBal.)
 CREATE FUNCTION getLastPrincipleCrVoucherDt(acSubId varchar, statusDt varchar, locId varchar, secId varchar)
 RETURNS timestamp LANGUAGE sql STABLE AS $$
-    SELECT MAX(VoDt) FROM VoShareDetPr WHERE AcSubID = acSubId AND Cr > 0 AND VoDt < CAST(statusDt AS date) + 1
-        AND (locId = '#ALL' OR LocID = locId) AND (secId = '#ALL' OR SecID = secId)
+    SELECT MAX(VoDt) FROM VoShareDetPr WHERE AcSubID = getLastPrincipleCrVoucherDt.acSubId AND Cr > 0
+        AND VoDt < CAST(statusDt AS date) + 1
+        AND (getLastPrincipleCrVoucherDt.locId = '#ALL' OR LocID = getLastPrincipleCrVoucherDt.locId)
+        AND (getLastPrincipleCrVoucherDt.secId = '#ALL' OR SecID = getLastPrincipleCrVoucherDt.secId)
 $$;
 
 -- The balance (Cr - Dr) of a linked ledger (e.g. the dividend payable) kept for a sub-account of a
 -- head, up to a date.
 CREATE FUNCTION LinkedSubAcClBal(linkedId varchar, headId varchar, acSubId varchar, toDt varchar, yearStartDt varchar, locId varchar, secId varchar)
 RETURNS numeric LANGUAGE sql STABLE AS $$
-    SELECT SUM(Cr - Dr) FROM Voucher WHERE AcMastID = linkedId AND AcHeadID = headId AND AcSubID = acSubId
-        AND Dt < CAST(toDt AS date) + 1 AND R = 0 AND T = 0
-        AND (locId = '#ALL' OR LocID = locId) AND (secId = '#ALL' OR SecID = secId)
+    SELECT SUM(Cr - Dr) FROM Voucher WHERE AcMastID = linkedId AND AcHeadID = headId
+        AND AcSubID = LinkedSubAcClBal.acSubId AND Dt < CAST(toDt AS date) + 1 AND R = 0 AND T = 0
+        AND (LinkedSubAcClBal.locId = '#ALL' OR LocID = LinkedSubAcClBal.locId)
+        AND (LinkedSubAcClBal.secId = '#ALL' OR SecID = LinkedSubAcClBal.secId)
 $$;
