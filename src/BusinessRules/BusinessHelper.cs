@@ -33,6 +33,59 @@ namespace BusinessRules
             }
         }
 
+        /// <summary>The date and time of this entry, as DataBase stamps it on the rows.</summary>
+        public static DateTime getEntryDt()
+        {
+            return new DataAccess.DataBase().GetEntrydt();
+        }
+
+        /// <summary>False when a master's date (dt) is after the date of entry.</summary>
+        public bool validateFutureDateMasterEntry(string dt)
+        {
+            return Convert.ToDateTime(dt).Date <= getEntryDt().Date;
+        }
+
+        /// <summary>False when a new master is dated before the start of the financial year in use.</summary>
+        public bool validateBackDateMasterEntry(string dt, EntryEnum entry)
+        {
+            string yearStart = Settings.locationInfo.yearStartDt;
+            return entry != EntryEnum.New || string.IsNullOrEmpty(yearStart) || Convert.ToDateTime(dt).Date >= Convert.ToDateTime(yearStart).Date;
+        }
+
+        /// <summary>The values of the column in the rows as a list for SQL's IN(...): 'a','b'.</summary>
+        public static string getInListString(DataRow[] rows, string column)
+        {
+            string[] values = new string[rows.Length];
+            for (int i = 0; i < rows.Length; i++)
+            {
+                values[i] = "'" + Utility.CleanString(rows[i][column].ToString()) + "'";
+            }
+            return string.Join(",", values);
+        }
+
+        // The rows that a query with the one parameter @id returns.
+        internal static DataSet query(string sql, string id)
+        {
+            DataAccess.DataBase db = new DataAccess.DataBase();
+            using (IDbConnection connection = db.GetConnection())
+            {
+                IDbCommand command = connection.CreateCommand();
+                command.CommandText = sql;
+                addParameter(command, "@id", id);
+                DataSet ds = new DataSet();
+                db.FillDataset(command, ds, "Table");
+                return ds;
+            }
+        }
+
+        internal static void addParameter(IDbCommand command, string name, object value)
+        {
+            IDbDataParameter parameter = command.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value ?? string.Empty;
+            command.Parameters.Add(parameter);
+        }
+
         /// <summary>Adds the message to errorData and answers false, so that callers can write valid &amp;= logerror(...).</summary>
         public static bool logerror(string code, string message, ErrorData errorData)
         {

@@ -236,6 +236,121 @@ namespace DataAccess
             }
         }
 
+        /// <summary>The table that keeps the log of photo, signature and fingerprint changes.</summary>
+        public string PhotoLog
+        {
+            get { return "PhotoLog"; }
+        }
+
+        /// <summary>The name of the main database (the photo data may be in its _P database).</summary>
+        public string getDataBaseName()
+        {
+            using (IDbConnection connection = GetConnection())
+            {
+                return connection.Database;
+            }
+        }
+
+        /// <summary>
+        /// Saves the rows of a DataSet that a query returned, without the bookkeeping of a post: each
+        /// table into the database table of its name, by row state, keyed by its column TableName + Id.
+        /// </summary>
+        public void updateDataSetDirect(DataSet ds, EntryEnum entry, IDbTransaction transaction)
+        {
+            UpdateDataset(ds, entry, transaction);
+        }
+
+        /// <summary>
+        /// Writes master data that the head office sent into this database, in one transaction: each
+        /// row of each table over the row of the same key, or as a new row.
+        /// </summary>
+        public void MergeMasterData(DataSet ds)
+        {
+            using (IDbConnection connection = GetConnection())
+            {
+                IDbTransaction transaction = connection.BeginTransaction(IsolationLevel.ReadCommitted);
+                foreach (DataTable table in ds.Tables)
+                {
+                    table.AcceptChanges();
+                    foreach (DataRow row in table.Rows)
+                    {
+                        row.SetAdded();
+                    }
+                    saveTable(table, transaction, true);
+                }
+                transaction.Commit();
+            }
+            ds.AcceptChanges();
+        }
+
+        /// <summary>
+        /// Keeps a saved record of photo data (photo, signature, fingerprint) for the head office, in
+        /// HOData of the database that the transaction is on (the _P database when the photo data is
+        /// kept apart); sendDataPForHO moves it on from there.
+        /// </summary>
+        public void UpdateDataPForHO(DataSet ds, EntryEnum entry, IDbTransaction transaction, string masterTable, string idField)
+        {
+            UpdateDataForHO(ds, entry, transaction, masterTable, idField);
+        }
+
+        /// <summary>
+        /// Keeps the log entry of a photo data change for the head office: the logged DataSet (the
+        /// values before the change) under the log table and the log entry's id, in HOData.
+        /// </summary>
+        public void UpdatePhotoSignForHO(DataSet logDs, DataSet ds, string logId, string logTable, EntryEnum entry, IDbTransaction transaction,
+            string edt, string ucId, string factTable, string logDesc)
+        {
+            IDbCommand command = createCommand(transaction.Connection, transaction, CommandType.Text,
+                "INSERT INTO HOData (HODataID, TableName, KeyID, EntryType, Data, EDt, Sent) VALUES (@id, @table, @key, @entry, @data, @edt, 0)");
+            addParameter(command, "@id", BusinessRules.BusinessHelper.NewPrimaryID("HOData"));
+            addParameter(command, "@table", logTable);
+            addParameter(command, "@key", logId);
+            addParameter(command, "@entry", (int)entry);
+            addParameter(command, "@data", logDs.GetXml());
+            addParameter(command, "@edt", Convert.ToDateTime(edt));
+            command.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// Runs on its own thread after a save of photo data. When the photo data is kept in the _P
+        /// database, moves its records waiting there for the head office into HOData of the main
+        /// database, which the head office takes them from; in one database they are there already.
+        /// A failure leaves the records waiting for the next run.
+        /// </summary>
+        public void sendDataPForHO()
+        {
+            if (Settings.softwareInfo.IsPDataInSameDB != 0)
+            {
+                return;
+            }
+            try
+            {
+                using (IDbConnection main = GetConnection())
+                using (IDbConnection photo = GetConnection())
+                {
+                    photo.ChangeDatabase(main.Database + "_P");
+                    DataSet waiting = ExecuteDataset(photo, CommandType.Text, "SELECT * FROM HOData WHERE Sent = 0");
+                    waiting.Tables[0].TableName = "HOData";
+                    IDbTransaction transaction = main.BeginTransaction(IsolationLevel.ReadCommitted);
+                    foreach (DataRow row in waiting.Tables[0].Rows)
+                    {
+                        row.SetAdded();
+                    }
+                    saveTable(waiting.Tables[0], transaction, true);
+                    transaction.Commit();
+                    foreach (DataRow row in waiting.Tables[0].Rows)
+                    {
+                        IDbCommand command = createCommand(photo, null, CommandType.Text, "UPDATE HOData SET Sent = 1 WHERE HODataID = @key");
+                        addParameter(command, "@key", row["HODataID"]);
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
         private void saveTable(DataTable table, IDbTransaction transaction, bool overwrite)
         {
             string key = table.PrimaryKey.Length > 0 ? table.PrimaryKey[0].ColumnName : table.TableName + "Id";

@@ -14,6 +14,12 @@ namespace DataAccess
         /// <summary>The series' configuration in force on the date: the row with the latest FromDt not after it.</summary>
         public Number getNoConfig(string nomastId, DateTime date, IDbTransaction transaction)
         {
+            int width;
+            return getNoConfig(nomastId, date, transaction, out width);
+        }
+
+        private Number getNoConfig(string nomastId, DateTime date, IDbTransaction transaction, out int width)
+        {
             IDbCommand command = transaction == null ? new DataBase().GetConnection().CreateCommand() : transaction.Connection.CreateCommand();
             try
             {
@@ -31,9 +37,8 @@ namespace DataAccess
                     number.noEntryType = Convert.ToInt32(reader["NoEntryType"]);
                     number.pPfix = reader["Pfix"].ToString();
                     number.sPfix = reader["Sfix"].ToString();
-                    number.vcNo = Convert.ToInt32(reader["LastNo"]) + 1;
-                    number.pZero = new string('0', Math.Max(0, Convert.ToInt32(reader["Width"]) - number.vcNo.ToString().Length));
-                    number.no = number.pPfix + number.pZero + number.vcNo + number.sPfix;
+                    width = Convert.ToInt32(reader["Width"]);
+                    setNumber(number, Convert.ToInt32(reader["LastNo"]) + 1, width);
                 }
                 return number;
             }
@@ -104,6 +109,61 @@ namespace DataAccess
             addParameter(command, "@parent", acmastRow["AcParentId"].ToString());
             addParameter(command, "@id", acmastRow["AcMastID"].ToString());
             return Convert.ToInt32(command.ExecuteScalar()) == 0;
+        }
+
+        /// <summary>
+        /// The next party number of the series codeFix (the party head's NoMastId), taken inside the
+        /// transaction. A series that is kept for each SHG district and taluk (districtId and talukId
+        /// given, the series #PG) goes on from the highest number of its parties there, and its prefix
+        /// is followed by the district and taluk codes; any other series moves on from its LastNo.
+        /// </summary>
+        public Number newPartyNo(string codeFix, string locId, string secId, string districtId, string talukId, string locBrPfix,
+            string secBrPfix, string shgDistrictCode, string shgTalukCode, IDbTransaction transaction, DataBase db)
+        {
+            DateTime today = db.GetEntrydt();
+            int width;
+            Number number = getNoConfig(codeFix, today, transaction, out width);
+            number.pPfix = number.pPfix + shgDistrictCode + shgTalukCode;
+            if (districtId == null)
+            {
+                takeNumber(codeFix, today, number, transaction, db);
+                setNumber(number, number.vcNo, width);
+                return number;
+            }
+            IDbCommand command = transaction.Connection.CreateCommand();
+            command.Transaction = transaction;
+            command.CommandText = "SELECT MAX(PartyMast.Vcno) FROM PartyMast INNER JOIN PartyExtra ON PartyMast.PartyMastId = PartyExtra.PartyMastId"
+                + " WHERE PartyMast.NoMastId = @id AND PartyExtra.ShgDistrictId = @district AND PartyExtra.ShgTalukId = @taluk";
+            addParameter(command, "@id", codeFix);
+            addParameter(command, "@district", districtId);
+            addParameter(command, "@taluk", talukId ?? string.Empty);
+            object last = command.ExecuteScalar();
+            setNumber(number, (last == null || last == DBNull.Value ? 0 : Convert.ToInt32(last)) + 1, width);
+            return number;
+        }
+
+        /// <summary>
+        /// The party number entered by hand (a party brought from another centre, or a series entered
+        /// by hand): prefix, serial and suffix as given, the serial padded with zeros to the width of
+        /// the series codeFix. The series is left as it is.
+        /// </summary>
+        public Number newPartyNoByMannual(string codeFix, string locBrPfix, string secBrPfix, string pfix, int vcno, string sfix,
+            string shgDistrictCode, string shgTalukCode, IDbTransaction transaction, DataBase db)
+        {
+            int width;
+            Number number = getNoConfig(codeFix, db.GetEntrydt(), transaction, out width);
+            number.pPfix = pfix;
+            number.sPfix = sfix;
+            setNumber(number, vcno, width);
+            return number;
+        }
+
+        // The serial, its padding and the whole number.
+        private static void setNumber(Number number, int vcNo, int width)
+        {
+            number.vcNo = vcNo;
+            number.pZero = new string('0', Math.Max(0, width - vcNo.ToString().Length));
+            number.no = number.pPfix + number.pZero + number.vcNo + number.sPfix;
         }
 
         // Moves the series on to the number taken, inside the caller's transaction.

@@ -9,6 +9,11 @@ namespace Share
 {
     public class PartyHead
     {
+        /// <summary>The head's number series, its PartyMastId and the series' way of numbering (BusinessRules.Party.getPartyHeadProperties).</summary>
+        public string noMastId = string.Empty;
+        public string partyHeadId = string.Empty;
+        public string noGenCode = string.Empty;
+
         public PartyHead()
         {
 

@@ -1,0 +1,7 @@
+namespace BusinessRules
+{
+    /// <summary>The general masters (AllMast); the party code only creates it.</summary>
+    public class Allmast
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DataAccess
+{
+    /// <summary>The general masters (AllMast); the party code only creates it.</summary>
+    public class AllmastDB
+    {
+    }
+}
