@@ -32,8 +32,8 @@ namespace Share
 
         public bool insertupdateEntryMode(PartyMastDS partyMastDS, ErrorData errorData, Common.EntryEnum entry, string strLocId)
         {
-            setData(partyMastDS, Common.EntryEnum.New);
-            isValidated = validate(partyMastDS, errorData, Common.EntryEnum.New);
+            setData(partyMastDS, entry);
+            isValidated = validate(partyMastDS, errorData, entry);
             if (isValidated)
             {
                 PartyMastDB mypartyMastDB;

@@ -41,10 +41,10 @@ namespace Share.DAL
 					{
 						DataRow row = comAddMastDS.Tables["ComAddMast"].Rows[0];
 
-						string doorno = Common.Utility.CleanString(row["DoorNo"].ToString());
-						string add1 = Common.Utility.CleanString(row["Add1"].ToString());
-						string add2 = Common.Utility.CleanString(row["Add2"].ToString());
-						string add3 = Common.Utility.CleanString(row["Add3"].ToString());
+						string doorno = row["DoorNo"].ToString();
+						string add1 = row["Add1"].ToString();
+						string add2 = row["Add2"].ToString();
+						string add3 = row["Add3"].ToString();
 						string pincode = row["PinCode"].ToString();
 						string post = row["Post"].ToString();
 
@@ -52,10 +52,10 @@ namespace Share.DAL
 
 						DataRow rowK = comAddMastDS.Tables["ComAddMastK"].Rows[0];
 
-						string add1k = Common.Utility.CleanString(rowK["Add1K"].ToString());
-						string add2k = Common.Utility.CleanString(rowK["Add2K"].ToString());
-						string add3k = Common.Utility.CleanString(rowK["Add3K"].ToString());
-						string postk = Common.Utility.CleanString(rowK["PostK"].ToString());
+						string add1k = rowK["Add1K"].ToString();
+						string add2k = rowK["Add2K"].ToString();
+						string add3k = rowK["Add3K"].ToString();
+						string postk = rowK["PostK"].ToString();
 
 						//for Partymast and PartyMastK Table
 						DataSet dsParMast = getPartyMastByComAddMastId(row["ComAddMastId"].ToString());
@@ -318,9 +318,9 @@ namespace Share.DAL
 		private DataSet getAddressKByComAddMastId(string strComAddMastId)
 		{
 			string strSql = "SELECT Addressk.* "+
-				" FROM Addressk INNER JOIN PartyMast " +
-				" ON Addressk.Partymastid = PartyMast.Partymastid " +
-				" WHERE PartyMast.ComAddMastId = '" + (strComAddMastId ?? String.Empty).Replace("'", "''") + "'";
+				" FROM Addressk INNER JOIN Address " +
+				" ON Addressk.AddressId = Address.AddressId " +
+				" WHERE Address.ComAddMastId = '" + (strComAddMastId ?? String.Empty).Replace("'", "''") + "'";
 
 			DataSet ds;
 			DataBase db = new DataBase();

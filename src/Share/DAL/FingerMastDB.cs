@@ -103,7 +103,7 @@ namespace Share.DAL
 
 						//For PhotoLog table insert For HO
 						dataBase.UpdatePhotoSignForHO(xmlDS,fingerMastDS,newPhotoLogID,dataBase.PhotoLog,
-							entry,tran,Common.Utility.CleanDateTime(myRow["EDt"].ToString()),(string)myRow["UcId"],"FingerMast",logDesc);
+							entry,tran,Common.Utility.CleanDateTime(myRow["EDt"].ToString()),myRow["UcId"].ToString(),"FingerMast",logDesc);
 					}
 
 
