@@ -35,6 +35,7 @@ CREATE TABLE NoMast (
     Sfix varchar(20) DEFAULT '',
     Width integer DEFAULT 0,
     LastNo integer DEFAULT 0,
+    NoGenCode varchar(10) DEFAULT '',
     PRIMARY KEY (NoMastID, FromDt)
 );
 INSERT INTO NoMast (NoMastID, Pfix) VALUES ('#NMT89', 'M');
@@ -84,6 +85,8 @@ CREATE TABLE Voucher (
     LocID varchar(40),
     SecID varchar(40),
     Remark varchar(100) DEFAULT '',
+    MandiMastID varchar(40),
+    EDt timestamp,
     R smallint DEFAULT 0,
     T smallint DEFAULT 0
 );
@@ -132,7 +135,8 @@ CREATE TABLE AcMast (
     Pzero text DEFAULT '',
     VcNo integer DEFAULT 0,
     Sfix text DEFAULT '',
-    IsClosed smallint DEFAULT 0
+    IsClosed smallint DEFAULT 0,
+    QuickAdd integer DEFAULT 0
 );
 
 CREATE TABLE AcmastK (
@@ -150,6 +154,7 @@ CREATE TABLE AcmastK (
     AP text DEFAULT '',
     TNo text DEFAULT '',
     AcMastID text,
+    PartyMastId text,
     Lang text DEFAULT '',
     SaluteK text DEFAULT '',
     NameK text DEFAULT '',
@@ -502,7 +507,8 @@ CREATE TABLE PartyMast (
     ExtPhoto integer DEFAULT 0,
     MemShortAc varchar(40) DEFAULT '',
     PriPartyMastId varchar(40),
-    RefNo varchar(40) DEFAULT ''
+    RefNo varchar(40) DEFAULT '',
+    CDt timestamp DEFAULT localtimestamp
 );
 
 CREATE TABLE PartyMastK (
@@ -668,7 +674,8 @@ CREATE TABLE Address (
     Tno text DEFAULT '',
     PinMastId text,
     MobileCode text DEFAULT '',
-    ComAddMastID text
+    ComAddMastID text,
+    VillageId text
 );
 
 CREATE TABLE AddressK (
@@ -1101,10 +1108,10 @@ CREATE TABLE YashMem (
 -- its live voucher lines, of one branch and section or of '#ALL'.
 CREATE FUNCTION SubAcClBal(acSubId varchar, ledgerId varchar, toDt varchar, yearStartDt varchar, locId varchar, secId varchar)
 RETURNS numeric LANGUAGE sql STABLE AS $$
-    SELECT COALESCE((SELECT SUM(OpCr - OpDr) FROM AcOp WHERE AcOp.AcMastID = acSubId AND AcOp.R = 0), 0)
-        + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = acSubId AND Voucher.AcMastID = ledgerId
-            AND Voucher.Dt < CAST(toDt AS date) + 1 AND Voucher.R = 0 AND Voucher.T = 0
-            AND (locId = '#ALL' OR Voucher.LocID = locId) AND (secId = '#ALL' OR Voucher.SecID = secId)), 0)
+    SELECT COALESCE((SELECT SUM(OpCr - OpDr) FROM AcOp WHERE AcOp.AcMastID = SubAcClBal.acSubId AND AcOp.R = 0), 0)
+        + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = SubAcClBal.acSubId AND Voucher.AcMastID = SubAcClBal.ledgerId
+            AND Voucher.Dt < CAST(SubAcClBal.toDt AS date) + 1 AND Voucher.R = 0 AND Voucher.T = 0
+            AND (SubAcClBal.locId = '#ALL' OR Voucher.LocID = SubAcClBal.locId) AND (SubAcClBal.secId = '#ALL' OR Voucher.SecID = SubAcClBal.secId)), 0)
 $$;
 
 CREATE VIEW ShgDistrictView AS
@@ -1119,3 +1126,197 @@ CREATE VIEW ShgTalukAll AS
 
 CREATE VIEW ShgTalukView AS
     SELECT ShgTalukID, TalukID, ShgDistrictID, TalukCode, PlaceName FROM ShgTalukAll WHERE R = 0 AND T = 0;
+
+-- ===== Parties (PartyMast, PartyHead, PartyMem, PhotoMast, ComAddMast, FingerMast, AcMem) =====
+
+-- The log of photo, signature and fingerprint changes, with the DataSet before the change (xmlds).
+CREATE TABLE PhotoLog (
+    PhotoLogID varchar(40) PRIMARY KEY,
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0,
+    LocID varchar(40),
+    EDt timestamp,
+    PhID varchar(40),
+    TNo varchar(30) DEFAULT '',
+    FactId varchar(40),
+    Mid varchar(40),
+    Oid varchar(40),
+    UcId varchar(40),
+    Aid varchar(40),
+    Ap varchar(20) DEFAULT '',
+    UN varchar(20) DEFAULT '',
+    UC varchar(20) DEFAULT '',
+    FactTblName varchar(40) DEFAULT '',
+    xmlds text
+);
+
+-- The date of the last exchange with the head office, by kind (BusinessRules.VPN_Helper).
+CREATE TABLE HOLastDate (
+    HOLastDateID varchar(40) PRIMARY KEY,
+    LastDt timestamp
+);
+
+-- Branches and sections: the prefix of their numbers; IsHO = 1 marks the head office.
+CREATE TABLE LocSec (
+    LocSecId varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    brpfix varchar(15) DEFAULT '',
+    IsHO smallint DEFAULT 0,
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+
+-- Post offices; pick-list codes (PLType e.g. #SALUTE); general masters (occupation, designation,
+-- salutes of organisations, land types, machine items); the host's menu items.
+CREATE TABLE PinMast (
+    PinMastID varchar(40) PRIMARY KEY,
+    PinCode varchar(10) DEFAULT '',
+    Post varchar(50) DEFAULT '',
+    PostK varchar(50) DEFAULT '',
+    DistrictID varchar(40),
+    R smallint DEFAULT 0
+);
+CREATE TABLE PLCodeMast (
+    PLCodeMastID varchar(40) PRIMARY KEY,
+    PLType varchar(40),
+    Code varchar(20) DEFAULT '',
+    Name varchar(50) DEFAULT '',
+    NameK varchar(50) DEFAULT '',
+    R smallint DEFAULT 0
+);
+CREATE TABLE AllMast (
+    AllMastId varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    NameK varchar(50) DEFAULT '',
+    R smallint DEFAULT 0
+);
+CREATE TABLE MenuMast (
+    MenuMastID varchar(40) PRIMARY KEY,
+    FormID varchar(100) DEFAULT '',
+    R smallint DEFAULT 0
+);
+INSERT INTO MenuMast (MenuMastID, FormID) VALUES ('#MPHOTO', 'ShareUI.PhotoMastDetail');
+
+-- Banks and their branches, for a party's bank account.
+CREATE TABLE OrgMast (
+    OrgMastId varchar(40) PRIMARY KEY,
+    OrgName varchar(50) DEFAULT '',
+    OrgCode varchar(20) DEFAULT '',
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+CREATE TABLE OrgbrMast (
+    OrgBrMastId varchar(40) PRIMARY KEY,
+    OrgMastId varchar(40),
+    BrName varchar(50) DEFAULT '',
+    BrCode varchar(20) DEFAULT '',
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+
+-- Tax forms of a party (FormType 1 = 15G, 2 = 15H, 3 = 80G) and TDS lines of bills.
+CREATE TABLE TDSDocM (
+    TDSDocMID varchar(40) PRIMARY KEY,
+    PartyMastId varchar(40),
+    FormType smallint DEFAULT 0,
+    FYSdt timestamp,
+    FYEdt timestamp,
+    EDt timestamp,
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+CREATE TABLE votdsdet (
+    VoTDSDetID varchar(40) PRIMARY KEY,
+    BillMastID varchar(40),
+    PartyMastId varchar(40),
+    EDt timestamp
+);
+
+-- Other records that point at a party: a merge of parties moves them to the party kept.
+CREATE TABLE PayOrgMast (PayOrgMastID varchar(40) PRIMARY KEY, PartyMastId varchar(40), salute varchar(10) DEFAULT '', Name varchar(50) DEFAULT '', EDt timestamp);
+CREATE TABLE PayOrgMastK (PayOrgMastKID varchar(40) PRIMARY KEY, PartyMastId varchar(40), SaluteK varchar(20) DEFAULT '', NameK varchar(50) DEFAULT '', EDt timestamp);
+CREATE TABLE AppUser (AppUserID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE NcpDet (NcpDetID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE SalAllowAc (SalAllowAcID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE SalDeductAc (SalDeductAcID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE InsuMem (InsuMemID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE Surity (SurityID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE LnVerifyMast (LnVerifyMastID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE PayOrgEmp (PayOrgEmpID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE VoAssetExtra (VoAssetExtraID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE VoSalDet (VoSalDetID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+
+-- The party heads that the code names, with their number series: #C the customers, #PG the SHG
+-- promoter groups, numbered in each SHG district and taluk (NoGenCode DT). #CM395 is the age at
+-- which a minor becomes major.
+INSERT INTO NoMast (NoMastID, Pfix, Width) VALUES ('#C', 'C', 5);
+INSERT INTO NoMast (NoMastID, Pfix, Width, NoGenCode) VALUES ('#PG', 'G', 3, 'DT');
+INSERT INTO PartyMast (PartyMastId, Name, Type, NoMastId, OrgTypeId) VALUES ('#C', 'CUSTOMERS', 2, '#C', NULL), ('#PG', 'SHG PROMOTER GROUPS', 2, '#PG', '#SHG');
+UPDATE ConfigMast SET NumValue = 18 WHERE ConfigMastID = '#CM395';
+
+-- A village is a place under its taluk, a taluk under its district, a district under its state,
+-- a state under its country.
+CREATE VIEW Village AS
+    SELECT PlaceMastID AS VillageId, PlaceName, PlaceNameK, ParentID, R, T FROM PlaceMast;
+
+CREATE VIEW PartyAll AS
+    SELECT pm.PartyMastId, pm.PartyNo, pm.Dt, pm.salute, pm.Name, pm.Prelation, pm.Pname, pm.DoorNo, pm.Add1, pm.Add2, pm.Add3,
+        pm.post, pm.PinCode, area.PlaceName AS AreaName, area.PlaceNameK AS AreaNameK, vil.PlaceName AS VillageName, vil.PlaceNameK,
+        tlk.PlaceName AS TalukName, tlk.PlaceNameK AS TalukNameK, dst.PlaceName AS DistrictName, dst.PlaceNameK AS DistrictNameK,
+        st.PlaceName AS StateName, st.PlaceNameK AS StateNameK, cn.PlaceName AS CountryName, cn.PlaceNameK AS CountryNameK,
+        pm.ResPhoneCode, pm.ResPhoneNo, pm.OfficePhoneCode, pm.OfficePhoneNo, pm.MobileCode, pm.MobileNo, pm.Email, pm.MemberNo,
+        pm.MemShortAc, pm.MemId, pm.sex, pm.BirthDt, occ.Name AS OccupationName, des.Name AS DesignationName, pm.PanNo, pm.FaxNo,
+        pe.RationCrdNo, pe.VoterIdNo, pe.IdNtMark1, pe.IdNtMark2, pe.AadharIdNo, pe.Minor, pe.AddProofType, pm.LocId, pm.SecId,
+        pm.Pfix, pm.Vcno, pm.Sfix, pm.T, pm.R, pm.IsExpired, pm.ParentId, pm.UN, pm.PinMastId, pm.RefNo, pm.ComAddressId, pm.Tno, pm.Type
+    FROM PartyMast pm
+        LEFT JOIN PartyExtra pe ON pe.PartyMastId = pm.PartyMastId AND pe.R = 0
+        LEFT JOIN PlaceMast area ON area.PlaceMastID = pm.AreaId
+        LEFT JOIN PlaceMast vil ON vil.PlaceMastID = pm.VillageId
+        LEFT JOIN PlaceMast tlk ON tlk.PlaceMastID = vil.ParentID
+        LEFT JOIN PlaceMast dst ON dst.PlaceMastID = tlk.ParentID
+        LEFT JOIN PlaceMast st ON st.PlaceMastID = dst.ParentID
+        LEFT JOIN PlaceMast cn ON cn.PlaceMastID = st.ParentID
+        LEFT JOIN AllMast occ ON occ.AllMastId = pm.OccupationId
+        LEFT JOIN AllMast des ON des.AllMastId = pm.DesignationId;
+
+-- The live parties, for pick lists.
+CREATE VIEW PartyList AS
+    SELECT PartyMastId, PartyNo, MemberNo, Name, Pname, LocId, SecId, T FROM PartyMast WHERE R = 0;
+
+-- A party with the address it is written to (the one that ComAddressId, #PA or #CA, names).
+CREATE VIEW PartyAdd AS
+    SELECT pm.PartyMastId, pm.PartyNo, pm.Name, pm.Pname, pm.LocId, pm.SecId, pm.R, pm.T, a.AddressId, a.AddcategoryId,
+        a.DoorNo, a.Add1, a.Add2, a.Add3, a.post, a.PinCode
+    FROM PartyMast pm INNER JOIN Address a ON a.PartyMastId = pm.PartyMastId AND a.AddcategoryId = pm.ComAddressId AND a.R = 0;
+
+CREATE VIEW AddressAll AS
+    SELECT a.PartyMastId, a.AddressId, a.AddcategoryId, a.Name, a.Pname, a.DoorNo, a.Add1, a.Add2, a.Add3, a.post, a.PinCode,
+        a.Prelation, a.salute, a.OrgSaluteId, os.Name AS OrgSaluteName, os.NameK AS OrgSaluteNameK, a.T
+    FROM Address a LEFT JOIN AllMast os ON os.AllMastId = a.OrgSaluteId
+    WHERE a.R = 0;
+
+CREATE VIEW PartyLandALL AS
+    SELECT pl.*, v.PlaceName AS VillageName, lt.Name AS LandTypeName
+    FROM PartyLand pl LEFT JOIN PlaceMast v ON v.PlaceMastID = pl.VillageId LEFT JOIN AllMast lt ON lt.AllMastId = pl.LandTypeId
+    WHERE pl.R = 0;
+
+CREATE VIEW PartyMachineALL AS
+    SELECT pm.*, mi.Name AS MachItemName
+    FROM PartyMachine pm LEFT JOIN AllMast mi ON mi.AllMastId = pm.MachItemId
+    WHERE pm.R = 0;
+
+CREATE VIEW ComAddAll AS SELECT * FROM ComAddMast WHERE R = 0;
+CREATE VIEW ComAddAllK AS SELECT * FROM ComAddMastK WHERE R = 0;
+
+-- Minimal versions of the sub-account views (AcMast rows of Type 3 under their head), for a
+-- member's accounts (AcMem) and the day-end photo check.
+CREATE VIEW AcSubAll AS
+    SELECT a.AcMastID AS AcmastId, a.AcParentId, a.AcSuperId, a.Account, a.Name, h.Name AS AcParentName, hk.NameK AS AcParentNameK,
+        h.Pfix AS AcPfix, pm.PartyNo, pm.MemHdPfix AS MemAcPfix, pm.MemberNo, a.IsClosed, pm.MemNoPfix, pm.MemNoVcno, pm.MemNoSfix,
+        a.PartyMastId, a.Type, a.AcOpenDt, a.LocID, a.R, a.T
+    FROM AcMast a
+        LEFT JOIN AcMast h ON h.AcMastID = a.AcParentId
+        LEFT JOIN AcmastK hk ON hk.AcMastID = a.AcParentId AND hk.R = 0
+        LEFT JOIN PartyMast pm ON pm.PartyMastId = a.PartyMastId
+    WHERE a.Type = 3;
+CREATE VIEW AcSub AS SELECT * FROM AcSubAll WHERE R = 0;

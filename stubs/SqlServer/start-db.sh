@@ -35,3 +35,6 @@ psql_do -d postgres -c "CREATE DATABASE share" \
   -c "ALTER DATABASE share SET search_path = dbo, public" -c "ALTER DATABASE share SET datestyle = 'ISO, MDY'"
 psql_do -d share -f "$here/compat.sql"
 if [ -f "$root/src/Database/Share.sql" ]; then psql_do -d share -f "$root/src/Database/Share.sql"; fi
+# The head office's database for stubs/HeadOffice: a copy of the branch's, empty of parties.
+psql_do -d postgres -c "CREATE DATABASE share_ho TEMPLATE share" \
+  -c "ALTER DATABASE share_ho SET search_path = dbo, public" -c "ALTER DATABASE share_ho SET datestyle = 'ISO, MDY'"

@@ -46,6 +46,15 @@ namespace Share.Tests
             return id;
         }
 
+        public static object Scalar(string sql)
+        {
+            DataBase db = new DataBase();
+            using (IDbConnection connection = db.GetConnection())
+            {
+                return db.ExecuteScalar(connection, CommandType.Text, sql);
+            }
+        }
+
         public static void Execute(string sql)
         {
             DataBase db = new DataBase();
