@@ -134,9 +134,9 @@ namespace DataAccess
             command.Transaction = transaction;
             command.CommandText = "SELECT MAX(PartyMast.Vcno) FROM PartyMast INNER JOIN PartyExtra ON PartyMast.PartyMastId = PartyExtra.PartyMastId"
                 + " WHERE PartyMast.NoMastId = @id AND PartyExtra.ShgDistrictId = @district AND PartyExtra.ShgTalukId = @taluk";
-            addParameter(command, "@id", codeFix);
-            addParameter(command, "@district", districtId);
-            addParameter(command, "@taluk", talukId ?? string.Empty);
+            DataBase.addParameter(command, "@id", codeFix);
+            DataBase.addParameter(command, "@district", districtId);
+            DataBase.addParameter(command, "@taluk", talukId ?? string.Empty);
             object last = command.ExecuteScalar();
             setNumber(number, (last == null || last == DBNull.Value ? 0 : Convert.ToInt32(last)) + 1, width);
             return number;
