@@ -46,6 +46,12 @@ namespace Share.Tests
             return id;
         }
 
+        /// <summary>Inserts one row; each value goes in as a quoted literal.</summary>
+        public static void Insert(string table, string columns, params object[] values)
+        {
+            Execute("INSERT INTO " + table + " (" + columns + ") VALUES ('" + string.Join("', '", values) + "')");
+        }
+
         public static object Scalar(string sql)
         {
             DataBase db = new DataBase();
