@@ -12,6 +12,11 @@ namespace Share.Tests
     /// <summary>The party lists and look-ups, party heads, group members, photos, common addresses, fingerprints, member accounts.</summary>
     public class PartyAreaTests
     {
+        public PartyAreaTests()
+        {
+            Host();
+        }
+
         static DataRow[] Rows(DataSet ds) => ds.Tables[0].Rows.Cast<DataRow>().ToArray();
         static DataRow One(DataSet ds) => Rows(ds).Single();
         static string Where(string id) => "PartyAll.PartyMastId = '" + id + "'";
@@ -23,11 +28,11 @@ namespace Share.Tests
             PartyMastDS group = NewParty("LISTED GROUP");
             Child(group, "PartyMem", Id(group), "PartyChildId", member);
             string groupId = Insert(group);
-            Db.Execute("UPDATE PartyMast SET EDt = '2000-01-01' WHERE PartyMastId IN ('" + member + "', '" + groupId + "')");
             PartyMastDS ds = NewParty("LISTED");
             string id = Id(ds);
             Child(ds, "Address", id, "AddcategoryId", "#CA", "Add1", "CA ROAD");
             Insert(ds);
+            Db.Execute("UPDATE PartyMast SET EDt = localtimestamp + interval '1 day' WHERE PartyMastId = '" + id + "'");
 
             Assert.Equal("LISTED", One(party.partyListByCondi(Where(id)))["Name"]);
             Assert.Equal("LISTED STREET", One(party.getPartyMastListByCondi("PartyAdd.PartyMastId = '" + id + "'"))["Add1"]);

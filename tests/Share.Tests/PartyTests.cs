@@ -15,7 +15,13 @@ namespace Share.Tests
         internal static readonly string today = DateTime.Today.ToString("yyyy-MM-dd");
         internal static readonly PartyMast party = new PartyMast();
 
-        static PartyTests()
+        public PartyTests()
+        {
+            Host();
+        }
+
+        /// <summary>The host's settings for the party tests, and their branch #L1 (prefix M).</summary>
+        internal static void Host()
         {
             Settings.companyInfo.ActivePHID = "#L1";
             Settings.generalSetting.lang = "KN";
