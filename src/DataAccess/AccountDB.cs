@@ -16,10 +16,10 @@ namespace DataAccess
             return text(scalar("SELECT AcSuperId FROM AcMast WHERE AcMastID = @id", "@id", acMastId));
         }
 
-        /// <summary>The head's prefix, which its sub-accounts' numbers are shown with.</summary>
+        /// <summary>The head's prefix (its Pfix), which its sub-accounts' numbers are shown with.</summary>
         public string getAcPfix(string acParentId)
         {
-            return text(scalar("SELECT AcPfix FROM AcMast WHERE AcMastID = @id", "@id", acParentId));
+            return text(scalar("SELECT Pfix FROM AcMast WHERE AcMastID = @id", "@id", acParentId));
         }
 
         /// <summary>

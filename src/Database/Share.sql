@@ -35,6 +35,7 @@ CREATE TABLE NoMast (
     Sfix varchar(20) DEFAULT '',
     Width integer DEFAULT 0,
     LastNo integer DEFAULT 0,
+    NoGenCode varchar(10) DEFAULT '',
     PRIMARY KEY (NoMastID, FromDt)
 );
 INSERT INTO NoMast (NoMastID, Pfix) VALUES ('#NMT89', 'M');
@@ -87,6 +88,8 @@ CREATE TABLE Voucher (
     CqLeafNo varchar(20) DEFAULT '',
     DescAcMastID varchar(40),
     DescAcSubID varchar(40),
+    MandiMastID varchar(40),
+    EDt timestamp,
     R smallint DEFAULT 0,
     T smallint DEFAULT 0
 );
@@ -137,7 +140,9 @@ CREATE TABLE AcMast (
     Sfix text DEFAULT '',
     IsClosed smallint DEFAULT 0,
     PrintOrder integer DEFAULT 0,
-    AcPfix text DEFAULT ''
+    QuickAdd integer DEFAULT 0,
+    DrCr smallint DEFAULT 0,
+    EccNo text DEFAULT ''
 );
 
 CREATE TABLE AcmastK (
@@ -155,6 +160,7 @@ CREATE TABLE AcmastK (
     AP text DEFAULT '',
     TNo text DEFAULT '',
     AcMastID text,
+    PartyMastId text,
     Lang text DEFAULT '',
     SaluteK text DEFAULT '',
     NameK text DEFAULT '',
@@ -507,7 +513,8 @@ CREATE TABLE PartyMast (
     ExtPhoto integer DEFAULT 0,
     MemShortAc varchar(40) DEFAULT '',
     PriPartyMastId varchar(40),
-    RefNo varchar(40) DEFAULT ''
+    RefNo varchar(40) DEFAULT '',
+    CDt timestamp DEFAULT localtimestamp
 );
 
 CREATE TABLE PartyMastK (
@@ -673,7 +680,8 @@ CREATE TABLE Address (
     Tno text DEFAULT '',
     PinMastId text,
     MobileCode text DEFAULT '',
-    ComAddMastID text
+    ComAddMastID text,
+    VillageId text
 );
 
 CREATE TABLE AddressK (
@@ -1108,11 +1116,10 @@ CREATE TABLE YashMem (
 CREATE FUNCTION SubAcClBal(acSubId varchar, ledgerId varchar, toDt varchar, yearStartDt varchar, locId varchar, secId varchar)
 RETURNS numeric LANGUAGE sql STABLE AS $$
     SELECT COALESCE((SELECT SUM(OpCr - OpDr) FROM AcOp INNER JOIN AcMast ON AcOp.AcMastID = AcMast.AcMastID
-            WHERE AcOp.AcMastID = SubAcClBal.acSubId AND AcMast.AcParentId = ledgerId AND AcOp.R = 0), 0)
-        + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = SubAcClBal.acSubId AND Voucher.AcMastID = ledgerId
-            AND Voucher.Dt < CAST(toDt AS date) + 1 AND Voucher.R = 0 AND Voucher.T = 0
-            AND (SubAcClBal.locId = '#ALL' OR Voucher.LocID = SubAcClBal.locId)
-            AND (SubAcClBal.secId = '#ALL' OR Voucher.SecID = SubAcClBal.secId)), 0)
+            WHERE AcOp.AcMastID = SubAcClBal.acSubId AND AcMast.AcParentId = SubAcClBal.ledgerId AND AcOp.R = 0), 0)
+        + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE Voucher.AcSubID = SubAcClBal.acSubId AND Voucher.AcMastID = SubAcClBal.ledgerId
+            AND Voucher.Dt < CAST(SubAcClBal.toDt AS date) + 1 AND Voucher.R = 0 AND Voucher.T = 0
+            AND (SubAcClBal.locId = '#ALL' OR Voucher.LocID = SubAcClBal.locId) AND (SubAcClBal.secId = '#ALL' OR Voucher.SecID = SubAcClBal.secId)), 0)
 $$;
 
 CREATE VIEW ShgDistrictView AS
@@ -1149,6 +1156,198 @@ CREATE TABLE NcsUnit (
     T smallint DEFAULT 0
 );
 
+-- ===== Parties (PartyMast, PartyHead, PartyMem, PhotoMast, ComAddMast, FingerMast, AcMem) =====
+
+-- The log of photo, signature and fingerprint changes, with the DataSet before the change (xmlds).
+CREATE TABLE PhotoLog (
+    PhotoLogID varchar(40) PRIMARY KEY,
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0,
+    LocID varchar(40),
+    EDt timestamp,
+    PhID varchar(40),
+    TNo varchar(30) DEFAULT '',
+    FactId varchar(40),
+    Mid varchar(40),
+    Oid varchar(40),
+    UcId varchar(40),
+    Aid varchar(40),
+    Ap varchar(20) DEFAULT '',
+    UN varchar(20) DEFAULT '',
+    UC varchar(20) DEFAULT '',
+    FactTblName varchar(40) DEFAULT '',
+    xmlds text
+);
+
+-- The date of the last exchange with the head office, by kind (BusinessRules.VPN_Helper).
+CREATE TABLE HOLastDate (
+    HOLastDateID varchar(40) PRIMARY KEY,
+    LastDt timestamp
+);
+
+-- Branches and sections: the prefix of their numbers; IsHO = 1 marks the head office.
+CREATE TABLE LocSec (
+    LocSecId varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    brpfix varchar(15) DEFAULT '',
+    IsHO smallint DEFAULT 0,
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+
+-- Post offices; pick-list codes (PLType e.g. #SALUTE); general masters (occupation, designation,
+-- salutes of organisations, land types, machine items); the host's menu items.
+CREATE TABLE PinMast (
+    PinMastID varchar(40) PRIMARY KEY,
+    PinCode varchar(10) DEFAULT '',
+    Post varchar(50) DEFAULT '',
+    PostK varchar(50) DEFAULT '',
+    DistrictID varchar(40),
+    R smallint DEFAULT 0
+);
+CREATE TABLE PLCodeMast (
+    PLCodeMastID varchar(40) PRIMARY KEY,
+    PLType varchar(40),
+    Code varchar(20) DEFAULT '',
+    Name varchar(50) DEFAULT '',
+    NameK varchar(50) DEFAULT '',
+    R smallint DEFAULT 0
+);
+CREATE TABLE AllMast (
+    AllMastId varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    NameK varchar(50) DEFAULT '',
+    R smallint DEFAULT 0
+);
+CREATE TABLE MenuMast (
+    MenuMastID varchar(40) PRIMARY KEY,
+    FormID varchar(100) DEFAULT '',
+    R smallint DEFAULT 0
+);
+INSERT INTO MenuMast (MenuMastID, FormID) VALUES ('#MPHOTO', 'ShareUI.PhotoMastDetail');
+
+-- Banks and their branches, for a party's bank account.
+CREATE TABLE OrgMast (
+    OrgMastId varchar(40) PRIMARY KEY,
+    OrgName varchar(50) DEFAULT '',
+    OrgCode varchar(20) DEFAULT '',
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+CREATE TABLE OrgbrMast (
+    OrgBrMastId varchar(40) PRIMARY KEY,
+    OrgMastId varchar(40),
+    BrName varchar(50) DEFAULT '',
+    BrCode varchar(20) DEFAULT '',
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+
+-- Tax forms of a party (FormType 1 = 15G, 2 = 15H, 3 = 80G) and TDS lines of bills.
+CREATE TABLE TDSDocM (
+    TDSDocMID varchar(40) PRIMARY KEY,
+    PartyMastId varchar(40),
+    FormType smallint DEFAULT 0,
+    FYSdt timestamp,
+    FYEdt timestamp,
+    EDt timestamp,
+    R smallint DEFAULT 0,
+    T smallint DEFAULT 0
+);
+CREATE TABLE votdsdet (
+    VoTDSDetID varchar(40) PRIMARY KEY,
+    BillMastID varchar(40),
+    PartyMastId varchar(40),
+    EDt timestamp
+);
+
+-- Other records that point at a party: a merge of parties moves them to the party kept.
+CREATE TABLE PayOrgMast (PayOrgMastID varchar(40) PRIMARY KEY, PartyMastId varchar(40), salute varchar(10) DEFAULT '', Name varchar(50) DEFAULT '', EDt timestamp);
+CREATE TABLE PayOrgMastK (PayOrgMastKID varchar(40) PRIMARY KEY, PartyMastId varchar(40), SaluteK varchar(20) DEFAULT '', NameK varchar(50) DEFAULT '', EDt timestamp);
+CREATE TABLE AppUser (AppUserID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE NcpDet (NcpDetID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE SalAllowAc (SalAllowAcID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE SalDeductAc (SalDeductAcID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE InsuMem (InsuMemID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE Surity (SurityID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE LnVerifyMast (LnVerifyMastID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE PayOrgEmp (PayOrgEmpID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp,
+    PayOrgMastID varchar(40), EmpNo varchar(30) DEFAULT '', R smallint DEFAULT 0, T smallint DEFAULT 0);
+CREATE TABLE VoAssetExtra (VoAssetExtraID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+CREATE TABLE VoSalDet (VoSalDetID varchar(40) PRIMARY KEY, PartyMastId varchar(40), EDt timestamp);
+
+-- The party heads that the code names, with their number series: #C the customers, #PG the SHG
+-- promoter groups, numbered in each SHG district and taluk (NoGenCode DT). #CM395 is the age at
+-- which a minor becomes major.
+INSERT INTO NoMast (NoMastID, Pfix, Width) VALUES ('#C', 'C', 5);
+INSERT INTO NoMast (NoMastID, Pfix, Width, NoGenCode) VALUES ('#PG', 'G', 3, 'DT');
+INSERT INTO PartyMast (PartyMastId, Name, Type, NoMastId, OrgTypeId) VALUES ('#C', 'CUSTOMERS', 2, '#C', NULL), ('#PG', 'SHG PROMOTER GROUPS', 2, '#PG', '#SHG');
+UPDATE ConfigMast SET NumValue = 18 WHERE ConfigMastID = '#CM395';
+
+-- A village is a place under its taluk, a taluk under its district, a district under its state,
+-- a state under its country.
+CREATE VIEW Village AS
+    SELECT PlaceMastID AS VillageId, PlaceName, PlaceNameK, ParentID, R, T FROM PlaceMast;
+
+-- Castes (PartyMast.CasteId).
+CREATE TABLE Caste (
+    CasteID varchar(40) PRIMARY KEY,
+    Name varchar(50) DEFAULT '',
+    NameK varchar(50) DEFAULT '',
+    R smallint DEFAULT 0
+);
+
+CREATE VIEW PartyAll AS
+    SELECT pm.PartyMastId, pm.PartyNo, pm.Dt, pm.salute, pm.Name, pm.Prelation, pm.Pname, pm.DoorNo, pm.Add1, pm.Add2, pm.Add3,
+        pm.post, pm.PinCode, area.PlaceName AS AreaName, area.PlaceNameK AS AreaNameK, vil.PlaceName AS VillageName, vil.PlaceNameK,
+        tlk.PlaceName AS TalukName, tlk.PlaceNameK AS TalukNameK, dst.PlaceName AS DistrictName, dst.PlaceNameK AS DistrictNameK,
+        st.PlaceName AS StateName, st.PlaceNameK AS StateNameK, cn.PlaceName AS CountryName, cn.PlaceNameK AS CountryNameK,
+        pm.ResPhoneCode, pm.ResPhoneNo, pm.OfficePhoneCode, pm.OfficePhoneNo, pm.MobileCode, pm.MobileNo, pm.Email, pm.MemberNo,
+        pm.MemShortAc, pm.MemId, pm.sex, pm.BirthDt, occ.Name AS OccupationName, des.Name AS DesignationName, pm.PanNo, pm.FaxNo,
+        pe.RationCrdNo, pe.VoterIdNo, pe.IdNtMark1, pe.IdNtMark2, pe.AadharIdNo, pe.Minor, pe.AddProofType, pm.LocId, pm.SecId,
+        pm.Pfix, pm.Vcno, pm.Sfix, pm.T, pm.R, pm.IsExpired, pm.ParentId, pm.UN, pm.PinMastId, pm.RefNo, pm.ComAddressId, pm.Tno, pm.Type,
+        pe.AgeOnOpDt, des.NameK AS DesignationNameK, pm.CasteId, cst.Name AS CasteName, pm.MemHdPfix
+    FROM PartyMast pm
+        LEFT JOIN PartyExtra pe ON pe.PartyMastId = pm.PartyMastId AND pe.R = 0
+        LEFT JOIN PlaceMast area ON area.PlaceMastID = pm.AreaId
+        LEFT JOIN PlaceMast vil ON vil.PlaceMastID = pm.VillageId
+        LEFT JOIN PlaceMast tlk ON tlk.PlaceMastID = vil.ParentID
+        LEFT JOIN PlaceMast dst ON dst.PlaceMastID = tlk.ParentID
+        LEFT JOIN PlaceMast st ON st.PlaceMastID = dst.ParentID
+        LEFT JOIN PlaceMast cn ON cn.PlaceMastID = st.ParentID
+        LEFT JOIN AllMast occ ON occ.AllMastId = pm.OccupationId
+        LEFT JOIN AllMast des ON des.AllMastId = pm.DesignationId
+        LEFT JOIN Caste cst ON cst.CasteID = pm.CasteId;
+
+-- The live parties, for pick lists.
+CREATE VIEW PartyList AS
+    SELECT PartyMastId, PartyNo, MemberNo, Name, Pname, LocId, SecId, T FROM PartyMast WHERE R = 0;
+
+-- A party with the address it is written to (the one that ComAddressId, #PA or #CA, names).
+CREATE VIEW PartyAdd AS
+    SELECT pm.PartyMastId, pm.PartyNo, pm.Name, pm.Pname, pm.LocId, pm.SecId, pm.R, pm.T, a.AddressId, a.AddcategoryId,
+        a.DoorNo, a.Add1, a.Add2, a.Add3, a.post, a.PinCode
+    FROM PartyMast pm INNER JOIN Address a ON a.PartyMastId = pm.PartyMastId AND a.AddcategoryId = pm.ComAddressId AND a.R = 0;
+
+CREATE VIEW AddressAll AS
+    SELECT a.PartyMastId, a.AddressId, a.AddcategoryId, a.Name, a.Pname, a.DoorNo, a.Add1, a.Add2, a.Add3, a.post, a.PinCode,
+        a.Prelation, a.salute, a.OrgSaluteId, os.Name AS OrgSaluteName, os.NameK AS OrgSaluteNameK, a.T
+    FROM Address a LEFT JOIN AllMast os ON os.AllMastId = a.OrgSaluteId
+    WHERE a.R = 0;
+
+CREATE VIEW PartyLandALL AS
+    SELECT pl.*, v.PlaceName AS VillageName, lt.Name AS LandTypeName
+    FROM PartyLand pl LEFT JOIN PlaceMast v ON v.PlaceMastID = pl.VillageId LEFT JOIN AllMast lt ON lt.AllMastId = pl.LandTypeId
+    WHERE pl.R = 0;
+
+CREATE VIEW PartyMachineALL AS
+    SELECT pm.*, mi.Name AS MachItemName
+    FROM PartyMachine pm LEFT JOIN AllMast mi ON mi.AllMastId = pm.MachItemId
+    WHERE pm.R = 0;
+
+CREATE VIEW ComAddAll AS SELECT * FROM ComAddMast WHERE R = 0;
+CREATE VIEW ComAddAllK AS SELECT * FROM ComAddMastK WHERE R = 0;
+
 -- Live accounts with their head (AcParent...) and party. ShortAc is the number without its zeros.
 CREATE VIEW AcSubAll AS
     SELECT AcMast.AcMastID, AcMast.AcParentId, AcMast.Account, AcMast.Pfix, AcMast.VcNo, AcMast.Sfix,
@@ -1158,28 +1357,45 @@ CREATE VIEW AcSubAll AS
         AcMast.Post, AcMast.PinCode, Head.Name AS AcParentName,
         (SELECT MAX(AcmastK.NameK) FROM AcmastK WHERE AcmastK.AcMastID = Head.AcMastID AND AcmastK.R = 0) AS AcParentNameK,
         Head.PrintOrder AS AcPrintOrder, PartyMast.PartyNo, PartyMast.MemberNo, PartyMast.MobileCode,
-        PartyMast.MobileNo, PartyMast.Email, AcExtra.BmrNo, AcExtra.BmrDt
+        PartyMast.MobileNo, PartyMast.Email, AcExtra.BmrNo, AcExtra.BmrDt, Head.Pfix AS AcPfix,
+        COALESCE(NULLIF(AcMast.AcSuperId, ''), Head.AcSuperId) AS AcSuperId,
+        PartyMast.MemHdPfix AS MemAcPfix, PartyMast.MemNoPfix, PartyMast.MemNoVcno, PartyMast.MemNoSfix, AcMast.R,
+        Head.PrintOrder, AcMast.BalSheet, AcMast.LinkSub, AcMast.HasSubAc, AcMast.MID, PartyMast.VillageId,
+        COALESCE(NULLIF(AcMast.AcActId, ''), Head.AcActId) AS AcActId, PartyAll.sex, PartyAll.BirthDt,
+        PartyAll.ResPhoneCode, PartyAll.ResPhoneNo, PartyAll.OfficePhoneCode, PartyAll.OfficePhoneNo, PartyAll.AreaName,
+        PartyAll.OccupationName, PartyAll.DesignationName, Category.Name AS CategoryName
     FROM AcMast
         LEFT JOIN AcMast Head ON AcMast.AcParentId = Head.AcMastID
         LEFT JOIN PartyMast ON AcMast.PartyMastId = PartyMast.PartyMastId
+        LEFT JOIN PartyAll ON AcMast.PartyMastId = PartyAll.PartyMastId
+        LEFT JOIN AllMast Category ON PartyMast.CategoryId = Category.AllMastId
         LEFT JOIN AcExtra ON AcMast.AcMastID = AcExtra.AcMastID AND AcExtra.R = 0
     WHERE AcMast.R = 0;
 
-CREATE VIEW AcSub AS
-    SELECT AcMastID, AcParentId, Account, Name, ShortAc, MemberNo, AcParentName, VcNo, Type, UN, T, AcOpenDt, EDt
-    FROM AcSubAll;
+CREATE VIEW AcSub AS SELECT * FROM AcSubAll;
 
--- Share accounts (those under a head of the share capital group) with the member's village and ids.
+-- Share accounts (those under a head of the share capital group) with their head, branch (Br...),
+-- the member's village, home branch and ids, and the connected deposit (DpAcmastId).
 CREATE VIEW ShareViewAll AS
-    SELECT AcMast.AcMastID, AcMast.AcParentId, AcMast.PartyMastId, AcMast.Account, AcMast.Pfix, AcMast.VcNo,
-        AcMast.Sfix, AcMast.Pfix || AcMast.VcNo || AcMast.Sfix AS ShortAc, AcMast.Name, AcMast.Prelation,
-        AcMast.DoorNo, AcMast.Add1, AcMast.Add2, AcMast.Add3, PlaceMast.PlaceName, PlaceMast.PlaceNameK,
-        PartyExtra.AadharIdNo, PartyExtra.RupayCardNo, AcMast.R, AcMast.T
+    SELECT AcMast.AcMastID, AcMast.AcParentId, AcMast.PartyMastId, AcMast.Account, AcMast.Pfix, AcMast.Pzero, AcMast.VcNo,
+        AcMast.Sfix, AcMast.Pfix || AcMast.VcNo || AcMast.Sfix AS ShortAc, AcMast.salute, AcMast.Name, AcMast.Prelation,
+        AcMast.PName, AcMast.DoorNo, AcMast.Add1, AcMast.Add2, AcMast.Add3, AcMast.Post, AcMast.PinCode,
+        PlaceMast.PlaceName, PlaceMast.PlaceNameK, PartyExtra.AadharIdNo, PartyExtra.RupayCardNo, AcMast.R, AcMast.T,
+        AcMast.LocID, AcMast.SecID, AcMast.AcOpenDt, AcMast.IsClosed, AcMast.BalSheet, AcMast.EccNo,
+        Head.Pfix AS AcPfix, Head.DrCr, Head.AcSuperId, Head.AcActId, Head.PrintOrder, Head.Name AS AcParentName,
+        (SELECT MAX(AcmastK.NameK) FROM AcmastK WHERE AcmastK.AcMastID = Head.AcMastID AND AcmastK.R = 0) AS AcParentNameK,
+        LocSec.brpfix AS BrPfix, LocSec.Name AS BrName, AcExtra.BmrDt, AcExtra.BmrNo, AcExtra.DpAcmastId,
+        PartyMast.LocId AS HomeLocId, PartyMast.IsExpired, PartyMast.MobileNo, PartyMast.PanNo, PartyMast.CasteId,
+        PartyMast.ComAddMastID, PartyMast.RefNo AS PartyRefNo, PartyExtra.VoterIdNo, PartyExtra.RationCrdNo,
+        PartyExtra.OrgMastId, PartyExtra.OrgBrMastId, PartyExtra.PFNo, Occupation.Name AS OccupationName
     FROM AcMast
         INNER JOIN AcMast Head ON AcMast.AcParentId = Head.AcMastID AND Head.AcSuperId = '#ACMASSHARECAPITAL'
         LEFT JOIN PartyMast ON AcMast.PartyMastId = PartyMast.PartyMastId
         LEFT JOIN PlaceMast ON PartyMast.VillageId = PlaceMast.PlaceMastID
-        LEFT JOIN PartyExtra ON AcMast.PartyMastId = PartyExtra.PartyMastId AND PartyExtra.R = 0;
+        LEFT JOIN PartyExtra ON AcMast.PartyMastId = PartyExtra.PartyMastId AND PartyExtra.R = 0
+        LEFT JOIN AllMast Occupation ON PartyMast.OccupationId = Occupation.AllMastId
+        LEFT JOIN AcExtra ON AcMast.AcMastID = AcExtra.AcMastID AND AcExtra.R = 0
+        LEFT JOIN LocSec ON AcMast.LocID = LocSec.LocSecId;
 
 -- The accounts marked at each general-body meeting (live sheets and lines).
 CREATE VIEW GBAtndMastView AS
@@ -1249,18 +1465,11 @@ CREATE TABLE Narration (
     R smallint DEFAULT 0
 );
 
--- Masters that the share lists name: party status by PartyMast.T, caste, relation, designation,
--- branch (LocSec), employer and its branches, salary demands.
+-- Masters that the share lists name: party status by PartyMast.T, relation, designation (of an
+-- account's holders), salary demands.
 CREATE TABLE PartyStatus (
     IntCode smallint PRIMARY KEY,
     PLCodeName varchar(50) DEFAULT ''
-);
-
-CREATE TABLE Caste (
-    CasteID varchar(40) PRIMARY KEY,
-    Name varchar(50) DEFAULT '',
-    NameK varchar(50) DEFAULT '',
-    R smallint DEFAULT 0
 );
 
 CREATE TABLE Relation (
@@ -1277,29 +1486,6 @@ CREATE TABLE Designation (
     R smallint DEFAULT 0
 );
 
-CREATE TABLE LocSec (
-    LocSecID varchar(40) PRIMARY KEY,
-    Name varchar(50) DEFAULT '',
-    BrPfix varchar(15) DEFAULT '',
-    R smallint DEFAULT 0
-);
-
-CREATE TABLE OrgMast (
-    OrgMastID varchar(40) PRIMARY KEY,
-    OrgName varchar(60) DEFAULT '',
-    OrgCode varchar(20) DEFAULT '',
-    R smallint DEFAULT 0
-);
-
-CREATE TABLE OrgBrMast (
-    OrgBrMastID varchar(40) PRIMARY KEY,
-    OrgMastID varchar(40),
-    BrName varchar(60) DEFAULT '',
-    BrCode varchar(20) DEFAULT '',
-    OrgUniqueCode varchar(20) DEFAULT '',
-    R smallint DEFAULT 0
-);
-
 CREATE TABLE PaySalDmdMast (
     PaySalDmdMastID varchar(40) PRIMARY KEY,
     PayOrgMastID varchar(40),
@@ -1307,9 +1493,10 @@ CREATE TABLE PaySalDmdMast (
     T smallint DEFAULT 0
 );
 
--- Every account (heads and sub-accounts) with what the reports show of it.
+-- Every account (heads and sub-accounts) with what the reports show of it: a head's Account is its name.
 CREATE VIEW Account AS
-    SELECT AcMastID, Account, AccountK, AcActId, AcSuperId, AcParentId, AcPfix, Type, R, T FROM AcMast;
+    SELECT AcMastID, COALESCE(NULLIF(Account, ''), Name) AS Account, AccountK, AcActId, AcSuperId, AcParentId, Pfix, Type, R, T
+    FROM AcMast;
 
 -- A sub-account's regional-language texts: its own (AcmastK) and its party's address (PartyLang
 -- is the language of the party's row, NULL when the party has none in that language).
@@ -1365,10 +1552,11 @@ CREATE VIEW AcSubSum AS
         AcOp.OpDr, AcOp.OpCr, AcOp.OpCr - AcOp.OpDr
     FROM AcOp INNER JOIN AcMast ON AcOp.AcMastID = AcMast.AcMastID WHERE AcOp.R = 0;
 
+-- The banks' branches with their bank's name.
 CREATE VIEW OrgBrMastAll AS
-    SELECT OrgBrMast.OrgBrMastID, OrgBrMast.OrgMastID, OrgBrMast.BrName, OrgMast.OrgName
-    FROM OrgBrMast LEFT JOIN OrgMast ON OrgBrMast.OrgMastID = OrgMast.OrgMastID
-    WHERE OrgBrMast.R = 0;
+    SELECT OrgbrMast.OrgBrMastId, OrgbrMast.OrgMastId, OrgbrMast.BrName, OrgMast.OrgName
+    FROM OrgbrMast LEFT JOIN OrgMast ON OrgbrMast.OrgMastId = OrgMast.OrgMastId
+    WHERE OrgbrMast.R = 0;
 
 -- The balance of a sub-account in a ledger before a date.
 CREATE FUNCTION SubAcOpBal(acSubId varchar, ledgerId varchar, fromDt varchar, yearStartDt varchar, locId varchar, secId varchar)
@@ -1394,4 +1582,10 @@ RETURNS numeric LANGUAGE sql STABLE AS $$
         AND AcSubID = LinkedSubAcClBal.acSubId AND Dt < CAST(toDt AS date) + 1 AND R = 0 AND T = 0
         AND (LinkedSubAcClBal.locId = '#ALL' OR LocID = LinkedSubAcClBal.locId)
         AND (LinkedSubAcClBal.secId = '#ALL' OR SecID = LinkedSubAcClBal.secId)
+$$;
+
+-- The member's employee number at the organisation that pays his salary; NULL when none.
+CREATE FUNCTION getPayOrgEmpNo(partyMastId varchar)
+RETURNS varchar LANGUAGE sql STABLE AS $$
+    SELECT MAX(EmpNo) FROM PayOrgEmp WHERE PayOrgEmp.PartyMastId = getPayOrgEmpNo.partyMastId AND R = 0 AND T = 0
 $$;
