@@ -36,7 +36,7 @@ namespace DataAccess
         public Common.Model.Account getAcProperties(string acMastId)
         {
             Common.Model.Account account = new Common.Model.Account();
-            DataTable table = query("SELECT AcActId, AcSuperId, BalSheet, HasSubAc, LinkSub, Inveffect FROM AcMast WHERE AcMastID = @id", "@id", acMastId);
+            DataTable table = query("SELECT AcActId, AcSuperId, BalSheet, HasSubAc, LinkSub, Inveffect FROM AcMast WHERE AcMastID = @id", "@id", acMastId).Tables[0];
             if (table.Rows.Count > 0)
             {
                 DataRow row = table.Rows[0];
@@ -74,12 +74,12 @@ namespace DataAccess
         /// <summary>The first column of the first row of the query, with its parameters given as name, value, ...; null when there is no row.</summary>
         internal static object scalar(string sql, params object[] parameters)
         {
-            DataTable table = query(sql, parameters);
+            DataTable table = query(sql, parameters).Tables[0];
             return table.Rows.Count == 0 || table.Rows[0][0] == DBNull.Value ? null : table.Rows[0][0];
         }
 
         /// <summary>The rows of the query, with its parameters given as name, value, ...</summary>
-        internal static DataTable query(string sql, params object[] parameters)
+        internal static DataSet query(string sql, params object[] parameters)
         {
             DataBase db = new DataBase();
             using (IDbConnection connection = db.GetConnection())
@@ -92,7 +92,7 @@ namespace DataAccess
                 }
                 DataSet ds = new DataSet();
                 db.FillDataset(command, ds, "Table");
-                return ds.Tables[0];
+                return ds;
             }
         }
 

@@ -23,9 +23,7 @@ namespace DataAccess
             {
                 orderString = "AcSubALL.Pfix, AcSubALL.Vcno, AcSubALL.Sfix";
             }
-            DataSet ds = new DataSet();
-            ds.Tables.Add(AccountDB.query(sql + " ORDER BY " + orderString, "@dt", Utility.CleanDate(clBalDate), "@yr", Settings.locationInfo.yearStartDt));
-            return ds;
+            return AccountDB.query(sql + " ORDER BY " + orderString, "@dt", Utility.CleanDate(clBalDate), "@yr", Settings.locationInfo.yearStartDt);
         }
 
         /// <summary>
@@ -43,18 +41,14 @@ namespace DataAccess
             {
                 sql += " AND " + extraFilter;
             }
-            DataSet ds = new DataSet();
-            ds.Tables.Add(AccountDB.query(sql + " ORDER BY BillMast.Dt, BillMast.TNo",
-                "@ac", acmastId, "@sub", acSubId, "@from", Utility.CleanDate(fromDate), "@to", Utility.CleanDate(toDate)));
-            return ds;
+            return AccountDB.query(sql + " ORDER BY BillMast.Dt, BillMast.TNo",
+                "@ac", acmastId, "@sub", acSubId, "@from", Utility.CleanDate(fromDate), "@to", Utility.CleanDate(toDate));
         }
 
         /// <summary>The sub-account's number, name, head, party, branch and state.</summary>
         public DataSet getEntityproperty(string acSubId)
         {
-            DataSet ds = new DataSet();
-            ds.Tables.Add(AccountDB.query("SELECT AcMastID, Account, Name, AcParentId, PartyMastId, LocID, SecID, IsClosed, R, T FROM AcMast WHERE AcMastID = @id", "@id", acSubId));
-            return ds;
+            return AccountDB.query("SELECT AcMastID, Account, Name, AcParentId, PartyMastId, LocID, SecID, IsClosed, R, T FROM AcMast WHERE AcMastID = @id", "@id", acSubId);
         }
 
         /// <summary>The party that holds the account; empty when there is none.</summary>

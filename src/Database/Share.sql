@@ -1321,7 +1321,8 @@ CREATE VIEW PartyAll AS
 
 -- The live parties, for pick lists.
 CREATE VIEW PartyList AS
-    SELECT PartyMastId, PartyNo, MemberNo, Name, Pname, LocId, SecId, T FROM PartyMast WHERE R = 0;
+    SELECT PartyMastId, PartyNo, MemberNo, Name, Pname, LocId, SecId, T, Prelation, DoorNo, Add1, Add2, Add3, post, PinCode
+    FROM PartyMast WHERE R = 0;
 
 -- A party with the address it is written to (the one that ComAddressId, #PA or #CA, names).
 CREATE VIEW PartyAdd AS

@@ -76,6 +76,38 @@ namespace Share.Tests
             }
         }
 
+        /// <summary>Numbers the head's new sub-accounts from a series of its own: pfix + 4 digits; the head's prefix is H + pfix.</summary>
+        public static void Numbering(string headId, string pfix)
+        {
+            string series = Id();
+            Insert("NoMast", "NoMastID, Pfix, Width", series, pfix, 4);
+            Insert("AcNomast", "AcMastID, NoMastID", headId, series);
+            Execute("UPDATE AcMast SET Pfix = 'H" + pfix + "', BalSheet = 1, HasSubAc = 1 WHERE AcMastID = '" + headId + "'");
+        }
+
+        /// <summary>A live party with its number and address.</summary>
+        public static string Party(string name)
+        {
+            string id = Id();
+            Insert("PartyMast", "PartyMastId, PartyNo, Name, Add3, post, PinCode, LocId, Dt", id, Code(), name, "Hunsur", "Bilikere", "571105", "#L1", "2024-04-01");
+            return id;
+        }
+
+        /// <summary>A bill on the date with one voucher line and its share element line (when element is given); the bill's id.</summary>
+        public static string Post(string date, string ledger, string head, string sub, decimal cr, decimal dr, string element, string trType)
+        {
+            string bill = Id(), voucher = Id();
+            Insert("VoucherBillType", "VoucherBillTypeID, Name, Pfix", bill, "Receipt", "R");
+            Insert("BillMast", "BillMastID, BillNo, Dt, TNo, LocID, SecID, VcTypeSubId", bill, Code(), date, 1, "#L1", "#S1", bill);
+            Insert("Voucher", "VoucherID, BillMastID, AcMastID, AcHeadID, AcSubID, Dt, Cr, Dr, LocID, SecID", voucher, bill, ledger, head, sub, date, cr, dr, "#L1", "#S1");
+            if (element != null)
+            {
+                Insert("VoShareDet", "VoShareDetID, BillMastID, VoucherID, AcMastID, AcHeadID, AcSubID, ElementID, VoTrTypeID, Cr, Dr, EffectDt, LocID, SecID",
+                    Id(), bill, voucher, ledger, head, sub, element, trType, cr, dr, date, "#L1", "#S1");
+            }
+            return bill;
+        }
+
         public static void Execute(string sql)
         {
             DataBase db = new DataBase();
