@@ -50,19 +50,83 @@ namespace ShareExample
             {
                 Console.WriteLine("  " + row["TalukCode"] + "  " + row["PlaceName"]);
             }
+
+            // A customer, registered under the customers' head #C with his address.
+            PartyMastDS partyDS = new PartyMastDS();
+            DataRow party = NewRow(partyDS.Tables["PartyMast"], "PartyMastId");
+            party["ParentId"] = "#C";
+            party["Type"] = 3;
+            party["SecId"] = "#S1";
+            party["Dt"] = new DateTime(2024, 6, 1);
+            party["Name"] = "RAVI KUMAR";
+            party["Add1"] = "MAIN ROAD";
+            party["ComAddressId"] = "#PA";
+            partyDS.Tables["PartyMast"].Rows.Add(party);
+            foreach (string table in new[] { "PartyMastK", "PartyExtra", "Address" })
+            {
+                DataRow row = NewRow(partyDS.Tables[table], table + "Id");
+                row["PartyMastId"] = party["PartyMastId"];
+                partyDS.Tables[table].Rows.Add(row);
+            }
+            partyDS.Tables["Address"].Rows[0]["AddcategoryId"] = "#PA";
+            partyDS.Tables["Address"].Rows[0]["Add1"] = "MAIN ROAD";
+            if (!new PartyMast().insert(partyDS, errors))
+            {
+                return Fail(errors);
+            }
+
+            // His share account under the share capital head, with 500 of shares brought forward.
+            ShareMastDS shareDS = new ShareMastDS();
+            DataRow account = NewRow(shareDS.Tables["AcMast"], "AcMastID");
+            account["AcParentId"] = NewShareHead();
+            account["SecID"] = "#S1";
+            account["PartyMastId"] = party["PartyMastId"];
+            account["AcOpenDt"] = new DateTime(2024, 6, 1);
+            shareDS.Tables["AcMast"].Rows.Add(account);
+            foreach (string table in new[] { "AcmastK", "AcExtra", "AcOp" })
+            {
+                shareDS.Tables[table].Rows.Add(NewRow(shareDS.Tables[table], table + "ID"));
+            }
+            shareDS.Tables["AcOp"].Rows[0]["OpAmt"] = 500;
+            if (!new ShareMast().insert(shareDS, errors))
+            {
+                return Fail(errors);
+            }
+
+            Console.WriteLine("Share status on 2025-03-31:");
+            foreach (DataRow row in new ShareStatus().getShareMastStatusByCondi("ShareViewAll.R = 0 AND ShareViewAll.T = 0", "#ALL", "2025-03-31", "", "2024-04-01").Tables[0].Rows)
+            {
+                Console.WriteLine("  " + row["Account"] + "  " + row["Name"] + "  " + row["BAL"]);
+            }
             return 0;
+        }
+
+        // The account heads belong to the host's own screens too: a share capital head whose accounts
+        // are numbered S0001, S0002, ... from its own number series.
+        private static string NewShareHead()
+        {
+            string id = Guid.NewGuid().ToString("N"), series = Guid.NewGuid().ToString("N");
+            Execute("INSERT INTO AcMast (AcMastID, Name, AcSuperId, Pfix) VALUES ('" + id + "', 'SHARE CAPITAL', '#ACMASSHARECAPITAL', 'SH')");
+            Execute("INSERT INTO NoMast (NoMastID, Pfix, Width) VALUES ('" + series + "', 'S', 4)");
+            Execute("INSERT INTO AcNomast (AcMastID, NoMastID) VALUES ('" + id + "', '" + series + "')");
+            return id;
         }
 
         // The place master belongs to the host's own screens; the example adds the places it needs.
         private static string NewPlace(string name)
         {
             string id = Guid.NewGuid().ToString("N");
+            Execute("INSERT INTO PlaceMast (PlaceMastID, PlaceName) VALUES ('" + id + "', '" + name + "')");
+            return id;
+        }
+
+        private static void Execute(string sql)
+        {
             DataAccess.DataBase db = new DataAccess.DataBase();
             using (IDbConnection connection = db.GetConnection())
             {
-                db.ExecuteNonQuery(connection, CommandType.Text, "INSERT INTO PlaceMast (PlaceMastID, PlaceName) VALUES ('" + id + "', '" + name + "')");
+                db.ExecuteNonQuery(connection, CommandType.Text, sql);
             }
-            return id;
         }
 
         private static DataRow NewRow(DataTable table, string idField)
@@ -72,6 +136,10 @@ namespace ShareExample
             row["LocID"] = "#L1";
             row["PhID"] = "#L1";
             row["EDt"] = DateTime.Now;
+            if (table.Columns.Contains("MID"))
+            {
+                row["MID"] = "#L1";
+            }
             return row;
         }
 
