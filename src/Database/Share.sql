@@ -1496,8 +1496,7 @@ CREATE TABLE PaySalDmdMast (
 
 -- Every account (heads and sub-accounts) with what the reports show of it: a head's Account is its name.
 CREATE VIEW Account AS
-    SELECT AcMastID, COALESCE(NULLIF(Account, ''), Name) AS Account, AccountK, AcActId, AcSuperId, AcParentId, Pfix, Type, R, T
-    FROM AcMast;
+    SELECT AcMastID, COALESCE(NULLIF(Account, ''), Name) AS Account, AccountK, AcActId FROM AcMast;
 
 -- A sub-account's regional-language texts: its own (AcmastK) and its party's address (PartyLang
 -- is the language of the party's row, NULL when the party has none in that language).

@@ -104,7 +104,7 @@ namespace Share
 
             DataRow yashmastdr = yashswiniMastDS.Tables["YashMast"].Rows[0];
             yashmastdr["SecId"] = acmastdr["SecId"];
-            foreach (DataRow nomineeDataRow in yashswiniMastDS.Tables["YashMem"].Rows)
+            foreach (DataRow nomineeDataRow in yashswiniMastDS.Tables["YashMem"].Select())
             {
                 if (nomineeDataRow.RowState == DataRowState.Deleted)
                     continue;
