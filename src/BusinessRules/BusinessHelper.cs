@@ -63,29 +63,6 @@ namespace BusinessRules
             return string.Join(",", values);
         }
 
-        // The rows that a query with the one parameter @id returns.
-        internal static DataSet query(string sql, string id)
-        {
-            DataAccess.DataBase db = new DataAccess.DataBase();
-            using (IDbConnection connection = db.GetConnection())
-            {
-                IDbCommand command = connection.CreateCommand();
-                command.CommandText = sql;
-                addParameter(command, "@id", id);
-                DataSet ds = new DataSet();
-                db.FillDataset(command, ds, "Table");
-                return ds;
-            }
-        }
-
-        internal static void addParameter(IDbCommand command, string name, object value)
-        {
-            IDbDataParameter parameter = command.CreateParameter();
-            parameter.ParameterName = name;
-            parameter.Value = value ?? string.Empty;
-            command.Parameters.Add(parameter);
-        }
-
         /// <summary>Adds the message to errorData and answers false, so that callers can write valid &amp;= logerror(...).</summary>
         public static bool logerror(string code, string message, ErrorData errorData)
         {

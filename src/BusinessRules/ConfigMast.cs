@@ -13,34 +13,20 @@ namespace BusinessRules
         /// <summary>The number of the configuration for all branches; 0 when it is not set.</summary>
         public int getConfigNByID(string configId)
         {
-            return Convert.ToInt32(lookup("SELECT NumValue FROM ConfigMast WHERE ConfigMastID = @id AND LocID = @loc", configId, string.Empty) ?? 0);
+            return Convert.ToInt32(DataBase.scalar("SELECT NumValue FROM ConfigMast WHERE ConfigMastID = @id AND LocID = @loc", "@id", configId, "@loc", string.Empty) ?? 0);
         }
 
         /// <summary>The text of the configuration for the branch, else for all branches; empty when it is not set.</summary>
         public string getConfigSByID(string configId, string locId)
         {
-            object value = lookup("SELECT StrValue FROM ConfigMast WHERE ConfigMastID = @id AND LocID IN (@loc, '') ORDER BY LocID DESC", configId, locId);
+            object value = DataBase.scalar("SELECT StrValue FROM ConfigMast WHERE ConfigMastID = @id AND LocID IN (@loc, '') ORDER BY LocID DESC", "@id", configId, "@loc", locId);
             return value == null ? string.Empty : value.ToString();
         }
 
         /// <summary>The number of the configuration for the account head; 0 when it is not set.</summary>
         public int getAcConfigNByAcMastID(string configId, string acMastId)
         {
-            return Convert.ToInt32(lookup("SELECT NumValue FROM AcConfig WHERE ConfigMastID = @id AND AcMastID = @loc", configId, acMastId) ?? 0);
-        }
-
-        private static object lookup(string sql, string configId, string key)
-        {
-            DataBase db = new DataBase();
-            using (IDbConnection connection = db.GetConnection())
-            {
-                IDbCommand command = connection.CreateCommand();
-                command.CommandText = sql;
-                DataBase.addParameter(command, "@id", configId);
-                DataBase.addParameter(command, "@loc", key ?? string.Empty);
-                object value = command.ExecuteScalar();
-                return value == DBNull.Value ? null : value;
-            }
+            return Convert.ToInt32(DataBase.scalar("SELECT NumValue FROM AcConfig WHERE ConfigMastID = @id AND AcMastID = @ac", "@id", configId, "@ac", acMastId) ?? 0);
         }
     }
 }

@@ -14,8 +14,8 @@ namespace BusinessRules
             {
                 IDbCommand command = connection.CreateCommand();
                 command.CommandText = "SELECT NameK FROM PLCodeMast WHERE Code = @code AND PLType = @type AND R = 0";
-                BusinessHelper.addParameter(command, "@code", code);
-                BusinessHelper.addParameter(command, "@type", plType);
+                DataAccess.DataBase.addParameter(command, "@code", code);
+                DataAccess.DataBase.addParameter(command, "@type", plType);
                 object value = command.ExecuteScalar();
                 return value == null ? string.Empty : value.ToString();
             }

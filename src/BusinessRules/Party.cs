@@ -13,9 +13,9 @@ namespace BusinessRules
         /// </summary>
         public Share.PartyHead getPartyHeadProperties(string parentId)
         {
-            DataSet ds = BusinessHelper.query("SELECT PartyMast.PartyMastId, PartyMast.NoMastId,"
+            DataSet ds = DataAccess.DataBase.query("SELECT PartyMast.PartyMastId, PartyMast.NoMastId,"
                 + " (SELECT MAX(NoMast.NoGenCode) FROM NoMast WHERE NoMast.NoMastID = PartyMast.NoMastId) AS NoGenCode"
-                + " FROM PartyMast WHERE PartyMast.PartyMastId = @id AND PartyMast.Type = 2 AND PartyMast.R = 0", parentId);
+                + " FROM PartyMast WHERE PartyMast.PartyMastId = @id AND PartyMast.Type = 2 AND PartyMast.R = 0", "@id", parentId);
             Share.PartyHead partyHead = new Share.PartyHead();
             if (ds.Tables[0].Rows.Count > 0)
             {
@@ -30,7 +30,7 @@ namespace BusinessRules
         /// <summary>The party's number and name: PartyMastId, PartyNo, Name.</summary>
         public DataSet getPartyNoByID(string partyMastId)
         {
-            return BusinessHelper.query("SELECT PartyMastId, PartyNo, Name FROM PartyMast WHERE PartyMastId = @id", partyMastId);
+            return DataAccess.DataBase.query("SELECT PartyMastId, PartyNo, Name FROM PartyMast WHERE PartyMastId = @id", "@id", partyMastId);
         }
 
         /// <summary>

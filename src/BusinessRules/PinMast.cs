@@ -9,7 +9,7 @@ namespace BusinessRules
         /// <summary>The post office's row: PinMastID, PinCode, Post, PostK, DistrictID.</summary>
         public DataSet getByPinMastID(string pinMastId)
         {
-            return BusinessHelper.query("SELECT PinMastID, PinCode, Post, PostK, DistrictID FROM PinMast WHERE PinMastID = @id", pinMastId);
+            return DataAccess.DataBase.query("SELECT PinMastID, PinCode, Post, PostK, DistrictID FROM PinMast WHERE PinMastID = @id", "@id", pinMastId);
         }
 
         /// <summary>The district of the post office; empty when it has none.</summary>

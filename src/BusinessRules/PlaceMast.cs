@@ -20,7 +20,7 @@ namespace BusinessRules
 
         private static string parent(string placeMastId)
         {
-            DataSet ds = BusinessHelper.query("SELECT ParentID FROM PlaceMast WHERE PlaceMastID = @id", placeMastId);
+            DataSet ds = DataAccess.DataBase.query("SELECT ParentID FROM PlaceMast WHERE PlaceMastID = @id", "@id", placeMastId);
             return ds.Tables[0].Rows.Count == 0 ? string.Empty : ds.Tables[0].Rows[0]["ParentID"].ToString();
         }
     }

@@ -8,7 +8,7 @@ namespace BusinessRules
         /// <summary>The account heads with their value of the configuration: AcmastId, numvalue.</summary>
         public DataSet getUserConfigByConfigMastID(string configMastId)
         {
-            return BusinessHelper.query("SELECT AcMastID AS AcmastId, NumValue FROM AcConfig WHERE ConfigMastID = @id", configMastId);
+            return DataAccess.DataBase.query("SELECT AcMastID AS AcmastId, NumValue FROM AcConfig WHERE ConfigMastID = @id", "@id", configMastId);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace BusinessRules
         /// <summary>The date and time of the last exchange of the kind (e.g. #PARTYMAST), yyyy-MM-dd HH:mm:ss; null before the first.</summary>
         public string getLastDateById(string id)
         {
-            DataSet ds = BusinessHelper.query("SELECT LastDt FROM HOLastDate WHERE HOLastDateID = @id", id);
+            DataSet ds = DataAccess.DataBase.query("SELECT LastDt FROM HOLastDate WHERE HOLastDateID = @id", "@id", id);
             return ds.Tables[0].Rows.Count == 0 ? null : Utility.CleanDateTime(ds.Tables[0].Rows[0]["LastDt"].ToString());
         }
 
@@ -80,8 +80,8 @@ namespace BusinessRules
             {
                 IDbCommand command = connection.CreateCommand();
                 command.CommandText = "UPDATE HOLastDate SET LastDt = @dt WHERE HOLastDateID = @id";
-                BusinessHelper.addParameter(command, "@id", id);
-                BusinessHelper.addParameter(command, "@dt", Convert.ToDateTime(lastDt));
+                DataAccess.DataBase.addParameter(command, "@id", id);
+                DataAccess.DataBase.addParameter(command, "@dt", Convert.ToDateTime(lastDt));
                 if (command.ExecuteNonQuery() == 0)
                 {
                     command.CommandText = "INSERT INTO HOLastDate (HOLastDateID, LastDt) VALUES (@id, @dt)";

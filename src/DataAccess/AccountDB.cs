@@ -13,13 +13,13 @@ namespace DataAccess
         /// <summary>The super group of the account (e.g. #ACMASSHARECAPITAL); empty when there is none.</summary>
         public string getAcSuperIDByID(string acMastId)
         {
-            return text(scalar("SELECT AcSuperId FROM AcMast WHERE AcMastID = @id", "@id", acMastId));
+            return text(DataBase.scalar("SELECT AcSuperId FROM AcMast WHERE AcMastID = @id", "@id", acMastId));
         }
 
         /// <summary>The head's prefix (its Pfix), which its sub-accounts' numbers are shown with.</summary>
         public string getAcPfix(string acParentId)
         {
-            return text(scalar("SELECT Pfix FROM AcMast WHERE AcMastID = @id", "@id", acParentId));
+            return text(DataBase.scalar("SELECT Pfix FROM AcMast WHERE AcMastID = @id", "@id", acParentId));
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace DataAccess
         /// </summary>
         public string getNomastid(string acParentId, string locId, string secId)
         {
-            return text(scalar("SELECT NoMastID FROM AcNomast WHERE AcMastID = @id AND LocID IN (@loc, '') AND SecID IN (@sec, '') ORDER BY LocID DESC, SecID DESC",
+            return text(DataBase.scalar("SELECT NoMastID FROM AcNomast WHERE AcMastID = @id AND LocID IN (@loc, '') AND SecID IN (@sec, '') ORDER BY LocID DESC, SecID DESC",
                 "@id", acParentId, "@loc", locId, "@sec", secId));
         }
 
@@ -36,7 +36,7 @@ namespace DataAccess
         public Common.Model.Account getAcProperties(string acMastId)
         {
             Common.Model.Account account = new Common.Model.Account();
-            DataTable table = query("SELECT AcActId, AcSuperId, BalSheet, HasSubAc, LinkSub, Inveffect FROM AcMast WHERE AcMastID = @id", "@id", acMastId).Tables[0];
+            DataTable table = DataBase.query("SELECT AcActId, AcSuperId, BalSheet, HasSubAc, LinkSub, Inveffect FROM AcMast WHERE AcMastID = @id", "@id", acMastId).Tables[0];
             if (table.Rows.Count > 0)
             {
                 DataRow row = table.Rows[0];
@@ -57,7 +57,7 @@ namespace DataAccess
         /// </summary>
         public decimal getTotAcBalance(string acmastId, string acHeadId, string acSubId, string locId, string secId)
         {
-            return Convert.ToDecimal(scalar("SELECT COALESCE((SELECT SUM(AcOp.OpCr - AcOp.OpDr) FROM AcOp INNER JOIN AcMast ON AcOp.AcMastID = AcMast.AcMastID"
+            return Convert.ToDecimal(DataBase.scalar("SELECT COALESCE((SELECT SUM(AcOp.OpCr - AcOp.OpDr) FROM AcOp INNER JOIN AcMast ON AcOp.AcMastID = AcMast.AcMastID"
                 + " WHERE AcOp.AcMastID = @sub AND AcMast.AcParentId = @ac AND AcOp.R = 0), 0)"
                 + " + COALESCE((SELECT SUM(Cr - Dr) FROM Voucher WHERE AcMastID = @ac AND AcHeadID = @head AND AcSubID = @sub AND R = 0 AND T = 0"
                 + " AND (@loc IN ('', '#ALL') OR LocID = @loc) AND (@sec IN ('', '#ALL') OR SecID = @sec)), 0)",
@@ -67,33 +67,8 @@ namespace DataAccess
         /// <summary>What the bill already saved has posted (Cr - Dr) to the sub-account in the ledger under the head; 0 for a new bill.</summary>
         public decimal getVoucherBalance(string billMastId, string acmastId, string acHeadId, string acSubId)
         {
-            return Convert.ToDecimal(scalar("SELECT COALESCE(SUM(Cr - Dr), 0) FROM Voucher WHERE BillMastID = @bill AND AcMastID = @ac AND AcHeadID = @head AND AcSubID = @sub AND R = 0 AND T = 0",
+            return Convert.ToDecimal(DataBase.scalar("SELECT COALESCE(SUM(Cr - Dr), 0) FROM Voucher WHERE BillMastID = @bill AND AcMastID = @ac AND AcHeadID = @head AND AcSubID = @sub AND R = 0 AND T = 0",
                 "@bill", billMastId, "@ac", acmastId, "@head", acHeadId, "@sub", acSubId));
-        }
-
-        /// <summary>The first column of the first row of the query, with its parameters given as name, value, ...; null when there is no row.</summary>
-        internal static object scalar(string sql, params object[] parameters)
-        {
-            DataTable table = query(sql, parameters).Tables[0];
-            return table.Rows.Count == 0 || table.Rows[0][0] == DBNull.Value ? null : table.Rows[0][0];
-        }
-
-        /// <summary>The rows of the query, with its parameters given as name, value, ...</summary>
-        internal static DataSet query(string sql, params object[] parameters)
-        {
-            DataBase db = new DataBase();
-            using (IDbConnection connection = db.GetConnection())
-            {
-                System.Data.Common.DbCommand command = db.getSqlStringCommand(sql);
-                command.Connection = (System.Data.Common.DbConnection)connection;
-                for (int i = 0; i < parameters.Length; i += 2)
-                {
-                    db.addInParameter(command, (string)parameters[i], DbType.String, parameters[i + 1]);
-                }
-                DataSet ds = new DataSet();
-                db.FillDataset(command, ds, "Table");
-                return ds;
-            }
         }
 
         private static string text(object value)

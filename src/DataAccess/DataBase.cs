@@ -467,6 +467,30 @@ namespace DataAccess
             return command;
         }
 
+        /// <summary>The rows of the query, with its parameters given as name, value, ...</summary>
+        internal static DataSet query(string sql, params object[] parameters)
+        {
+            DataBase db = new DataBase();
+            using (IDbConnection connection = db.GetConnection())
+            {
+                IDbCommand command = db.createCommand(connection, null, CommandType.Text, sql);
+                for (int i = 0; i < parameters.Length; i += 2)
+                {
+                    addParameter(command, (string)parameters[i], parameters[i + 1]);
+                }
+                DataSet ds = new DataSet();
+                db.fill(command, ds, "Table");
+                return ds;
+            }
+        }
+
+        /// <summary>The first value of the query; null when there is no row or the value is NULL.</summary>
+        internal static object scalar(string sql, params object[] parameters)
+        {
+            DataTable table = query(sql, parameters).Tables[0];
+            return table.Rows.Count == 0 || table.Rows[0][0] == DBNull.Value ? null : table.Rows[0][0];
+        }
+
         internal static void addParameter(IDbCommand command, string name, object value)
         {
             IDbDataParameter parameter = command.CreateParameter();

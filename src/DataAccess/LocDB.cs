@@ -12,29 +12,15 @@ namespace DataAccess
         /// <summary>The prefix of the branch or section; empty when it has none.</summary>
         public string getBrPfix(string locSecId)
         {
-            object value = lookup("SELECT brpfix FROM LocSec WHERE LocSecId = @id AND R = 0", locSecId);
+            object value = DataBase.scalar("SELECT brpfix FROM LocSec WHERE LocSecId = @id AND R = 0", "@id", locSecId);
             return value == null || value == DBNull.Value ? string.Empty : value.ToString();
         }
 
         /// <summary>True when the branch is the head office.</summary>
         public bool isHeadOffice(string phId)
         {
-            object value = lookup("SELECT IsHO FROM LocSec WHERE LocSecId = @id AND R = 0", phId);
+            object value = DataBase.scalar("SELECT IsHO FROM LocSec WHERE LocSecId = @id AND R = 0", "@id", phId);
             return value != null && value != DBNull.Value && Convert.ToInt32(value) == 1;
-        }
-
-        private static object lookup(string sql, string id)
-        {
-            using (IDbConnection connection = new DataBase().GetConnection())
-            {
-                IDbCommand command = connection.CreateCommand();
-                command.CommandText = sql;
-                IDbDataParameter parameter = command.CreateParameter();
-                parameter.ParameterName = "@id";
-                parameter.Value = id ?? string.Empty;
-                command.Parameters.Add(parameter);
-                return command.ExecuteScalar();
-            }
         }
     }
 }

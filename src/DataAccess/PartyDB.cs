@@ -11,34 +11,17 @@ namespace DataAccess
         /// </summary>
         public DataSet getPartySharedFieldList(string partyMastId)
         {
-            return query("SELECT PartyMast.salute, PartyMast.Name, PartyMast.Prelation, PartyMast.Pname, PartyMast.DoorNo, PartyMast.Add1,"
+            return DataBase.query("SELECT PartyMast.salute, PartyMast.Name, PartyMast.Prelation, PartyMast.Pname, PartyMast.DoorNo, PartyMast.Add1,"
                 + " PartyMast.Add2, PartyMast.Add3, PartyMast.post, PartyMast.PinCode, PartyMastK.SaluteK, PartyMastK.NameK, PartyMastK.PnameK"
                 + " FROM PartyMast LEFT OUTER JOIN PartyMastK ON PartyMast.PartyMastId = PartyMastK.PartyMastId AND PartyMastK.R = 0"
-                + " WHERE PartyMast.PartyMastId = @id", partyMastId);
+                + " WHERE PartyMast.PartyMastId = @id", "@id", partyMastId);
         }
 
         /// <summary>The party of the account; empty when the account has none.</summary>
         public string getPartyMastIDbyAcmastID(string acMastId)
         {
-            DataSet ds = query("SELECT PartyMastId FROM AcMast WHERE AcMastID = @id", acMastId);
+            DataSet ds = DataBase.query("SELECT PartyMastId FROM AcMast WHERE AcMastID = @id", "@id", acMastId);
             return ds.Tables[0].Rows.Count == 0 ? string.Empty : ds.Tables[0].Rows[0]["PartyMastId"].ToString();
-        }
-
-        private static DataSet query(string sql, string id)
-        {
-            DataBase db = new DataBase();
-            using (IDbConnection connection = db.GetConnection())
-            {
-                IDbCommand command = connection.CreateCommand();
-                command.CommandText = sql;
-                IDbDataParameter parameter = command.CreateParameter();
-                parameter.ParameterName = "@id";
-                parameter.Value = id ?? string.Empty;
-                command.Parameters.Add(parameter);
-                DataSet ds = new DataSet();
-                db.FillDataset(command, ds, "Table");
-                return ds;
-            }
         }
     }
 }

@@ -23,7 +23,7 @@ namespace DataAccess
             {
                 orderString = "AcSubALL.Pfix, AcSubALL.Vcno, AcSubALL.Sfix";
             }
-            return AccountDB.query(sql + " ORDER BY " + orderString, "@dt", Utility.CleanDate(clBalDate), "@yr", Settings.locationInfo.yearStartDt);
+            return DataBase.query(sql + " ORDER BY " + orderString, "@dt", Utility.CleanDate(clBalDate), "@yr", Settings.locationInfo.yearStartDt);
         }
 
         /// <summary>
@@ -41,27 +41,27 @@ namespace DataAccess
             {
                 sql += " AND " + extraFilter;
             }
-            return AccountDB.query(sql + " ORDER BY BillMast.Dt, BillMast.TNo",
+            return DataBase.query(sql + " ORDER BY BillMast.Dt, BillMast.TNo",
                 "@ac", acmastId, "@sub", acSubId, "@from", Utility.CleanDate(fromDate), "@to", Utility.CleanDate(toDate));
         }
 
         /// <summary>The sub-account's number, name, head, party, branch and state.</summary>
         public DataSet getEntityproperty(string acSubId)
         {
-            return AccountDB.query("SELECT AcMastID, Account, Name, AcParentId, PartyMastId, LocID, SecID, IsClosed, R, T FROM AcMast WHERE AcMastID = @id", "@id", acSubId);
+            return DataBase.query("SELECT AcMastID, Account, Name, AcParentId, PartyMastId, LocID, SecID, IsClosed, R, T FROM AcMast WHERE AcMastID = @id", "@id", acSubId);
         }
 
         /// <summary>The party that holds the account; empty when there is none.</summary>
         public string getPartyMastID(string acMastId)
         {
-            object party = AccountDB.scalar("SELECT PartyMastId FROM AcMast WHERE AcMastID = @id AND R = 0", "@id", acMastId);
+            object party = DataBase.scalar("SELECT PartyMastId FROM AcMast WHERE AcMastID = @id AND R = 0", "@id", acMastId);
             return party == null ? string.Empty : party.ToString();
         }
 
         /// <summary>True when the party exists, is not removed and is current.</summary>
         public bool isLiveParty(string partyMastId)
         {
-            return AccountDB.scalar("SELECT PartyMastId FROM PartyMast WHERE PartyMastId = @id AND R = 0 AND T = 0", "@id", partyMastId) != null;
+            return DataBase.scalar("SELECT PartyMastId FROM PartyMast WHERE PartyMastId = @id AND R = 0 AND T = 0", "@id", partyMastId) != null;
         }
     }
 }
