@@ -208,15 +208,7 @@ namespace DataAccess
         /// </summary>
         public void UpdateDataForHO(DataSet ds, EntryEnum entry, IDbTransaction transaction, string masterTable, string idField)
         {
-            IDbCommand command = createCommand(transaction.Connection, transaction, CommandType.Text,
-                "INSERT INTO HOData (HODataID, TableName, KeyID, EntryType, Data, EDt, Sent) VALUES (@id, @table, @key, @entry, @data, @edt, 0)");
-            addParameter(command, "@id", BusinessRules.BusinessHelper.NewPrimaryID("HOData"));
-            addParameter(command, "@table", ds.Tables[masterTable].TableName);
-            addParameter(command, "@key", ds.Tables[masterTable].Rows[0][idField].ToString());
-            addParameter(command, "@entry", (int)entry);
-            addParameter(command, "@data", ds.GetXml());
-            addParameter(command, "@edt", GetEntrydt());
-            command.ExecuteNonQuery();
+            keepForHO(transaction, ds.Tables[masterTable].TableName, ds.Tables[masterTable].Rows[0][idField].ToString(), entry, ds, GetEntrydt());
         }
 
         /// <summary>Saves ds without the business checks, in its own transaction; the first table is the master.</summary>
@@ -300,14 +292,20 @@ namespace DataAccess
         public void UpdatePhotoSignForHO(DataSet logDs, DataSet ds, string logId, string logTable, EntryEnum entry, IDbTransaction transaction,
             string edt, string ucId, string factTable, string logDesc)
         {
+            keepForHO(transaction, logTable, logId, entry, logDs, Convert.ToDateTime(edt));
+        }
+
+        // A record for the head office in HOData: the table and key it is of, and the DataSet as XML.
+        private void keepForHO(IDbTransaction transaction, string tableName, string key, EntryEnum entry, DataSet ds, DateTime edt)
+        {
             IDbCommand command = createCommand(transaction.Connection, transaction, CommandType.Text,
                 "INSERT INTO HOData (HODataID, TableName, KeyID, EntryType, Data, EDt, Sent) VALUES (@id, @table, @key, @entry, @data, @edt, 0)");
             addParameter(command, "@id", BusinessRules.BusinessHelper.NewPrimaryID("HOData"));
-            addParameter(command, "@table", logTable);
-            addParameter(command, "@key", logId);
+            addParameter(command, "@table", tableName);
+            addParameter(command, "@key", key);
             addParameter(command, "@entry", (int)entry);
-            addParameter(command, "@data", logDs.GetXml());
-            addParameter(command, "@edt", Convert.ToDateTime(edt));
+            addParameter(command, "@data", ds.GetXml());
+            addParameter(command, "@edt", edt);
             command.ExecuteNonQuery();
         }
 
