@@ -9,7 +9,7 @@ namespace Share.Tests
 {
     public class InsuranceTests
     {
-        static InsuranceTests()
+        public InsuranceTests()
         {
             Settings.userInfo.userName = "tester";
             Settings.companyInfo.ActivePHID = "#L1";

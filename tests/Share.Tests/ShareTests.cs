@@ -10,7 +10,7 @@ namespace Share.Tests
 {
     public class ShareTests
     {
-        static ShareTests()
+        public ShareTests()
         {
             Settings.userInfo.userName = "tester";
             Settings.companyInfo.ActivePHID = "#L1";

@@ -11,7 +11,7 @@ namespace Share.Tests
 {
     public class ShgTests
     {
-        static ShgTests()
+        public ShgTests()
         {
             Settings.userInfo.userName = "tester";
             Settings.companyInfo.ActivePHID = "#L1";
