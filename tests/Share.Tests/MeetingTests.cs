@@ -180,11 +180,14 @@ namespace Share.Tests
             ErrorData errors = new ErrorData();
             Assert.False(gb.insert(Sheet(y[1], acc), errors, y[0], y[1]));
             Assert.Equal("GB Meeting date is not valid for this financial period,Verify", errors.Tables[0].Rows[0]["Message"]);
-            Assert.True(gb.insert(Sheet(y[2], acc), new ErrorData(), y[0], y[1]));
+            GBAtndMastDS second = Sheet(y[2], acc);
+            Assert.True(gb.insert(second, new ErrorData(), y[0], y[1]));
 
             // Once the year's sheets are deleted, another date may be taken.
             Assert.True(gb.delete(first, new ErrorData()));
-            Assert.True(gb.isValidGBmeetingDt(y[2], y[0], y[1]));
+            Assert.False(gb.isValidGBmeetingDt(y[1], y[0], y[1]));
+            Assert.True(gb.delete(second, new ErrorData()));
+            Assert.True(gb.isValidGBmeetingDt(y[1], y[0], y[1]));
         }
 
         [Fact]

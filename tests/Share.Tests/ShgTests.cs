@@ -248,6 +248,64 @@ namespace Share.Tests
         }
 
         [Fact]
+        public void TalukCentreCircleAndPromoterAreChangedPostedAndDeleted()
+        {
+            SHGDistrictDS district = District(Db.Place("Chitradurga"), Db.Code());
+            new SHGDistrict().insert(district, new ErrorData());
+            SHGTalukDS taluk = Taluk(Id(district), Db.Place("Hosadurga"), Db.Code());
+            new SHGTaluk().insert(taluk, new ErrorData());
+            SHGTalukDS talukLoaded = new SHGTalukDS();
+            new SHGTaluk().fillByID(talukLoaded, Id(taluk));
+            string talukCode = Db.Code();
+            talukLoaded.Tables[0].Rows[0]["TALUKCODE"] = talukCode;
+            Assert.True(new SHGTaluk().update(talukLoaded, new ErrorData()));
+            Assert.Equal(talukCode, new SHGTalukDB().getSHGTalukCode(Id(taluk)));
+            Assert.True(new SHGTaluk().delete(talukLoaded, new ErrorData()));
+            Assert.Null(new SHGTaluk().getShgTalukIDByTalukcode(talukCode, Id(district)));
+            Assert.True(new SHGTaluk().postAnyWay(Taluk(Id(district), Db.Place("Holalkere"), talukCode), EntryEnum.New));
+            Assert.NotNull(new SHGTaluk().getShgTalukIDByTalukcode(talukCode, Id(district)));
+
+            SHGCentreDS centre = Centre("Centre " + Db.Code());
+            new SHGCentre().insert(centre, new ErrorData());
+            SHGCentreDS centreLoaded = new SHGCentreDS();
+            new SHGCentre().fillByID(centreLoaded, Id(centre));
+            string name = "Centre " + Db.Code();
+            centreLoaded.Tables[0].Rows[0]["Name"] = name;
+            Assert.True(new SHGCentre().update(centreLoaded, new ErrorData()));
+            Assert.Equal(Id(centre), new SHGCentre().getSHGCenterIDByName(name));
+            Assert.True(new SHGCentre().delete(centreLoaded, new ErrorData()));
+            Assert.Null(new SHGCentre().getSHGCenterIDByName(name));
+            Assert.True(new SHGCentre().postAnyWay(Centre(name), EntryEnum.New));
+            Assert.NotNull(new SHGCentre().getSHGCenterIDByName(name));
+
+            SHGCircleDS circle = new SHGCircleDS();
+            circle.Tables[0].Rows.Add(Db.NewRow(circle.Tables[0], "ShgCircleID"));
+            circle.Tables[0].Rows[0]["Code"] = Db.Code();
+            Assert.True(new SHGCircle().postAnyWay(circle, EntryEnum.New));
+            SHGCircleDS circleLoaded = new SHGCircleDS();
+            new SHGCircle().fillByID(circleLoaded, Id(circle));
+            string circleCode = Db.Code();
+            circleLoaded.Tables[0].Rows[0]["Code"] = circleCode;
+            Assert.True(new SHGCircle().update(circleLoaded, new ErrorData()));
+            Assert.Equal(Id(circle), new SHGCircle().getSHGCircleIDByCircleCode(circleCode));
+            Assert.True(new SHGCircle().delete(circleLoaded, new ErrorData()));
+            Assert.Null(new SHGCircle().getSHGCircleIDByCircleCode(circleCode));
+
+            SHGPromoterDS promoter = new SHGPromoterDS();
+            DataRow row = Db.NewRow(promoter.Tables[0], "ShgPromoterID");
+            row["name"] = "Promoter " + Db.Code();
+            promoter.Tables[0].Rows.Add(row);
+            Assert.True(new SHGPromoter().postAnyWay(promoter, EntryEnum.New));
+            SHGPromoterDS promoterLoaded = new SHGPromoterDS();
+            new SHGPromoter().fillByID(promoterLoaded, Id(promoter));
+            promoterLoaded.Tables[0].Rows[0]["isown"] = 1;
+            Assert.True(new SHGPromoter().update(promoterLoaded, new ErrorData()));
+            Assert.Equal(1, new SHGPromoter().getIsOwn(Id(promoter)));
+            Assert.True(new SHGPromoter().delete(promoterLoaded, new ErrorData()));
+            Assert.Equal(0, new SHGPromoter().getIsOwn(Id(promoter)));
+        }
+
+        [Fact]
         public void PromoterIsRegisteredAndListedByType()
         {
             SHGPromoterDS ds = new SHGPromoterDS();
