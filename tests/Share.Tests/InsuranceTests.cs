@@ -83,6 +83,8 @@ namespace Share.Tests
             pmsby.fillByID(loaded, Id(ds));
             Assert.Equal(sb, loaded.Tables["AcExtra"].Rows[0]["DpAcmastId"]);
             Assert.True(pmsby.update(loaded, errors), Messages(errors));
+            Assert.True(pmsby.delete(loaded, errors));
+            Assert.Empty(pmsby.getPMSBYInsuranceList("AcMastId = '" + Id(ds) + "'").Tables[0].Rows);
         }
 
         [Fact]
@@ -180,6 +182,14 @@ namespace Share.Tests
             Assert.Equal("Ravi K", report.Rows[0]["NameK"]);
             Assert.Equal("SELF", report.Rows[0]["YRelation"]);
             Assert.Equal(Db.Scalar("SELECT BillNo FROM BillMast WHERE BillMastID = '" + bill + "'"), report.Rows[1]["BillNo"]);
+
+            loaded.Tables["YashMem"].Select("Name = 'Uma'")[0]["Name"] = "Uma Devi";
+            Assert.True(yashaswini.update(loaded, new ErrorData()));
+            YashaswiniMastDS changed = new YashaswiniMastDS();
+            yashaswini.fillByID(changed, Id(ds));
+            Assert.Single(changed.Tables["YashMem"].Select("Name = 'Uma Devi'"));
+            Assert.True(yashaswini.delete(changed, new ErrorData()));
+            Assert.Empty(yashaswini.getYashaswniniInsuranceList("AcSub.AcMastId = '" + Id(ds) + "'").Tables[0].Rows);
         }
     }
 }

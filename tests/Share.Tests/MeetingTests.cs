@@ -162,6 +162,13 @@ namespace Share.Tests
             Assert.Equal("Gowda", printed["Name"]);
             Assert.Equal("Share A", printed["AcParentName"]);
             Assert.Equal("A7", printed["ShortAc"]);
+
+            DataRow line = Db.NewRow(loaded.Tables["GBAtndDet"], "GBAtndDetID");
+            line["GBAtndMastId"] = id;
+            line["AcmastId"] = Db.Account(head, 8, "Hegde", null);
+            loaded.Tables["GBAtndDet"].Rows.Add(line);
+            Assert.True(gb.update(loaded, new ErrorData(), y[0], y[1]));
+            Assert.Equal(2, gb.getNoAndNameListByGBAtndMastID(id).Tables[0].Rows.Count);
         }
 
         [Fact]
@@ -288,6 +295,9 @@ namespace Share.Tests
 
             NcsCropMastDS ds = new NcsCropMastDS();
             crops.fillByID(ds, crop);
+            ds.Tables[0].Rows[0]["name"] = "Ragi";
+            Assert.True(crops.update(ds, new ErrorData()));
+            Assert.Equal("Ragi", crops.getNcsCropMastListByCondi("NCSCROPID = '" + crop + "'").Tables[0].Rows[0]["name"]);
             Assert.True(crops.delete(ds, new ErrorData()));
             Assert.Empty(crops.getNcsCropMastListByCondi("NCSCROPID = '" + crop + "'").Tables[0].Rows);
         }
