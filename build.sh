@@ -56,8 +56,9 @@ case "${1:-build}" in
         start_db
         start_rabbit
         cd tests/Share.Tests/bin/Debug/net48
+        packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
         # -noshadow: Mono looks for the dllmap's libnetapi32.so beside Share.dll, not in a shadow copy.
-        xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Share.Tests.dll -parallel none -noshadow 2>&1 | tee "$root/test-result.txt"
+        xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Share.Tests.dll -parallel none -noshadow 2>&1 | tee "$root/test-result.txt"
         ;;
     example)
         dotnet build examples/ShareExample/ShareExample.csproj -nologo -v q
