@@ -434,6 +434,14 @@ namespace Share.Tests
             string mark = "share-" + Db.Id();
             Assert.False(ShareData.GetRunningProcessByMutex(mark));
             Assert.True(ShareData.GetRunningProcessByMutex(mark));
+
+            string sleeper = Path.Combine(Path.GetTempPath(), "shr" + Db.Code());
+            File.Copy("/bin/sleep", sleeper);
+            System.Diagnostics.Process process = System.Diagnostics.Process.Start(sleeper, "30");
+            Assert.True(ShareData.CloseProcess(Path.GetFileName(sleeper)));
+            Assert.True(process.WaitForExit(5000));
+            Assert.False(ShareData.CloseProcess(Path.GetFileName(sleeper)));
+            File.Delete(sleeper);
         }
     }
 }
