@@ -44,8 +44,8 @@ stop_rabbit() {
     rm -rf "$RABBIT_DIR"
 }
 
-start_db() { [ ! -f stubs/SqlServer/start-db.sh ] || bash stubs/SqlServer/start-db.sh; }
-stop_db() { [ ! -f stubs/SqlServer/start-db.sh ] || bash stubs/SqlServer/start-db.sh stop || true; }
+start_db() { bash "$root/stubs/SqlServer/start-db.sh"; }
+stop_db() { bash "$root/stubs/SqlServer/start-db.sh" stop || true; }
 
 case "${1:-build}" in
     build)
