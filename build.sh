@@ -40,7 +40,7 @@ stop_rabbit() {
     [ -n "${RABBIT_DIR:-}" ] || return 0
     HOME="$RABBIT_DIR" rabbitmqctl -n rabbit@localhost stop > /dev/null 2>&1 || true
     for i in $(seq 15); do
-        pgrep -f "$RABBIT_DIR" > /dev/null || break
+        pgrep -f "beam.*rabbit@localhost" > /dev/null || break
         sleep 1
     done
     pkill -f "$RABBIT_DIR" 2>/dev/null || true
