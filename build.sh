@@ -38,9 +38,9 @@ start_rabbit() {
 
 stop_rabbit() {
     [ -n "${RABBIT_DIR:-}" ] || return 0
-    HOME="$RABBIT_DIR" rabbitmqctl -n rabbit@localhost stop > /dev/null 2>&1 || true
+    HOME="$RABBIT_DIR" rabbitmqctl -n rabbit@localhost stop > /dev/null 2>&1 || pkill -u rabbitmq -x beam.smp || true
     for i in $(seq 15); do
-        pgrep -f "beam.*rabbit@localhost" > /dev/null || break
+        pgrep -u rabbitmq -x beam.smp > /dev/null || break
         sleep 1
     done
     pkill -f "$RABBIT_DIR" 2>/dev/null || true
