@@ -2,12 +2,17 @@
 -- SqlServerStandIn provider. Loaded into database "share" (search_path dbo, public) by start-db.sh.
 CREATE SCHEMA IF NOT EXISTS dbo;
 SET search_path = dbo, public;
+-- citext: the text type of src/Database/Share.sql, compared without regard to case as under SQL Server's
+-- default collation (= <> IN LIKE, GROUP BY, ORDER BY).
+CREATE EXTENSION IF NOT EXISTS citext SCHEMA public;
 
 -- ISNULL(a, b): COALESCE with SQL Server's mixing of types (numeric/int, text/unknown, ...).
 CREATE OR REPLACE FUNCTION dbo.isnull(anycompatible, anycompatible) RETURNS anycompatible
   LANGUAGE sql IMMUTABLE AS 'SELECT COALESCE($1, $2)';
 -- two strings (also two untyped literals or parameters): text.
 CREATE OR REPLACE FUNCTION dbo.isnull(text, text) RETURNS text
+  LANGUAGE sql IMMUTABLE AS 'SELECT COALESCE($1, $2)';
+CREATE OR REPLACE FUNCTION dbo.isnull(citext, citext) RETURNS citext
   LANGUAGE sql IMMUTABLE AS 'SELECT COALESCE($1, $2)';
 -- a date or datetime with an int default: SQL Server turns the int into a date counted from 1900-01-01.
 -- (Note: ISNULL(<untyped parameter>, <int>) resolves to this one; cast such a parameter.)
@@ -45,3 +50,5 @@ DROP CAST IF EXISTS (varchar AS integer);
 DROP CAST IF EXISTS (text AS integer);
 CREATE CAST (varchar AS integer) WITH FUNCTION dbo.tsql_text_int(text);
 CREATE CAST (text AS integer) WITH FUNCTION dbo.tsql_text_int(text);
+DROP CAST IF EXISTS (citext AS integer);
+CREATE CAST (citext AS integer) WITH FUNCTION dbo.tsql_text_int(text);

@@ -38,7 +38,7 @@ namespace Share.Tests
         private static T Enrolment<T>(T ds, string head, string party, string sb) where T : DataSet
         {
             DataRow ac = Db.NewRow(ds.Tables["AcMast"], "AcMastID");
-            ac["AcMastID"] = Db.Id().ToUpper();
+            ac["AcMastID"] = Db.Id();
             ac["AcParentId"] = head;
             ac["SecID"] = "#S1";
             ac["PartyMastId"] = party;

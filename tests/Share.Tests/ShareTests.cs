@@ -32,7 +32,7 @@ namespace Share.Tests
         {
             ShareMastDS ds = new ShareMastDS();
             DataRow ac = Db.NewRow(ds.Tables["AcMast"], "AcMastID");
-            ac["AcMastID"] = Db.Id().ToUpper();
+            ac["AcMastID"] = Db.Id();
             ac["AcParentId"] = head;
             ac["SecID"] = "#S1";
             ac["PartyMastId"] = party;
