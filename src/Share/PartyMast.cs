@@ -272,6 +272,7 @@ namespace Share
             myAddressRow["PinMastId"] = myPartyMastRow["PinMastId"];
             myAddressRow["PinCode"] = myPartyMastRow["Pincode"];
             myAddressRow["post"] = myPartyMastRow["Post"];
+            myAddressRow["VillageId"] = myPartyMastRow["VillageId"];
             
             myAddressRow["ComPhonecode"] = myPartyMastRow["ResPhoneCode"];
             myAddressRow["ComPhoneNo"] = myPartyMastRow["ResPhoneNo"];

@@ -56,7 +56,6 @@ namespace Share.Tests
             Set(P(ds), "MemberNo", "M7", "MemId", "MEM7", "OrgTypeId", "#IND", "VillageId", village, "PanNo", Db.Code());
             P(ds, "PartyExtra")["DOBProofType"] = 2;
             string id = Insert(ds);
-            Db.Execute("UPDATE Address SET VillageId = '" + village + "' WHERE PartyMastId = '" + id + "'");
             Db.Insert("TDSDocM", "TDSDocMID, PartyMastId, FormType, FYSdt, FYEdt", id, id, 2, Settings.locationInfo.yearStartDt, Settings.locationInfo.yearEndDt);
 
             Assert.Equal("M7", party.getMemberNo(id));

@@ -1677,6 +1677,11 @@ namespace Share.DS
 			DC.DataType = System.Type.GetType("System.String");
 			DC.AllowDBNull = true;
 			DT.Columns.Add(DC);
+			DC= new DataColumn("VillageId");
+			DC.DataType = System.Type.GetType("System.String");
+			DC.AllowDBNull = true;
+			DC.MaxLength = 40;
+			DT.Columns.Add(DC);
 
 			// AddressId is the key. Because PartyMastId is nullable, many rows may leave it
 			// DBNull, and the key does not prevent that.
