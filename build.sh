@@ -3,6 +3,8 @@
 #   ./build.sh          restore and build
 #   ./build.sh test     build, start the services the tests need, run every test, stop the services
 #   ./build.sh example  build, start the stand-in database, run the example program
+#   ./build.sh headoffice  build and run the head office's stand-in server (starting the stand-in
+#                       database if none answers on its port) until it is stopped
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$(pwd)
@@ -70,6 +72,14 @@ case "${1:-build}" in
         start_db
         mono examples/ShareExample/bin/Debug/net48/ShareExample.exe
         ;;
+    headoffice)
+        dotnet build stubs/HeadOffice/HeadOffice.csproj -nologo -v q
+        if ! pg_isready -q -h 127.0.0.1 -p "${PGPORT:-54320}"; then
+            trap 'stop_db' EXIT
+            start_db
+        fi
+        mono stubs/HeadOffice/bin/Debug/net48/HeadOffice.exe
+        ;;
     *)
-        echo "usage: $0 [build|test|example]" >&2; exit 2 ;;
+        echo "usage: $0 [build|test|example|headoffice]" >&2; exit 2 ;;
 esac
