@@ -8,7 +8,6 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 root=$(pwd)
-export MONO_IOMAP=all
 export PATH="$root/stubs/bin:$PATH"
 
 build() {
@@ -19,7 +18,8 @@ build() {
 
 start_rabbit() {
     # MSMQAgent's queues: Mono's System.Messaging talks to RabbitMQ, bound to 127.0.0.1 only.
-    export RABBIT_DIR=$(mktemp -d /tmp/share-rabbit.XXXXXX)
+    # Its own epmd on a port of its own, so that stopping it touches no other Erlang node.
+    export RABBIT_DIR=$(mktemp -d /tmp/share-rabbit.XXXXXX) ERL_EPMD_PORT=54369
     echo '[].' > "$RABBIT_DIR/enabled_plugins"
     chown -R rabbitmq: "$RABBIT_DIR" 2>/dev/null || true
     (
@@ -39,14 +39,14 @@ start_rabbit() {
 }
 
 stop_rabbit() {
+    # Only what start_rabbit started: its node (by name), the process it saved, and its own epmd.
     [ -n "${RABBIT_DIR:-}" ] || return 0
-    HOME="$RABBIT_DIR" rabbitmqctl -n rabbit@localhost stop > /dev/null 2>&1 || pkill -u rabbitmq -x beam.smp || true
+    HOME="$RABBIT_DIR" rabbitmqctl -n rabbit@localhost stop > /dev/null 2>&1 || true
     for i in $(seq 15); do
-        pgrep -u rabbitmq -x beam.smp > /dev/null || break
+        kill -0 "$(cat "$RABBIT_DIR/pid")" 2> /dev/null || break
         sleep 1
     done
-    pkill -f "$RABBIT_DIR" 2>/dev/null || true
-    pkill -x epmd 2>/dev/null || true
+    epmd -port "$ERL_EPMD_PORT" -kill > /dev/null 2>&1 || true
     rm -rf "$RABBIT_DIR"
 }
 

@@ -159,6 +159,10 @@ namespace Share.Tests
             Assert.True(Tool.StrLenAndLineCountByPDFMemory(font, 10, 36, 136, 800, 36, 1, 12, "Share register of the society for the year", ref width, ref lines));
             Assert.InRange(single, 1, width);
             Assert.True(lines > 1);
+            // The file form measures the same, writing its scratch PDF under C:\Log\CA (here a folder of that name).
+            int fileLines = 0;
+            Assert.True(Tool.StrLenAndLineCountByPDF(font, 10, 36, 136, 800, 36, 1, 12, "Share register of the society for the year", ref width, ref fileLines));
+            Assert.Equal(lines, fileLines);
         }
 
         [Fact]
