@@ -106,9 +106,9 @@ namespace ShareExample
         private static string NewShareHead()
         {
             string id = Guid.NewGuid().ToString("N"), series = Guid.NewGuid().ToString("N");
-            Execute("INSERT INTO AcMast (AcMastID, Name, AcSuperId, Pfix) VALUES ('" + id + "', 'SHARE CAPITAL', '#ACMASSHARECAPITAL', 'SH')");
-            Execute("INSERT INTO NoMast (NoMastID, Pfix, Width) VALUES ('" + series + "', 'S', 4)");
-            Execute("INSERT INTO AcNomast (AcMastID, NoMastID) VALUES ('" + id + "', '" + series + "')");
+            Execute("INSERT INTO AcMast (AcMastID, Name, AcSuperId, Pfix) VALUES (@p0, @p1, @p2, @p3)", id, "SHARE CAPITAL", "#ACMASSHARECAPITAL", "SH");
+            Execute("INSERT INTO NoMast (NoMastID, Pfix, Width) VALUES (@p0, @p1, @p2)", series, "S", "4");
+            Execute("INSERT INTO AcNomast (AcMastID, NoMastID) VALUES (@p0, @p1)", id, series);
             return id;
         }
 
@@ -116,16 +116,22 @@ namespace ShareExample
         private static string NewPlace(string name)
         {
             string id = Guid.NewGuid().ToString("N");
-            Execute("INSERT INTO PlaceMast (PlaceMastID, PlaceName) VALUES ('" + id + "', '" + name + "')");
+            Execute("INSERT INTO PlaceMast (PlaceMastID, PlaceName) VALUES (@p0, @p1)", id, name);
             return id;
         }
 
-        private static void Execute(string sql)
+        // Runs the statement with the values as its parameters @p0, @p1, ...
+        private static void Execute(string sql, params string[] values)
         {
             DataAccess.DataBase db = new DataAccess.DataBase();
             using (IDbConnection connection = db.GetConnection())
             {
-                db.ExecuteNonQuery(connection, CommandType.Text, sql);
+                System.Data.Common.DbCommand command = db.getSqlStringCommand(sql);
+                for (int i = 0; i < values.Length; i++)
+                {
+                    db.addInParameter(command, "@p" + i, DbType.String, values[i]);
+                }
+                db.ExecuteNonQuery(connection, command);
             }
         }
 

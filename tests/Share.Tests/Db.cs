@@ -40,7 +40,7 @@ namespace Share.Tests
         public static string Place(string name)
         {
             string id = Id();
-            Execute("INSERT INTO PlaceMast (PlaceMastID, PlaceName) VALUES ('" + id + "', '" + name + "')");
+            Insert("PlaceMast", "PlaceMastID, PlaceName", id, name);
             return id;
         }
 
@@ -48,7 +48,7 @@ namespace Share.Tests
         public static string Head(string name, string superId)
         {
             string id = Id();
-            Execute("INSERT INTO AcMast (AcMastID, Name, AcSuperId) VALUES ('" + id + "', '" + name + "', '" + superId + "')");
+            Insert("AcMast", "AcMastID, Name, AcSuperId", id, name, superId);
             return id;
         }
 
@@ -56,23 +56,33 @@ namespace Share.Tests
         public static string Account(string headId, int vcNo, string name, string partyMastId)
         {
             string id = Id();
-            Execute("INSERT INTO AcMast (AcMastID, AcParentId, Pfix, VcNo, Account, Name, PartyMastId, LocID) VALUES ('" + id + "', '"
-                + headId + "', 'A', " + vcNo + ", 'A" + vcNo.ToString("000") + "', '" + name + "', " + (partyMastId == null ? "NULL" : "'" + partyMastId + "'") + ", '#L1')");
+            Insert("AcMast", "AcMastID, AcParentId, Pfix, VcNo, Account, Name, PartyMastId, LocID", id, headId, "A", vcNo, "A" + vcNo.ToString("000"), name, partyMastId, "#L1");
             return id;
         }
 
-        /// <summary>Inserts one row; each value goes in as a quoted literal.</summary>
+        /// <summary>Inserts one row; the values go in as parameters.</summary>
         public static void Insert(string table, string columns, params object[] values)
         {
-            Execute("INSERT INTO " + table + " (" + columns + ") VALUES ('" + string.Join("', '", values) + "')");
+            Execute("INSERT INTO " + table + " (" + columns + ") VALUES (" + Parameters(values.Length) + ")", values);
         }
 
-        public static object Scalar(string sql)
+        /// <summary>"@p0, @p1, ..." for count values.</summary>
+        public static string Parameters(int count)
         {
-            DataBase db = new DataBase();
-            using (IDbConnection connection = db.GetConnection())
+            string[] names = new string[count];
+            for (int i = 0; i < count; i++)
             {
-                return db.ExecuteScalar(connection, CommandType.Text, sql);
+                names[i] = "@p" + i;
+            }
+            return string.Join(", ", names);
+        }
+
+        /// <summary>The first value of the query, whose values are the parameters @p0, @p1, ...</summary>
+        public static object Scalar(string sql, params object[] values)
+        {
+            using (IDbConnection connection = new DataBase().GetConnection())
+            {
+                return Command(connection, sql, values).ExecuteScalar();
             }
         }
 
@@ -82,7 +92,7 @@ namespace Share.Tests
             string series = Id();
             Insert("NoMast", "NoMastID, Pfix, Width", series, pfix, 4);
             Insert("AcNomast", "AcMastID, NoMastID", headId, series);
-            Execute("UPDATE AcMast SET Pfix = 'H" + pfix + "', BalSheet = 1, HasSubAc = 1 WHERE AcMastID = '" + headId + "'");
+            Execute("UPDATE AcMast SET Pfix = @p0, BalSheet = @p1, HasSubAc = @p2 WHERE AcMastID = @p3", "H" + pfix, 1, 1, headId);
         }
 
         /// <summary>A live party with its number and address.</summary>
@@ -108,13 +118,27 @@ namespace Share.Tests
             return bill;
         }
 
-        public static void Execute(string sql)
+        /// <summary>Runs the statement, whose values are the parameters @p0, @p1, ...</summary>
+        public static void Execute(string sql, params object[] values)
         {
-            DataBase db = new DataBase();
-            using (IDbConnection connection = db.GetConnection())
+            using (IDbConnection connection = new DataBase().GetConnection())
             {
-                db.ExecuteNonQuery(connection, CommandType.Text, sql);
+                Command(connection, sql, values).ExecuteNonQuery();
             }
+        }
+
+        public static IDbCommand Command(IDbConnection connection, string sql, object[] values)
+        {
+            IDbCommand command = connection.CreateCommand();
+            command.CommandText = sql;
+            for (int i = 0; i < values.Length; i++)
+            {
+                IDbDataParameter parameter = command.CreateParameter();
+                parameter.ParameterName = "@p" + i;
+                parameter.Value = values[i] ?? DBNull.Value;
+                command.Parameters.Add(parameter);
+            }
+            return command;
         }
     }
 }

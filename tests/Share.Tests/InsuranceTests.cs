@@ -20,7 +20,7 @@ namespace Share.Tests
         private static string InsuranceHead(string act)
         {
             string head = Db.Head("Insurance", "#ACMASINSURANCE");
-            Db.Execute("UPDATE AcMast SET AcActId = '" + act + "' WHERE AcMastID = '" + head + "'");
+            Db.Execute("UPDATE AcMast SET AcActId = @p0 WHERE AcMastID = @p1", act, head);
             Db.Numbering(head, "P");
             return head;
         }
@@ -29,7 +29,7 @@ namespace Share.Tests
         private static string Insured(string name, out string sb)
         {
             string party = Db.Party(name);
-            Db.Execute("UPDATE PartyMast SET BirthDt = '1980-02-03', Sex = 'M', Email = 'a@b.in' WHERE PartyMastId = '" + party + "'");
+            Db.Execute("UPDATE PartyMast SET BirthDt = @p0, Sex = @p1, Email = @p2 WHERE PartyMastId = @p3", "1980-02-03", "M", "a@b.in", party);
             Db.Insert("PartyExtra", "PartyExtraID, PartyMastId, AadharIdNo", Db.Id(), party, "123412341234");
             sb = Db.Account(Db.Head("Savings", "#ACMASSB"), 9, name, party);
             return party;
@@ -113,7 +113,7 @@ namespace Share.Tests
         public void PmjjbyExportGivesTheNomineeAndTheBranchIfsc()
         {
             string sb, head = InsuranceHead("#PMJJBY"), party = Insured("Ravi", out sb);
-            Db.Execute("UPDATE ConfigMast SET StrValue = 'KARB0000001' WHERE ConfigMastID = '#CM675' AND LocID = ''");
+            Db.Execute("UPDATE ConfigMast SET StrValue = @p0 WHERE ConfigMastID = @p1 AND LocID = @p2", "KARB0000001", "#CM675", "");
             PMSBYDS ds = Enrolment(new PMSBYDS(), head, party, sb);
             DataRow nominee = Db.NewRow(ds.Tables["Nominee"], "NomineeID");
             nominee["Name"] = "Uma";
@@ -181,7 +181,7 @@ namespace Share.Tests
             Assert.Equal(2, report.Rows.Count);
             Assert.Equal("Ravi K", report.Rows[0]["NameK"]);
             Assert.Equal("SELF", report.Rows[0]["YRelation"]);
-            Assert.Equal(Db.Scalar("SELECT BillNo FROM BillMast WHERE BillMastID = '" + bill + "'"), report.Rows[1]["BillNo"]);
+            Assert.Equal(Db.Scalar("SELECT BillNo FROM BillMast WHERE BillMastID = @p0", bill), report.Rows[1]["BillNo"]);
 
             loaded.Tables["YashMem"].Select("Name = 'Uma'")[0]["Name"] = "Uma Devi";
             Assert.True(yashaswini.update(loaded, new ErrorData()));

@@ -18,8 +18,8 @@ namespace Share.Tests
         {
             string acc = Db.Account(Db.Head("Board", "#BOARD"), 1, "Ravi", null);
             string desig = Db.Id();
-            Db.Execute("INSERT INTO EmpDesig (EmpDesigID, Name) VALUES ('" + desig + "', 'Director')");
-            Db.Execute("INSERT INTO HrAcExtra (HrAcExtraID, AcMastID, EmpDesigID) VALUES ('" + Db.Id() + "', '" + acc + "', '" + desig + "')");
+            Db.Insert("EmpDesig", "EmpDesigID, Name", desig, "Director");
+            Db.Insert("HrAcExtra", "HrAcExtraID, AcMastID, EmpDesigID", Db.Id(), acc, desig);
             return acc;
         }
 
@@ -207,10 +207,10 @@ namespace Share.Tests
             string later = Db.Account(head, 5, "Later", null);
             foreach (string acc in new[] { opening, marked })
             {
-                Db.Execute("INSERT INTO AcOp (AcOpID, AcMastID, OpCr) VALUES ('" + Db.Id() + "', '" + acc + "', 100)");
+                Db.Insert("AcOp", "AcOpID, AcMastID, OpCr", Db.Id(), acc, 100);
             }
-            Db.Execute("INSERT INTO Voucher (VoucherID, AcMastID, AcSubID, Dt, Cr) VALUES ('" + Db.Id() + "', '" + head + "', '" + paid + "', '" + y[0] + "', 50)");
-            Db.Execute("INSERT INTO Voucher (VoucherID, AcMastID, AcSubID, Dt, Cr) VALUES ('" + Db.Id() + "', '" + head + "', '" + later + "', '" + y[1] + "', 50)");
+            Db.Insert("Voucher", "VoucherID, AcMastID, AcSubID, Dt, Cr", Db.Id(), head, paid, y[0], 50);
+            Db.Insert("Voucher", "VoucherID, AcMastID, AcSubID, Dt, Cr", Db.Id(), head, later, y[1], 50);
             Assert.True(new GBAtndMast().insert(Sheet(y[2], marked), new ErrorData(), y[0], y[1]));
 
             DataSet pending = new GBAtndMast().getAttendancePendingMemList("AcMast.AcParentId = '" + head + "'", y[2], y[2], y[0]);
@@ -223,7 +223,7 @@ namespace Share.Tests
         static string Unit(string name)
         {
             string id = Db.Id();
-            Db.Execute("INSERT INTO NcsUnit (NcsUnitID, Name) VALUES ('" + id + "', '" + name + "')");
+            Db.Insert("NcsUnit", "NcsUnitID, Name", id, name);
             return id;
         }
 
@@ -260,9 +260,9 @@ namespace Share.Tests
         {
             party = Db.Id();
             string village = Db.Place("Hunsur");
-            Db.Execute("INSERT INTO PartyMast (PartyMastId, Name, VillageId) VALUES ('" + party + "', 'Kumar', '" + village + "')");
-            Db.Execute("INSERT INTO PartyMastK (PartyMastKID, PartyMastId, NameK) VALUES ('" + Db.Id() + "', '" + party + "', 'KumarK')");
-            Db.Execute("INSERT INTO PartyExtra (PartyExtraID, PartyMastId, AadharIdNo) VALUES ('" + Db.Id() + "', '" + party + "', '123412341234')");
+            Db.Insert("PartyMast", "PartyMastId, Name, VillageId", party, "Kumar", village);
+            Db.Insert("PartyMastK", "PartyMastKID, PartyMastId, NameK", Db.Id(), party, "KumarK");
+            Db.Insert("PartyExtra", "PartyExtraID, PartyMastId, AadharIdNo", Db.Id(), party, "123412341234");
             string acc = Db.Account(Db.Head("Share N", "#ACMASSHARECAPITAL"), 9, "Kumar", party);
             NcsMastDS ds = new NcsMastDS();
             DataRow m = Db.NewRow(ds.Tables["NcsMast"], "NcsMastID");

@@ -32,7 +32,7 @@ namespace Share.Tests
             string id = Id(ds);
             Child(ds, "Address", id, "AddcategoryId", "#CA", "Add1", "CA ROAD");
             Insert(ds);
-            Db.Execute("UPDATE PartyMast SET EDt = localtimestamp + interval '1 day' WHERE PartyMastId = '" + id + "'");
+            Db.Execute("UPDATE PartyMast SET EDt = @p0 WHERE PartyMastId = @p1", DateTime.Now.AddDays(1), id);
 
             Assert.Equal("LISTED", One(party.partyListByCondi(Where(id)))["Name"]);
             Assert.Equal("LISTED STREET", One(party.getPartyMastListByCondi("PartyAdd.PartyMastId = '" + id + "'"))["Add1"]);

@@ -27,7 +27,7 @@ namespace Share.Tests
             Settings.generalSetting.lang = "KN";
             Settings.locationInfo.yearStartDt = DateTime.Today.Year + "-01-01";
             Settings.locationInfo.yearEndDt = DateTime.Today.Year + "-12-31";
-            Db.Execute("INSERT INTO LocSec (LocSecId, Name, brpfix) VALUES ('#L1', 'MAIN', 'M') ON CONFLICT DO NOTHING");
+            Db.Execute("INSERT INTO LocSec (LocSecId, Name, brpfix) VALUES (@p0, @p1, @p2) ON CONFLICT DO NOTHING", "#L1", "MAIN", "M");
         }
 
         internal static DataRow Set(DataRow row, params object[] pairs)
@@ -65,11 +65,11 @@ namespace Share.Tests
         internal static string Id(DataSet ds) => P(ds)["PartyMastId"].ToString();
         static string[] Messages(ErrorData e) => e.Tables["Error"].Rows.Cast<DataRow>().Select(r => r["Message"].ToString()).ToArray();
         static string No(string id) => Col("PartyMast", "PartyNo", id).ToString();
-        static void Config(string id, int value) => Db.Execute("UPDATE ConfigMast SET NumValue = " + value + " WHERE ConfigMastID = '" + id + "'");
+        static void Config(string id, int value) => Db.Execute("UPDATE ConfigMast SET NumValue = @p0 WHERE ConfigMastID = @p1", value, id);
 
         /// <summary>The column of the row of the table whose key (PartyMastId unless given) is id.</summary>
         internal static object Col(string table, string column, object id, string key = "PartyMastId") =>
-            Db.Scalar("SELECT " + column + " FROM " + table + " WHERE " + key + " = '" + id + "'");
+            Db.Scalar("SELECT " + column + " FROM " + table + " WHERE " + key + " = @p0", id);
 
         internal static string Insert(PartyMastDS ds)
         {
@@ -252,8 +252,8 @@ namespace Share.Tests
             Assert.True(party.update(ds, new ErrorData()));
         }
 
-        // Runs the statements in the head office's database.
-        static void Ho(params string[] sql)
+        // Runs the statement, whose values are the parameters @p0, @p1, ..., in the head office's database.
+        static void Ho(string sql, params object[] values)
         {
             ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings["HeadOffice"];
             DbProviderFactory factory = DbProviderFactories.GetFactory(settings.ProviderName);
@@ -261,22 +261,22 @@ namespace Share.Tests
             {
                 connection.ConnectionString = settings.ConnectionString;
                 connection.Open();
-                foreach (string statement in sql)
-                {
-                    DbCommand command = connection.CreateCommand();
-                    command.CommandText = statement;
-                    command.ExecuteNonQuery();
-                }
+                Db.Command(connection, sql, values).ExecuteNonQuery();
             }
+        }
+
+        static void HoInsert(string table, string columns, params object[] values)
+        {
+            Ho("INSERT INTO " + table + " (" + columns + ") VALUES (" + Db.Parameters(values.Length) + ")", values);
         }
 
         static void HoParty(string id, string name, string edt)
         {
-            string cols = "(LocId, PhId, EDt, PartyMastId, ", values = ") VALUES ('#L1', '#L1', '" + edt + "', '" + id + "', ";
-            Ho("INSERT INTO PartyMast " + cols + "Name, mid, Type, ParentId, SecId, Dt, ComAddressId" + values + "'" + name + "', '#L1', 3, '#C', '#S1', '" + today + "', '#PA')",
-                "INSERT INTO PartyMastK " + cols + "PartyMastKID" + values + "'K" + id + "')",
-                "INSERT INTO PartyExtra " + cols + "PartyExtraID" + values + "'E" + id + "')",
-                "INSERT INTO Address " + cols + "AddressId, AddcategoryId, Add1" + values + "'A" + id + "', '#PA', 'HO ROAD')");
+            const string cols = "LocId, PhId, EDt, PartyMastId, ";
+            HoInsert("PartyMast", cols + "Name, mid, Type, ParentId, SecId, Dt, ComAddressId", "#L1", "#L1", edt, id, name, "#L1", 3, "#C", "#S1", today, "#PA");
+            HoInsert("PartyMastK", cols + "PartyMastKID", "#L1", "#L1", edt, id, "K" + id);
+            HoInsert("PartyExtra", cols + "PartyExtraID", "#L1", "#L1", edt, id, "E" + id);
+            HoInsert("Address", cols + "AddressId, AddcategoryId, Add1", "#L1", "#L1", edt, id, "A" + id, "#PA", "HO ROAD");
         }
 
         [Fact]
@@ -302,7 +302,7 @@ namespace Share.Tests
             };
             Assert.True(party.insertViaVPN(sent(), new ErrorData()));
             Assert.Matches("^C\\d{5}$", No(old));
-            Ho("UPDATE PartyMast SET Name = 'RENAMED AT HO' WHERE PartyMastId = '" + old + "'");
+            Ho("UPDATE PartyMast SET Name = @p0 WHERE PartyMastId = @p1", "RENAMED AT HO", old);
             Assert.True(party.updateViaVPN(sent(), new ErrorData()));
             Assert.Equal("RENAMED AT HO", party.getPartyNameByPartyMastID(old));
         }
@@ -318,7 +318,7 @@ namespace Share.Tests
                 return Insert(ds);
             };
             string grown = minor(20), child = minor(10);
-            Db.Execute("UPDATE PartyExtra SET GnPartyMastId = '" + grown + "' WHERE PartyMastId = '" + child + "'");
+            Db.Execute("UPDATE PartyExtra SET GnPartyMastId = @p0 WHERE PartyMastId = @p1", grown, child);
             Assert.True(party.updateMinorToMajor("#L1", today));
             Assert.Equal(0, party.isMinor(grown));
             Assert.Equal(1, party.isMinor(child));
@@ -351,9 +351,9 @@ namespace Share.Tests
             Assert.True(party.updatePartyRefancefromOldtoNew(old, kept, true, true));
             foreach (string table in new[] { "AcMast", "AcmastK", "AcMem", "PhotoMast", "votdsdet", "TDSDocM" })
             {
-                Assert.Equal(kept, Db.Scalar("SELECT MAX(PartyMastId) FROM " + table + " WHERE PartyMastId IN ('" + old + "', '" + kept + "')"));
+                Assert.Equal(kept, Db.Scalar("SELECT MAX(PartyMastId) FROM " + table + " WHERE PartyMastId IN (@p0, @p1)", old, kept));
             }
-            Assert.Equal(kept, Db.Scalar("SELECT MandiMastID FROM Voucher WHERE MandiMastID IN ('" + old + "', '" + kept + "')"));
+            Assert.Equal(kept, Db.Scalar("SELECT MandiMastID FROM Voucher WHERE MandiMastID IN (@p0, @p1)", old, kept));
             Assert.Equal("KEPT", Col("AcMast", "Name", ac, "AcMastID"));
             Assert.Equal((short)1, Col("PartyMast", "T", old));
             Assert.Equal(P(ds)["PanNo"], Col("PartyMast", "PanNo", kept));

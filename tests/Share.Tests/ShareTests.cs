@@ -16,7 +16,7 @@ namespace Share.Tests
             Settings.companyInfo.ActivePHID = "#L1";
             Settings.generalSetting.lang = "KN";
             Settings.locationInfo.yearStartDt = "2024-04-01";
-            Db.Execute("INSERT INTO LocSec (LocSecId, Name, brpfix) SELECT '#L1', 'Main', 'M' WHERE NOT EXISTS (SELECT 1 FROM LocSec WHERE LocSecId = '#L1')");
+            Db.Execute("INSERT INTO LocSec (LocSecId, Name, brpfix) SELECT @p0, @p1, @p2 WHERE NOT EXISTS (SELECT 1 FROM LocSec WHERE LocSecId = @p0)", "#L1", "Main", "M");
         }
 
         // A share capital head that numbers its accounts S0001, ...
@@ -151,8 +151,8 @@ namespace Share.Tests
         public void BmrNumberAndFingerImpressionAreChecked()
         {
             string date = new DateTime(2001, 1, 1).AddDays(new Random().Next(8000)).ToString("yyyy-MM-dd"), meeting = Db.Id();
-            Db.Execute("INSERT INTO MeetingMast (MeetingMastID, Dt, LocID) VALUES ('" + meeting + "', '" + date + "', '#L1')");
-            Db.Execute("INSERT INTO MeetingRes (MeetingResID, MeetingMastId, Resolno) VALUES ('" + Db.Id() + "', '" + meeting + "', 'R7')");
+            Db.Insert("MeetingMast", "MeetingMastID, Dt, LocID", meeting, date, "#L1");
+            Db.Insert("MeetingRes", "MeetingResID, MeetingMastId, Resolno", Db.Id(), meeting, "R7");
             ShareMast share = new ShareMast();
             Assert.True(share.validateBMRNumber(date, "R7"));
             Assert.False(share.validateBMRNumber(date, "R8"));
@@ -160,11 +160,11 @@ namespace Share.Tests
 
             string head = ShareHead(), party = Db.Party("Ravi");
             Assert.True(share.ValidateFingerImpressionRequired(party, head, new ErrorData()));
-            Db.Execute("INSERT INTO AcConfig (ConfigMastID, AcMastID, NumValue) VALUES ('#CM808', '" + head + "', 1)");
+            Db.Insert("AcConfig", "ConfigMastID, AcMastID, NumValue", "#CM808", head, 1);
             ErrorData errors = new ErrorData();
             Assert.False(share.ValidateFingerImpressionRequired(party, head, errors));
             Assert.Contains("Finger Impression Not found", Messages(errors));
-            Db.Execute("INSERT INTO FingerMast (FingerMastID, PartyMastId) VALUES ('" + Db.Id() + "', '" + party + "')");
+            Db.Insert("FingerMast", "FingerMastID, PartyMastId", Db.Id(), party);
             Assert.True(share.ValidateFingerImpressionRequired(party, head, new ErrorData()));
         }
 
@@ -172,7 +172,7 @@ namespace Share.Tests
         public void AccountsAreLookedUpAndListed()
         {
             string head = ShareHead(), party = Db.Party("Ravi"), village = Db.Place("Bilikere");
-            Db.Execute("UPDATE PartyMast SET VillageId = '" + village + "' WHERE PartyMastId = '" + party + "'");
+            Db.Execute("UPDATE PartyMast SET VillageId = @p0 WHERE PartyMastId = @p1", village, party);
             string id = Open(NewShare(head, party, 0));
             ShareMast share = new ShareMast();
             Assert.Equal(id, share.getAcMastIDByPartyMastID(head, party));
@@ -187,8 +187,8 @@ namespace Share.Tests
         public void NomineesAreSavedAndListed()
         {
             string head = ShareHead(), party = Db.Party("Ravi"), wife = Db.Party("Uma"), relation = Db.Id();
-            Db.Execute("INSERT INTO AllMast (AllMastId, Name) VALUES ('" + relation + "', 'Wife')");
-            Db.Execute("INSERT INTO Relation (RelationID, Name) VALUES ('" + relation + "', 'Wife')");
+            Db.Insert("AllMast", "AllMastId, Name", relation, "Wife");
+            Db.Insert("Relation", "RelationID, Name", relation, "Wife");
             ShareMastDS ds = NewShare(head, party, 0);
             Add(ds, "Nominee", "PartyMastId", wife, "Name", "Uma", "RelationID", relation);
             Add(ds, "Nominee", "Name", "");
@@ -210,7 +210,7 @@ namespace Share.Tests
         public void JointHoldersAreSavedWithTheirAddressAndDesignation()
         {
             string head = ShareHead(), party = Db.Party("Ravi"), holder = Db.Party("Uma"), designation = Db.Id();
-            Db.Execute("INSERT INTO Designation (DesignationID, Name) VALUES ('" + designation + "', 'Secretary')");
+            Db.Insert("Designation", "DesignationID, Name", designation, "Secretary");
             ShareMastDS ds = NewShare(head, party, 0);
             Add(ds, "AcMem", "PartyMastId", holder, "DesignationId", designation);
             Add(ds, "AcMem", "PartyMastId", "");
@@ -230,7 +230,7 @@ namespace Share.Tests
             head = ShareHead();
             party = Db.Party("Ravi");
             dividend = Db.Head("Dividend", "#ACMASDIVIDEND");
-            Db.Execute("UPDATE AcMast SET AcActId = '#DIVIDEND' WHERE AcMastID = '" + dividend + "'");
+            Db.Execute("UPDATE AcMast SET AcActId = @p0 WHERE AcMastID = @p1", "#DIVIDEND", dividend);
             string id = Open(NewShare(head, party, 100));
             Db.Post("2024-06-10", head, head, id, 50, 0, "#PRINCIPLE", "#SHRECEIPT");
             Db.Post("2024-06-10", Db.Head("Share Fee", "#ACMASINCOME"), head, id, 10, 0, "#SHAREFEE", "#SHRECEIPT");
@@ -262,7 +262,7 @@ namespace Share.Tests
         {
             string head, dividend, party, id = Ledger(out head, out dividend, out party);
             string sb = Db.Account(Db.Head("Savings", "#ACMASSB"), 7, "Ravi", party);
-            Db.Execute("UPDATE AcExtra SET DpAcmastId = '" + sb + "' WHERE AcMastID = '" + id + "'");
+            Db.Execute("UPDATE AcExtra SET DpAcmastId = @p0 WHERE AcMastID = @p1", sb, id);
             ShareStatus status = new ShareStatus();
             string cond = "ShareViewAll.AcMastId = '" + id + "'";
             DataRow june = Only(status.getShareMastStatusByCondi(cond, "LEDGBALANCE.BAL > 0", "2024-06-30", "", "2024-04-01"));
@@ -281,10 +281,10 @@ namespace Share.Tests
         public void AddressListsGiveTheMembersWithTheirBalanceAndAttendance()
         {
             string head, dividend, party, id = Ledger(out head, out dividend, out party), gb = Db.Id();
-            Db.Execute("INSERT INTO Address (AddressId, PartyMastId, AddcategoryId, Name, Add1) VALUES ('" + Db.Id() + "', '" + party + "', '#PA', 'Ravi', 'Main Road')");
-            Db.Execute("UPDATE PartyMast SET ComAddressId = '#PA' WHERE PartyMastId = '" + party + "'");
-            Db.Execute("INSERT INTO GBAtndMast (GBAtndMastID, GBDt) VALUES ('" + gb + "', '2024-09-15')");
-            Db.Execute("INSERT INTO GBAtndDet (GBAtndDetID, GBAtndMastId, AcmastId, IsPresent) VALUES ('" + Db.Id() + "', '" + gb + "', '" + id + "', 1)");
+            Db.Insert("Address", "AddressId, PartyMastId, AddcategoryId, Name, Add1", Db.Id(), party, "#PA", "Ravi", "Main Road");
+            Db.Execute("UPDATE PartyMast SET ComAddressId = @p0 WHERE PartyMastId = @p1", "#PA", party);
+            Db.Insert("GBAtndMast", "GBAtndMastID, GBDt", gb, "2024-09-15");
+            Db.Insert("GBAtndDet", "GBAtndDetID, GBAtndMastId, AcmastId, IsPresent", Db.Id(), gb, id, 1);
             ShareStatus status = new ShareStatus();
             string cond = "ShareViewAll.AcMastId = '" + id + "'";
             DataRow all = Only(status.getShareAddQueryByCondi(cond, "#ALL", "#ALL", "", "#CA"));
@@ -380,10 +380,10 @@ namespace Share.Tests
 
             string party = Db.Party("Ravi"), date = "2024-05-" + new Random().Next(10, 28), meeting = Db.Id(), demand = Db.Id();
             string id = Open(NewShare(head, party, 0));
-            Db.Execute("INSERT INTO MeetingMast (MeetingMastID, Dt, LocID) VALUES ('" + meeting + "', '" + date + "', '#L1')");
-            Db.Execute("INSERT INTO MeetingRes (MeetingResID, MeetingMastId, Resolno) VALUES ('" + Db.Id() + "', '" + meeting + "', 'R7')");
-            Db.Execute("INSERT INTO AcConfig (ConfigMastID, AcMastID, NumValue) VALUES ('#CM808', '" + head + "', 1)");
-            Db.Execute("INSERT INTO PaySalDmdMast (PaySalDmdMastID, PayOrgMastID) VALUES ('" + demand + "', '" + Db.Id() + "')");
+            Db.Insert("MeetingMast", "MeetingMastID, Dt, LocID", meeting, date, "#L1");
+            Db.Insert("MeetingRes", "MeetingResID, MeetingMastId, Resolno", Db.Id(), meeting, "R7");
+            Db.Insert("AcConfig", "ConfigMastID, AcMastID, NumValue", "#CM808", head, 1);
+            Db.Insert("PaySalDmdMast", "PaySalDmdMastID, PayOrgMastID", demand, Db.Id());
             ShareMastDS wrong = NewShare(head, party, 0);
             wrong.Tables["AcMast"].Rows[0]["isFromCenter"] = 1;
             wrong.Tables["AcMast"].Rows[0]["AcOpenDt"] = new DateTime(2024, 1, 1);
@@ -401,7 +401,7 @@ namespace Share.Tests
             Assert.Equal(id, new ShareMast().getAcMastIDByPartyMastID(head, party));
 
             string strict = ShareHead();
-            Db.Execute("INSERT INTO AcConfig (ConfigMastID, AcMastID, NumValue) VALUES ('" + ShareHelper.NOMINEE_MANDATORY + "', '" + strict + "', 1)");
+            Db.Insert("AcConfig", "ConfigMastID, AcMastID, NumValue", ShareHelper.NOMINEE_MANDATORY, strict, 1);
             errors = new ErrorData();
             Assert.False(new ShareMast().insert(NewShare(strict, Db.Id(), 0), errors));
             Assert.Contains("Customer ID.Number not found", Messages(errors));
@@ -429,8 +429,6 @@ namespace Share.Tests
             Assert.True(File.Exists(log + ".bak"));
             Assert.Contains("third", File.ReadAllText(log));
 
-            Assert.Contains("hello share", ShareData.Cmd(new[] { "echo hello share" }));
-
             string mark = "share-" + Db.Id();
             Assert.False(ShareData.GetRunningProcessByMutex(mark));
             Assert.True(ShareData.GetRunningProcessByMutex(mark));
@@ -442,6 +440,10 @@ namespace Share.Tests
             Assert.True(process.WaitForExit(5000));
             Assert.False(ShareData.CloseProcess(Path.GetFileName(sleeper)));
             File.Delete(sleeper);
+
+            // Last: under Mono a child just killed (here Cmd's shell) is listed until Mono reaps it, and
+            // CloseProcess's walk throws when it meets it then.
+            Assert.Contains("hello share", ShareData.Cmd(new[] { "echo hello share" }));
         }
     }
 }

@@ -114,14 +114,8 @@ namespace Share.Tests
             Assert.True(new SHGDistrict().update(loaded, new ErrorData()));
 
             Assert.Equal(code, new SHGDistrictDB().getShgDistrictCode(id));
-            DataBase db = new DataBase();
-            using (IDbConnection connection = db.GetConnection())
-            {
-                DataSet log = db.ExecuteDataset(connection, CommandType.Text, "SELECT EntryType, UN FROM logmast WHERE KeyID = '" + id + "' ORDER BY EDt, EntryType");
-                Assert.Equal(2, log.Tables[0].Rows.Count);
-                Assert.Equal("2", log.Tables[0].Rows[1]["EntryType"].ToString());
-                Assert.Equal("tester", log.Tables[0].Rows[1]["UN"].ToString());
-            }
+            Assert.Equal("2", Db.Scalar("SELECT COUNT(*) FROM logmast WHERE KeyID = @p0", id).ToString());
+            Assert.Equal("tester", Db.Scalar("SELECT UN FROM logmast WHERE KeyID = @p0 AND EntryType = @p1", id, 2));
         }
 
         [Fact]
@@ -218,7 +212,7 @@ namespace Share.Tests
             SHGCentreDS centre = Centre("Centre " + Db.Code());
             new SHGCentre().insert(centre, new ErrorData());
             string animator = Db.Id();
-            Db.Execute("INSERT INTO AcMast (AcMastID, Name) VALUES ('" + animator + "', 'Lakshmi')");
+            Db.Insert("AcMast", "AcMastID, Name", animator, "Lakshmi");
 
             SHGCircleDS ds = new SHGCircleDS();
             DataRow row = Db.NewRow(ds.Tables["shgCircle"], "ShgCircleID");
