@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using DataAccess;
 
@@ -116,6 +117,22 @@ namespace Share.Tests
                     Id(), bill, voucher, ledger, head, sub, element, trType, cr, dr, date, "#L1", "#S1");
             }
             return bill;
+        }
+
+        /// <summary>Runs the action while the database is out of reach (a closed port on this machine).</summary>
+        public static void Unreachable(Action action)
+        {
+            ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings["Share"];
+            string kept = settings.ConnectionString;
+            settings.ConnectionString = "Host=127.0.0.1;Port=1;Database=share;Username=postgres";
+            try
+            {
+                action();
+            }
+            finally
+            {
+                settings.ConnectionString = kept;
+            }
         }
 
         /// <summary>Runs the statement, whose values are the parameters @p0, @p1, ...</summary>
