@@ -61,6 +61,7 @@ namespace Share
                         subAcproperty = subAccountDb.getEntityproperty(acSubId);
                         acSubAcNo = subAcproperty.Tables[0].Rows[0]["Account"].ToString();
                         acSubName = subAcproperty.Tables[0].Rows[0]["Name"].ToString();
+                        transType = string.Empty;
                         if (formType == 1)
                         {
                             VoMasterBillRCSearchRows = vShareDS.Tables["Vomast"].Select("VoMastId ='" + summaryRow["VoMastId"] + "'");

@@ -324,8 +324,8 @@ namespace Share.Tests
             Assert.Equal(130m, input["BAL"]);
         }
 
-        // Checks a share voucher that takes dr out of the account under the transaction type.
-        private static bool Withdraw(string head, string id, string bill, decimal dr, string type, ErrorData errors)
+        // Checks a share voucher that takes dr out of the account under the transaction type, with any further lines.
+        private static bool Withdraw(string head, string id, string bill, decimal dr, string type, ErrorData errors, params object[][] lines)
         {
             DataSet ds = new DataSet();
             ds.Tables.Add("BillMast").Columns.Add("VoFormType");
@@ -342,6 +342,10 @@ namespace Share.Tests
             det.Columns.Add("R", typeof(short));
             det.Rows.Add(0m, dr, head, head, id, bill, "#L1", "#S1", "V1", 0);
             det.Rows.Add(dr, 0m, "CASH", "CASH", "CASH", bill, "#L1", "#S1", "V1", 0);
+            foreach (object[] line in lines)
+            {
+                det.Rows.Add(line);
+            }
             return new VoucherShare().voucherShareTranValidate(ds, null, EntryEnum.INSERT, errors);
         }
 
@@ -360,6 +364,16 @@ namespace Share.Tests
             errors = new ErrorData();
             Assert.False(Withdraw(head, id, Db.Id(), 71, "#SHPAY", errors));
             Assert.Contains("Transaction Amount Greater than Balance is not valid Share A/c No.S0001", Messages(errors));
+        }
+
+        [Fact]
+        public void AShareLineWithoutItsVoucherMasterIsNotHeldToTheCloseBeforeIt()
+        {
+            string head = ShareHead(), id = Open(NewShare(head, Db.Party("Ravi"), 20)), other = Open(NewShare(head, Db.Party("Uma"), 100));
+            string bill = Db.Id();
+            ErrorData errors = new ErrorData();
+            // The summary takes the lines by their amounts, so the closed account's comes first.
+            Assert.True(Withdraw(head, id, bill, 20, "#ACCLOSE", errors, new object[] { 0m, 30m, head, head, other, bill, "#L1", "#S1", "V2", 0 }), Messages(errors));
         }
 
         [Fact]
