@@ -42,8 +42,7 @@ namespace Share
 			{
 				BusinessHelper.FillDeleteFlag(comAddMastDS ,"ComAddMast" ,"ComAddMastId");
 				ComAddMastDB comAddMastDB = new ComAddMastDB();
-				comAddMastDB.post(comAddMastDS ,Common.EntryEnum.Delete);
-				return true ;
+				return comAddMastDB.post(comAddMastDS ,Common.EntryEnum.Delete);
 			}
 			catch 
 			{

@@ -35,8 +35,7 @@ namespace Share
             {
                 BusinessRules.BusinessHelper.FillDeleteFlag(fingerMastDS, "FingerMast", "FingerMastId");
                 FingerMastDB fingerMastDB = new FingerMastDB();
-                fingerMastDB.post(fingerMastDS, Common.EntryEnum.Delete);
-                return true;
+                return fingerMastDB.post(fingerMastDS, Common.EntryEnum.Delete);
             }
             catch
             {

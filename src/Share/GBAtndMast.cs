@@ -48,8 +48,7 @@ namespace Share
             {
                 BusinessHelper.FillDeleteFlag(gBAtndMastDS, "GBAtndMast", "GBAtndMastId");
                 GBAtndMastDB gBAtndMastDB = new GBAtndMastDB();
-                gBAtndMastDB.post(gBAtndMastDS, Common.EntryEnum.Delete);
-                return true;
+                return gBAtndMastDB.post(gBAtndMastDS, Common.EntryEnum.Delete);
             }
             catch 
             {

@@ -49,8 +49,7 @@ namespace Share
             {
                 BusinessHelper.FillDeleteFlag(meetingMastDS, "MeetingMast", "MeetingMastID");
                 MeetingMastDB meetingMastDB = new MeetingMastDB();
-                meetingMastDB.post(meetingMastDS, Common.EntryEnum.Delete);
-                return true;
+                return meetingMastDB.post(meetingMastDS, Common.EntryEnum.Delete);
             }
             catch 
             {

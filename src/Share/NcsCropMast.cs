@@ -46,8 +46,7 @@ namespace Share
             {
                 BusinessHelper.FillDeleteFlag(ncsCropMastDS, "ncsCrop", "NcsCropID");
                 NcsCropMastDB NcsCropMastDB = new NcsCropMastDB();
-                NcsCropMastDB.post(ncsCropMastDS, Common.EntryEnum.Delete);
-                return true;
+                return NcsCropMastDB.post(ncsCropMastDS, Common.EntryEnum.Delete);
             }
             catch
             {

@@ -46,8 +46,7 @@ namespace Share
             {
                 BusinessHelper.FillDeleteFlag(ncsMastDS, "ncsMast", "NcsMastID");
                 NcsMastDB NcsMastDB = new NcsMastDB();
-                NcsMastDB.post(ncsMastDS, Common.EntryEnum.Delete);
-                return true;
+                return NcsMastDB.post(ncsMastDS, Common.EntryEnum.Delete);
             }
             catch
             {

@@ -49,8 +49,7 @@ namespace Share
             {
                 BusinessHelper.FillDeleteFlag(ncsRateDS, "ncsRateMast", "NcsRateMastID");
                 NcsRateDB NcsRateDB = new NcsRateDB();
-                NcsRateDB.post(ncsRateDS, Common.EntryEnum.Delete);
-                return true;
+                return NcsRateDB.post(ncsRateDS, Common.EntryEnum.Delete);
             }
             catch
             {

@@ -78,9 +78,7 @@ namespace Share
 				BusinessHelper.FillDeleteFlag(pMSBYDS,"AcMast",	"AcMastID");
 
 				PMSBYDB pMSBYDB = new PMSBYDB();
-				pMSBYDB.post(pMSBYDS, EntryEnum.DELETE);
-
-				return true;
+				return pMSBYDB.post(pMSBYDS, EntryEnum.DELETE);
 			}
 			catch
 			{

@@ -53,8 +53,7 @@ namespace Share
             {
                 BusinessHelper.FillDeleteFlag(partyHeadDS, "PartyMast", "PartyMastId");
                 PartyHeadDB partyHeadDB = new PartyHeadDB();
-                partyHeadDB.post(partyHeadDS, Common.EntryEnum.Delete);
-                return true;
+                return partyHeadDB.post(partyHeadDS, Common.EntryEnum.Delete);
             }
             catch
             {
@@ -84,11 +83,11 @@ namespace Share
             {
                 partyMastRow["AskMem"] = 0;
 
-                partyExtraRow["ShgPromoterID"] = null;
+                partyExtraRow["ShgPromoterID"] = DBNull.Value;
             }
             if (partyMastRow["SecId"] == null || partyMastRow["SecId"].ToString() == string.Empty)
             {
-                partyMastRow["SecId"] = null;
+                partyMastRow["SecId"] = DBNull.Value;
             }
         }
 

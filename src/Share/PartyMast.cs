@@ -65,8 +65,7 @@ namespace Share
             {
                 BusinessHelper.FillDeleteFlag(partyMastDS, "Partymast", "PartyMastId");
                 mypartyMastDB = new PartyMastDB();
-                mypartyMastDB.post(partyMastDS, Common.EntryEnum.Delete);
-                return true;
+                return mypartyMastDB.post(partyMastDS, Common.EntryEnum.Delete);
             }
             catch
             {

@@ -41,9 +41,7 @@ namespace Share
 				BusinessHelper.FillDeleteFlag(photoMastDS,"Photomast",	"PhotoMastId");
 
 				PhotoMastDB photoMastDB = new PhotoMastDB();
-				photoMastDB.post(photoMastDS, EntryEnum.DELETE);
-
-				return true;
+				return photoMastDB.post(photoMastDS, EntryEnum.DELETE);
 			}
 			catch
 			{

@@ -49,8 +49,7 @@ namespace Share
                 BusinessRules.BusinessHelper.FillDeleteFlag(shgCentreDS, "ShgCentre", "ShgCentreId");
                 SHGCentreDB shgCentreDB = new SHGCentreDB();
 
-                shgCentreDB.post(shgCentreDS, EntryEnum.DELETE);
-                return true;
+                return shgCentreDB.post(shgCentreDS, EntryEnum.DELETE);
             }
             catch
             {

@@ -53,8 +53,7 @@ namespace Share
                BusinessRules.BusinessHelper.FillDeleteFlag(sHGCircleDS, "SHGCircle", "SHGCircleId");
                 SHGCircleDB sHGCircleDB = new SHGCircleDB();
                 
-                sHGCircleDB.post(sHGCircleDS, EntryEnum.DELETE);
-                return true;
+                return sHGCircleDB.post(sHGCircleDS, EntryEnum.DELETE);
             }
             catch
             {

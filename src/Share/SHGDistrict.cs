@@ -50,8 +50,7 @@ namespace Share
                  BusinessRules.BusinessHelper.FillDeleteFlag(shgDistrictDS, "shgDistrict", "ShgDistrictId");
                 SHGDistrictDB shgDistrictDB = new SHGDistrictDB();
 
-                shgDistrictDB.post(shgDistrictDS, EntryEnum.DELETE);
-                return true;
+                return shgDistrictDB.post(shgDistrictDS, EntryEnum.DELETE);
             }
             catch
             {

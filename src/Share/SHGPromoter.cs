@@ -48,8 +48,7 @@ namespace Share
             {
                  BusinessRules.BusinessHelper.FillDeleteFlag(shgPromotorDS, "ShgPromoter", "ShgPromoterId");
                 SHGPromoterDB shgPromotorDB = new SHGPromoterDB();
-                shgPromotorDB.post(shgPromotorDS, EntryEnum.DELETE);
-                return true;
+                return shgPromotorDB.post(shgPromotorDS, EntryEnum.DELETE);
             }
             catch
             {

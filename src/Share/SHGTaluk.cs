@@ -51,8 +51,7 @@ namespace Share
                 BusinessRules.BusinessHelper.FillDeleteFlag(shgTalukDS, "shgTaluk", "ShgTalukId");
                 SHGTalukDB shgTalukDB = new SHGTalukDB();
 
-                shgTalukDB.post(shgTalukDS, EntryEnum.DELETE);
-                return true;
+                return shgTalukDB.post(shgTalukDS, EntryEnum.DELETE);
             }
             catch
             {

@@ -53,8 +53,7 @@ namespace Share
             {
                 BusinessRules.BusinessHelper.FillDeleteFlag(shareMastDS, "Acmast", "AcMastId");
                 DAL.ShareMastDB shareMastDB = new DAL.ShareMastDB();
-                shareMastDB.post(shareMastDS, Common.EntryEnum.DELETE);
-                return true;
+                return shareMastDB.post(shareMastDS, Common.EntryEnum.DELETE);
             }
             catch
             {

@@ -52,8 +52,7 @@ namespace Share
             {
                 BusinessHelper.FillDeleteFlag(yashswiniMastDS, "AcMast", "AcMastID");
                 YashaswiniMastDB yashswiniMastDB = new YashaswiniMastDB();
-                yashswiniMastDB.post(yashswiniMastDS, EntryEnum.Delete);
-                return true;
+                return yashswiniMastDB.post(yashswiniMastDS, EntryEnum.Delete);
             }
             catch
             {
