@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using Common;
@@ -95,6 +96,16 @@ namespace Share.Tests
             DataSet bmr = (DataSet)type.GetMethod("getBMRNumberList").Invoke(Activator.CreateInstance(type, true),
                 new object[] { "MeetingMast.Dt ='" + Utility.CleanDate(day.ToString()) + "' AND MeetingMast.LOCID ='#L1'" });
             Assert.Single(bmr.Tables[0].Select("Resolno = '" + resol + "'"));
+        }
+
+        [Fact]
+        public void MeetingSavedWithTheDatabaseOutOfReachGivesTheDatabaseError()
+        {
+            Type type = typeof(MeetingMast).Assembly.GetType("Share.DAL.MeetingMastDB");
+            object[] args = { NewMeeting("none", "1"), EntryEnum.Insert };
+            TargetInvocationException error = null;
+            Db.Unreachable(() => error = Assert.Throws<TargetInvocationException>(() => type.GetMethod("post").Invoke(Activator.CreateInstance(type, true), args)));
+            Assert.IsAssignableFrom<DbException>(error.InnerException);
         }
 
         [Fact]
@@ -370,6 +381,17 @@ namespace Share.Tests
             Assert.Empty(new NcsMast().getNcsMastListByCondi("NcsMast.NcsMastID = '" + id + "'").Tables[0].Rows);
             Assert.Empty(new NcsMast().getNcsReport("NcsMast.NcsMastID = '" + id + "'", "Ncscrop.porder").Tables[0].Rows);
             Assert.Empty(new NcsMast().getNCSQuery(party).Tables[0].Rows);
+        }
+
+        [Fact]
+        public void SavingWithTheDatabaseOutOfReachGivesTheDatabaseError()
+        {
+            Db.Unreachable(() =>
+            {
+                Assert.ThrowsAny<DbException>(() => new NcsCropMast().insert(new NcsCropMastDS(), new ErrorData()));
+                Assert.ThrowsAny<DbException>(() => new NcsRate().insert(new NcsRateDS(), new ErrorData()));
+                Assert.ThrowsAny<DbException>(() => new NcsMast().insert(new NcsMastDS(), new ErrorData()));
+            });
         }
     }
 }

@@ -50,7 +50,8 @@ internal class MeetingMastDB
 			}
 			finally
 			{
-				tr.Dispose();
+				if (tr != null)
+					tr.Dispose();
 			}
 		}
 

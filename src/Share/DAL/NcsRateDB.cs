@@ -43,7 +43,8 @@ namespace Share.DAL
 			}
 			finally
 			{
-				tr.Dispose();
+				if (tr != null)
+					tr.Dispose();
 			}
 		}
 
