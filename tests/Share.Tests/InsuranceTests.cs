@@ -1,7 +1,9 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using Common;
 using Share;
+using Share.DAL;
 using Share.DS;
 using Xunit;
 
@@ -127,6 +129,13 @@ namespace Share.Tests
             Assert.Equal("20240601", row["DOJ"]);
             Assert.Equal("Uma", row["NomineeName"]);
             Assert.Equal(2, Convert.ToInt32(row["NomineeRelation"]));
+        }
+
+        [Fact]
+        public void PmsbyPostGivesTheRealErrorWithoutAnEnrolmentOrADatabase()
+        {
+            Assert.Throws<IndexOutOfRangeException>(() => new PMSBYDB().post(new PMSBYDS(), EntryEnum.New));
+            Db.Unreachable(() => Assert.ThrowsAny<DbException>(() => new PMSBYDB().post(Enrolment(new PMSBYDS(), "none", "none", "none"), EntryEnum.New)));
         }
 
         [Fact]

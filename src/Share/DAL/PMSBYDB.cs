@@ -85,7 +85,10 @@ namespace Share.DAL
 			}
 			finally
 			{
-				trans.Dispose();
+				if (trans != null)
+				{
+					trans.Dispose();
+				}
 			}
 		}
 
