@@ -132,6 +132,40 @@ namespace Share.Tests
         }
 
         [Fact]
+        public void PmjjbyExportLeavesOutDeletedPremiums()
+        {
+            string sb, head = InsuranceHead("#PMJJBY"), party = Insured("Ravi", out sb);
+            PMSBYDS ds = Enrolment(new PMSBYDS(), head, party, sb);
+            Assert.True(new PMSBY().insert(ds, new ErrorData()));
+            Db.Post("2024-06-05", head, head, Id(ds), 330, 0, null, null);
+            Db.Execute("UPDATE Voucher SET R = 1 WHERE BillMastID = @p0", Db.Post("2024-06-06", head, head, Id(ds), 330, 0, null, null));
+            Assert.Single(new PMSBY().getPMJJExportList("ACMAST.ACMASTID = '" + Id(ds) + "'", "IGNORED").Tables[0].Rows);
+        }
+
+        [Fact]
+        public void PmjjbyExportGivesOnlyTheCurrentNominee()
+        {
+            string sb, head = InsuranceHead("#PMJJBY"), party = Insured("Ravi", out sb);
+            PMSBYDS ds = Enrolment(new PMSBYDS(), head, party, sb);
+            DataRow nominee = Db.NewRow(ds.Tables["Nominee"], "NomineeID");
+            nominee["Name"] = "Uma";
+            ds.Tables["Nominee"].Rows.Add(nominee);
+            Assert.True(new PMSBY().insert(ds, new ErrorData()));
+            PMSBYDS loaded = new PMSBYDS();
+            new PMSBY().fillByID(loaded, Id(ds));
+            loaded.Tables["Nominee"].Rows[0].Delete();
+            nominee = Db.NewRow(loaded.Tables["Nominee"], "NomineeID");
+            nominee["Name"] = "Asha";
+            loaded.Tables["Nominee"].Rows.Add(nominee);
+            ErrorData errors = new ErrorData();
+            Assert.True(new PMSBY().update(loaded, errors), Messages(errors));
+            Db.Post("2024-06-05", head, head, Id(ds), 330, 0, null, null);
+            DataTable export = new PMSBY().getPMJJExportList("ACMAST.ACMASTID = '" + Id(ds) + "'", "IGNORED").Tables[0];
+            Assert.Single(export.Rows);
+            Assert.Equal("Asha", export.Rows[0]["NomineeName"]);
+        }
+
+        [Fact]
         public void PmsbyPostGivesTheRealErrorWithoutAnEnrolmentOrADatabase()
         {
             Assert.Throws<IndexOutOfRangeException>(() => new PMSBYDB().post(new PMSBYDS(), EntryEnum.New));

@@ -231,9 +231,9 @@ namespace Share.DAL
                                 "inner join voucher on acmast.acmastid = voucher.AcSubId  "+
                                 "inner join billmast on voucher.BillMastId = billmast.BillmastId "+
                                 " INNER  join AcMAst as Sb on sb.acmastid = acExtra.DpAcmastId " +
-                                " left join nominee on AcMAst.AcMastid = nominee.AcMAstid " +
+                                " left join nominee on AcMAst.AcMastid = nominee.AcMAstid and nominee.r = 0 and nominee.t = 0 " +
                                 " WHERE  ACMAST.R = 0 AND ACMAST.T = 0 AND PARTYMAST.R = 0  AND PARTYMAST.T = 0 AND PartyExtra.R = 0 and PartyExtra.T = 0" +
-                                " and AcExtra.R = 0 and AcExtra.T = 0 AND " +
+                                " and AcExtra.R = 0 and AcExtra.T = 0 and voucher.r = 0 and voucher.t = 0 AND " +
                                 condistring + " order by Acmast.Account";
 
 			DataSet dataSet = new DataSet();
