@@ -165,6 +165,7 @@ namespace Share.Tests
             Assert.Single(taluk.getSHGTaluks("ShgDistrictId = '" + Id(district) + "'").Tables[0].Rows);
             Assert.Equal(place, taluk.getTalukId(id));
             Assert.Equal(code, new SHGTalukDB().getSHGTalukCode(id));
+            Assert.Equal("Gubbi", new SHGTalukDB().shgTalukListByCondi("ShgTalukId = '" + id + "'").Tables[0].Rows[0]["PlaceName"]);
         }
 
         [Fact]
