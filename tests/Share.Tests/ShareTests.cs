@@ -297,6 +297,19 @@ namespace Share.Tests
         }
 
         [Fact]
+        public void AttendanceListTakesOnlyTheMeetingsWithinItsDates()
+        {
+            string head, dividend, party, id = Ledger(out head, out dividend, out party), before = Db.Id(), within = Db.Id();
+            Db.Insert("GBAtndMast", "GBAtndMastID, GBDt", before, "2024-08-15");
+            Db.Insert("GBAtndDet", "GBAtndDetID, GBAtndMastId, AcmastId, IsPresent", Db.Id(), before, id, 1);
+            Db.Insert("GBAtndMast", "GBAtndMastID, GBDt", within, "2024-09-15");
+            Db.Insert("GBAtndDet", "GBAtndDetID, GBAtndMastId, AcmastId, IsPresent", Db.Id(), within, id, 0);
+            DataRow row = Only(new ShareStatus().getShareAddQueryWithGBAttandanceByCondi("ShareViewAll.AcMastId = '" + id + "'", "2024-09-01", "2024-09-30"));
+            Assert.Equal(0, Convert.ToInt32(row["Ispresent"]));
+            Assert.Equal(new DateTime(2024, 9, 15), row["GBDt"]);
+        }
+
+        [Fact]
         public void ActiveMembersHoldAnotherAccountWithABalance()
         {
             string head, dividend, party, id = Ledger(out head, out dividend, out party);

@@ -171,11 +171,11 @@ namespace Share.DAL
                 " FROM shareviewall  " + dbNoLockString + " INNER JOIN  " +
                 " PartyAll " + dbNoLockString + " ON " +
                 " shareviewall.PartyMastId = PartyAll.PartyMastId  and shareviewall.isclosed = 0  " +
-                " left join GbAtndDet " + dbNoLockString +
-                " on shareviewall.AcMastId = GbAtndDet.AcMastid  and  GbAtndDet.R = 0 and GbAtndDet.T = 0  " +
-                " left join GbAtndMast " + dbNoLockString +
+                " left join (GbAtndDet " + dbNoLockString +
+                " inner join GbAtndMast " + dbNoLockString +
                 " on GbAtndDet.GBAtndMastId = GbAtndMast.GBAtndMastID and GbAtndMast.r=0 and GbAtndMast.T = 0 " +
-                " and gbatndmast.GBDt >='" + strFromDt + "' and gbatndmast.GBDt<='" + strToDt + "' " +
+                " and gbatndmast.GBDt >='" + strFromDt + "' and gbatndmast.GBDt<='" + strToDt + "') " +
+                " on shareviewall.AcMastId = GbAtndDet.AcMastid  and  GbAtndDet.R = 0 and GbAtndDet.T = 0  " +
                 " LEFT OUTER JOIN AcSubK " + Settings.dbNoLockString + " ON " +
                 " ShareViewAll.AcMastId = AcSubK.AcMastId  AND AcSubK.Lang ='" + Settings.generalSetting.lang.Trim() + "' " +
                 " AND (AcSubK.PartyLang IS NULL OR AcSubK.PartyLang ='" + Settings.generalSetting.lang.Trim() + "') " +
