@@ -13,18 +13,22 @@ namespace Share.DAL
 	public DataSet getAcMemBalList(string filterCondiString,string toDate, string yrStartDt)
 	{
 		string strSql = "SELECT AcMem.AcMemId, AcSubAll.Account,AcSubAll.Name,AcMem.ShareRate, AcSubAll.AcParentName, AcSubAll.AcParentNameK, AcSubAll.AcPfix , AcSubAll.PartyNo,  AcSubAll.MemAcPfix, AcSubAll.MemberNo, ISNULL("+
-			Common.Settings.dbFuncPfix + "SubAcClBal(AcSubAll.AcmastId,AcSubAll.AcParentId,'"+toDate+"','"+(yrStartDt ?? String.Empty).Replace("'", "''")+"','#ALL','#ALL'),0) AS BAL,  AcSubAll.AcSuperId,AcSubAll.AcmastId,AcSubAll.AcParentId " +
+			Common.Settings.dbFuncPfix + "SubAcClBal(AcSubAll.AcmastId,AcSubAll.AcParentId,@toDate,@yrStartDt,'#ALL','#ALL'),0) AS BAL,  AcSubAll.AcSuperId,AcSubAll.AcmastId,AcSubAll.AcParentId " +
 			" FROM AcMem " + Common.Settings.dbNoLockString + 
 			" INNER JOIN  AcSubAll " + Common.Settings.dbNoLockString + 
 			" ON AcMem.AcmastId = AcSubAll.AcMastId " +
 			" WHERE AcMem.R = 0 AND AcMem.T = 0 AND " + filterCondiString + 
 			" ORDER BY AcSubAll.MemNoPfix, AcSubAll.MemNoVcno,AcSubAll.MemNoSfix";
 
-		DataSet ds;
+		DataSet ds = new DataSet();
 		DataBase db = new DataBase();
+		IDbCommand command = db.getSqlStringCommand(strSql);
+		DataBase.addParameter(command, "@toDate", toDate);
+		DataBase.addParameter(command, "@yrStartDt", yrStartDt ?? String.Empty);
 		using (IDbConnection connection = db.GetConnection())
 		{
-			ds = db.ExecuteDataset(connection, CommandType.Text, strSql );
+			command.Connection = connection;
+			db.FillDataset(command, ds, "Table");
 		}
 		return ds;
 	}
