@@ -20,6 +20,11 @@ namespace Share.Tests
         static DataRow[] Rows(DataSet ds) => ds.Tables[0].Rows.Cast<DataRow>().ToArray();
         static DataRow One(DataSet ds) => Rows(ds).Single();
         static string Where(string id) => "PartyAll.PartyMastId = '" + id + "'";
+        static string[] Temps() => Directory.GetFiles(Path.GetTempPath(), "tmp*.tmp");
+
+        /// <summary>No temporary file made since the list before holds the id.</summary>
+        static void NoTempFileOf(string[] before, object id) =>
+            Assert.DoesNotContain(Temps().Except(before), f => File.Exists(f) && File.ReadAllText(f).Contains(id.ToString()));
 
         [Fact]
         public void PartiesAreFoundByTheSearches()
@@ -181,7 +186,9 @@ namespace Share.Tests
             ds = new PhotoMastDS();
             photo.fillByID(ds, sign["PhotoMastID"].ToString());
             P(ds, "PhotoMast")["ImageData"] = new byte[] { 9 };
+            string[] temps = Temps();
             Assert.True(photo.update(ds, new ErrorData()));
+            NoTempFileOf(temps, sign["PhotoMastID"]);
             Assert.Equal(new byte[] { 9 }, photo.getSignImageData(id));
             Assert.Contains("<ImageCode>S</ImageCode>", (string)Col("PhotoLog", "xmlds", sign["PhotoMastID"], "FactId"));
             Assert.True(photo.delete(ds, new ErrorData()));
@@ -248,7 +255,9 @@ namespace Share.Tests
             DataRow row = Set(Db.NewRow(ds.Tables[0], "FingerMastID"), "PartyMastId", id, "FingerCode", "RT");
             ds.Tables[0].Rows.Add(row);
             FingerMast finger = new FingerMast();
+            string[] temps = Temps();
             Assert.True(finger.insert(ds, new ErrorData()));
+            NoTempFileOf(temps, row["FingerMastID"]);
             Assert.Equal("FingerMast", Col("PhotoLog", "FactTblName", row["FingerMastID"], "FactId"));
             Assert.True(finger.isFingerExists(id));
             Assert.Equal("RT", One(finger.getFingerMastListBySqlCommand("SELECT FingerCode FROM FingerMast WHERE PartyMastId = '" + id + "'"))[0]);
@@ -260,6 +269,25 @@ namespace Share.Tests
             Assert.Equal("LT", One(finger.getFingerMastList("PartyMastId = '" + id + "'"))["FingerCode"]);
             Assert.True(finger.delete(ds, new ErrorData()));
             Assert.False(finger.isFingerExists(id));
+        }
+
+        [Fact]
+        public void PhotoFingerprintAndAddressSavesWithTheDatabaseOutOfReachReportItsOwnError()
+        {
+            PhotoMastDS photo = new PhotoMastDS();
+            photo.Tables[0].Rows.Add(Set(Db.NewRow(photo.Tables[0], "PhotoMastID"), "PartyMastId", Db.Id()));
+            FingerMastDS finger = new FingerMastDS();
+            finger.Tables[0].Rows.Add(Set(Db.NewRow(finger.Tables[0], "FingerMastID"), "PartyMastId", Db.Id()));
+            ComAddMastDS address = new ComAddMastDS();
+            DataRow m = Db.NewRow(address.Tables["ComAddMast"], "ComAddMastID");
+            address.Tables["ComAddMast"].Rows.Add(m);
+            address.Tables["ComAddMastK"].Rows.Add(Set(Db.NewRow(address.Tables["ComAddMastK"], "ComAddMastKID"), "ComAddMastID", m["ComAddMastID"]));
+            Action[] saves = { () => new PhotoMast().insert(photo, new ErrorData()), () => new FingerMast().insert(finger, new ErrorData()),
+                () => new ComAddMast().insert(address, new ErrorData()) };
+            foreach (Action save in saves)
+            {
+                Db.Unreachable(() => Assert.IsNotType<NullReferenceException>(Assert.ThrowsAny<Exception>(save)));
+            }
         }
 
         [Fact]

@@ -173,7 +173,7 @@ namespace Share.DAL
 			}
 			finally
 			{
-				tran.Dispose();
+				if (tran != null) tran.Dispose();
 			}
 		}
 		

@@ -77,7 +77,7 @@ namespace Share.DAL
 								sqlText(myRow["AP"]) + "', '" +
 								sqlText(myRow["UN"]) + "', '" +
 								sqlText(myRow["UC"]) + "', 'FingerMast', '" +
-								Common.Utility.CleanString(File.OpenText(filePath).ReadToEnd()) + "')";
+								Common.Utility.CleanString(File.ReadAllText(filePath)) + "')";
 						}
 						else
 						{
@@ -98,6 +98,7 @@ namespace Share.DAL
 								sqlText(myRow["UN"]) + "', '" +
 								sqlText(myRow["UC"]) + "', 'FingerMast')" ;
 						}
+						File.Delete(filePath);
 
 						dataBase.ExecuteNonQuery(tran, CommandType.Text, strSql);
 
@@ -130,7 +131,7 @@ namespace Share.DAL
 			}
 			finally
 			{
-				tran.Dispose();
+				if (tran != null) tran.Dispose();
 			}
 		}
 

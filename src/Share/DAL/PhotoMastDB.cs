@@ -83,7 +83,8 @@ namespace Share.DAL
                                     + EscapeSql(headerRow["AP"]) + "', '"
                                     + EscapeSql(headerRow["UN"]) + "', '"
                                     + EscapeSql(headerRow["UC"]) + "', 'PhotoMast', '"
-                                    + Utility.CleanString(File.OpenText(file).ReadToEnd()) + "')";
+                                    + Utility.CleanString(File.ReadAllText(file)) + "')";
+                        File.Delete(file);
 
                         db.ExecuteNonQuery(trans, CommandType.Text, sql);
 
@@ -105,7 +106,7 @@ namespace Share.DAL
 			}
 			finally
 			{
-				trans.Dispose();
+				if (trans != null) trans.Dispose();
 			}
 		}
 		
@@ -205,9 +206,12 @@ namespace Share.DAL
                     db.addInParameter(dCommand, "@PartyNo", DbType.String, strPartyNo);
                     db.addInParameter(dCommand, "@Name", DbType.String, strName);
 
-                    db.ExecuteNonQuery(conn, CommandType.Text, deleteStatement);
+                    IDbTransaction trans = conn.BeginTransaction(IsolationLevel.ReadCommitted);
+                    db.ExecuteNonQuery(trans, CommandType.Text, deleteStatement);
 
+                    dCommand.Transaction = (DbTransaction)trans;
                     rslt = db.ExecuteNonQuery(conn, dCommand);                    
+                    trans.Commit();
                 }
             }
             catch (Exception ex)
