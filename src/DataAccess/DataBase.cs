@@ -70,6 +70,13 @@ namespace DataAccess
             return ds;
         }
 
+        public DataSet ExecuteDataset(IDbTransaction transaction, CommandType commandType, string sql)
+        {
+            DataSet ds = new DataSet();
+            fill(createCommand(transaction.Connection, transaction, commandType, sql), ds, "Table");
+            return ds;
+        }
+
         /// <summary>The first column of the first row, or null when there is no row.</summary>
         public object ExecuteScalar(IDbConnection connection, CommandType commandType, string sql)
         {
@@ -89,6 +96,17 @@ namespace DataAccess
         public int ExecuteNonQuery(IDbTransaction transaction, CommandType commandType, string sql)
         {
             return createCommand(transaction.Connection, transaction, commandType, sql).ExecuteNonQuery();
+        }
+
+        /// <summary>Runs the statement inside the transaction, with its parameters given as name, value, ...</summary>
+        public int ExecuteNonQuery(IDbTransaction transaction, string sql, params object[] parameters)
+        {
+            IDbCommand command = createCommand(transaction.Connection, transaction, CommandType.Text, sql);
+            for (int i = 0; i < parameters.Length; i += 2)
+            {
+                addParameter(command, (string)parameters[i], parameters[i + 1]);
+            }
+            return command.ExecuteNonQuery();
         }
 
         public int ExecuteNonQuery(IDbConnection connection, DbCommand command)

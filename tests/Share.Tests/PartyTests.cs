@@ -327,6 +327,8 @@ namespace Share.Tests
             Assert.Equal(10, Convert.ToInt32(row["Age"]));
             Assert.Equal("M", row["brpfix"]);
 
+            Db.Execute("UPDATE PartyExtra SET AgeOnOpDt = NULL WHERE PartyMastId = @p0", child);
+            Assert.Equal(0, party.getAgeOnOpDt(child));
             Assert.True(party.updateDOB(child, "2001-02-03", 5));
             Assert.Equal(new DateTime(2001, 2, 3), party.getBirthDt(child));
             Assert.Equal(5, party.getAgeOnOpDt(child));
@@ -336,7 +338,7 @@ namespace Share.Tests
         public void MergingAPartyMovesItsRecordsToTheOther()
         {
             PartyMastDS ds = NewParty("OLD");
-            Set(P(ds), "PanNo", Db.Code(), "MobileNo", "999");
+            Set(P(ds), "PanNo", Db.Code(), "MobileNo", "999", "Email", "o'neil@example.com");
             P(ds, "PartyExtra")["VoterIdNo"] = Db.Code();
             string old = Insert(ds), kept = Insert(NewParty("KEPT")), ac = Db.Id(), bill = Db.Id();
             Db.Insert("AcMast", "AcMastID, PartyMastId, Name", ac, old, "OLD");
@@ -358,7 +360,31 @@ namespace Share.Tests
             Assert.Equal((short)1, Col("PartyMast", "T", old));
             Assert.Equal(P(ds)["PanNo"], Col("PartyMast", "PanNo", kept));
             Assert.Equal("999", Col("PartyMast", "MobileNo", kept));
+            Assert.Equal("o'neil@example.com", Col("PartyMast", "Email", kept));
             Assert.Equal(P(ds, "PartyExtra")["VoterIdNo"], Col("PartyExtra", "VoterIdNo", kept));
+        }
+
+        [Fact]
+        public void AMergeThatFailsPartwayMovesNothing()
+        {
+            string old = Db.Party("NO EXTRA ROW"), kept = Insert(NewParty("KEPT")), ac = Db.Id();
+            Db.Insert("AcMast", "AcMastID, PartyMastId, Name", ac, old, "OLD");
+            Assert.ThrowsAny<Exception>(() => party.updatePartyRefancefromOldtoNew(old, kept, false, false));
+            Assert.Equal(old, Col("AcMast", "PartyMastId", ac, "AcMastID"));
+            Assert.Equal((short)0, Col("PartyMast", "T", old));
+        }
+
+        [Fact]
+        public void SavesWithTheDatabaseOutOfReachReportItsOwnError()
+        {
+            Share.DAL.PartyMastDB db = new Share.DAL.PartyMastDB();
+            PartyMastDS ds = NewParty("UNREACHABLE");
+            Action[] saves = { () => db.post(ds, EntryEnum.New), () => db.postEntryMode(ds, EntryEnum.New, 1), () => db.updateMinorToMajor(ds),
+                () => db.updateAnyUpdateString("UPDATE PartyMast SET T = 0 WHERE 1 = 0"), () => db.updateAgeOnOpDt(ds), () => db.updateDOB(ds) };
+            foreach (Action save in saves)
+            {
+                Db.Unreachable(() => Assert.IsNotType<NullReferenceException>(Assert.ThrowsAny<Exception>(save)));
+            }
         }
     }
 }

@@ -85,24 +85,22 @@ namespace Share.DAL
                 if(partyMastID!=null && partyMastID!=DBNull.Value)
                 {
                     string edt=Common.Utility.CleanDateTime(pmRow["Edt"].ToString());
-                    string cmdText="UPDATE AcMast SET salute = '"+pmRow["salute"]+"', Name = '"+Common.Utility.CleanString(pmRow["Name"].ToString())
-                        +"', Prelation ='"+pmRow["Prelation"] +"', Pname ='"+ Common.Utility.CleanString(pmRow["Pname"].ToString()) +"', EDT ='" + edt +"' WHERE Acmast.QuickAdd = 0 and Acmast.PartymastId = '" + partyMastID +"'";
-                    dataBase.ExecuteNonQuery(tran,System.Data.CommandType.Text,cmdText);
+                    string cmdText="UPDATE AcMast SET salute = @salute, Name = @name, Prelation = @prelation, Pname = @pname, EDT = @edt WHERE Acmast.QuickAdd = 0 and Acmast.PartymastId = @id";
+                    dataBase.ExecuteNonQuery(tran,cmdText,"@salute",pmRow["salute"].ToString(),"@name",pmRow["Name"].ToString(),
+                        "@prelation",pmRow["Prelation"].ToString(),"@pname",pmRow["Pname"].ToString(),"@edt",edt,"@id",partyMastID);
                     
-                    cmdText="UPDATE PayOrgMast SET salute = '"+pmRow["salute"]+"', Name = '"+Common.Utility.CleanString(pmRow["Name"].ToString())
-                        +"', EDT ='" + edt +"' WHERE PayOrgMast.PartymastId = '" + partyMastID +"'";
-                    dataBase.ExecuteNonQuery(tran,System.Data.CommandType.Text,cmdText);
+                    cmdText="UPDATE PayOrgMast SET salute = @salute, Name = @name, EDT = @edt WHERE PayOrgMast.PartymastId = @id";
+                    dataBase.ExecuteNonQuery(tran,cmdText,"@salute",pmRow["salute"].ToString(),"@name",pmRow["Name"].ToString(),"@edt",edt,"@id",partyMastID);
                     
                     pmRow= partyMastDS.Tables["PartyMastK"].Rows[0];
-                    cmdText="UPDATE AcMastK SET NameK = '"+Common.Utility.CleanString(pmRow["NameK"].ToString()) 
-                        +"', SaluteK ='"+pmRow["SaluteK"] +"', PNameK ='"+ Common.Utility.CleanString(pmRow["PnameK"].ToString()) +"', EDT ='" + edt +"'"
+                    cmdText="UPDATE AcMastK SET NameK = @nameK, SaluteK = @saluteK, PNameK = @pnameK, EDT = @edt"
                         +" FROM Acmast INNER JOIN AcmastK ON Acmast.AcmastId = Acmastk.AcmastId " 
-                        +" WHERE (AcMast.QuickAdd = 0 OR AcMast.QuickAdd = 1) AND AcMastK.PartymastId = '" + partyMastID +"'";
-                    dataBase.ExecuteNonQuery(tran,System.Data.CommandType.Text,cmdText);
+                        +" WHERE (AcMast.QuickAdd = 0 OR AcMast.QuickAdd = 1) AND AcMastK.PartymastId = @id";
+                    dataBase.ExecuteNonQuery(tran,cmdText,"@nameK",pmRow["NameK"].ToString(),"@saluteK",pmRow["SaluteK"].ToString(),
+                        "@pnameK",pmRow["PnameK"].ToString(),"@edt",edt,"@id",partyMastID);
 
-                    cmdText="UPDATE PayOrgMastK SET NameK = '"+Common.Utility.CleanString(pmRow["NameK"].ToString()) 
-                        +"', SaluteK ='"+pmRow["SaluteK"] +"', EDT ='" + edt +"' WHERE PayOrgMastK.PartymastId = '" + partyMastID +"'";
-                    dataBase.ExecuteNonQuery(tran,System.Data.CommandType.Text,cmdText);
+                    cmdText="UPDATE PayOrgMastK SET NameK = @nameK, SaluteK = @saluteK, EDT = @edt WHERE PayOrgMastK.PartymastId = @id";
+                    dataBase.ExecuteNonQuery(tran,cmdText,"@nameK",pmRow["NameK"].ToString(),"@saluteK",pmRow["SaluteK"].ToString(),"@edt",edt,"@id",partyMastID);
                 }
 
                 tran.Commit();
@@ -115,7 +113,8 @@ namespace Share.DAL
             }
             finally
             {
-            	tran.Dispose();
+                if (tran != null)
+                    tran.Dispose();
                 
             }
         }
@@ -196,7 +195,8 @@ namespace Share.DAL
             }
             finally
             {
-                tran.Dispose();
+                if (tran != null)
+                    tran.Dispose();
 
             }
         }
@@ -282,7 +282,8 @@ namespace Share.DAL
             }
             finally
             {
-            	tran.Dispose();
+                if (tran != null)
+                    tran.Dispose();
             }
             
         }
@@ -308,7 +309,8 @@ namespace Share.DAL
             }
             finally
             {
-            	tran.Dispose();
+                if (tran != null)
+                    tran.Dispose();
             }
             
         }
@@ -335,7 +337,8 @@ namespace Share.DAL
             }
             finally
             {
-                tran.Dispose();
+                if (tran != null)
+                    tran.Dispose();
             }
         }
 
@@ -361,7 +364,8 @@ namespace Share.DAL
             }
             finally
             {
-                tran.Dispose();
+                if (tran != null)
+                    tran.Dispose();
             }
         }
         #endregion
@@ -1007,8 +1011,8 @@ namespace Share.DAL
             DataAccess.PartyDB partyDB = new DataAccess.PartyDB();
             System.Data.DataSet partyds = partyDB.getPartySharedFieldList(strNewPartyMastId);
             System.Data.DataRow partyRow = partyds.Tables[0].Rows[0];
-            string strUpdatePartyMast = @"Update Acmast  Set salute ='" + partyRow["salute"].ToString() + "',edt= getdate(),name = '" + Common.Utility.CleanString(partyRow["name"].ToString()) + "',prelation ='" + partyRow["prelation"].ToString() + "',Pname ='" + Common.Utility.CleanString(partyRow["pname"].ToString()) + "' WHERE PartyMastID= '" + stroldPartyMastID + "'";
-            string strUpdatePartyMastK = @"Update Acmastk  Set SaluteK ='" + partyRow["SaluteK"].ToString() + "',edt= getdate(),NameK = '" + Common.Utility.CleanString(partyRow["NameK"].ToString()) + "',PNameK ='" + Common.Utility.CleanString(partyRow["PNameK"].ToString()) + "' WHERE PartyMastID= '" + stroldPartyMastID + "'";
+            string strUpdatePartyMast = @"Update Acmast  Set salute = @salute,edt= getdate(),name = @name,prelation = @prelation,Pname = @pname WHERE PartyMastID= @old";
+            string strUpdatePartyMastK = @"Update Acmastk  Set SaluteK = @saluteK,edt= getdate(),NameK = @nameK,PNameK = @pnameK WHERE PartyMastID= @old";
 
             PartyMastDB partyMast = new PartyMastDB();
             System.Data.DataSet partyMastDS1 = partyMast.getPartyMastByPartyMastId(stroldPartyMastID);
@@ -1022,151 +1026,154 @@ namespace Share.DAL
             string str = null;
             using (System.Data.IDbConnection DbConnection = dataBase.GetConnection())
             {
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strUpdatePartyMast);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strUpdatePartyMastK);
+                System.Data.IDbTransaction tran = DbConnection.BeginTransaction(IsolationLevel.ReadCommitted);
+                dataBase.ExecuteNonQuery(tran, strUpdatePartyMast, "@salute", partyRow["salute"].ToString(), "@name", partyRow["name"].ToString(),
+                    "@prelation", partyRow["prelation"].ToString(), "@pname", partyRow["pname"].ToString(), "@old", stroldPartyMastID);
+                dataBase.ExecuteNonQuery(tran, strUpdatePartyMastK, "@saluteK", partyRow["SaluteK"].ToString(), "@nameK", partyRow["NameK"].ToString(),
+                    "@pnameK", partyRow["PNameK"].ToString(), "@old", stroldPartyMastID);
 
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strAcMast1);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strAcMastK);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strAcMem);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strYashMem);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strAppUser);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strNcpDet);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strSalAllowAc);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strSalDeductAc);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strInsuMem);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strNominee);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strSurity);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strLnVerifyMast);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strPayOrgEmp);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strPayOrgMast);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strPayOrgMastK);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strVoAssetExtra);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strVoSalDet);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strPartyExtra);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strPartyMast);
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strPartyMast2);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strAcMast1);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strAcMastK);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strAcMem);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strYashMem);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strAppUser);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strNcpDet);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strSalAllowAc);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strSalDeductAc);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strInsuMem);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strNominee);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strSurity);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strLnVerifyMast);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strPayOrgEmp);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strPayOrgMast);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strPayOrgMastK);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strVoAssetExtra);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strVoSalDet);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strPartyExtra);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strPartyMast);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strPartyMast2);
 
                 if (isupdteTDSParty)
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strVotDsDet);
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strVoucher);
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strVotDsDet);
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strVoucher);
 
                     
                 }
 
                 if (isUPdateForm15GH)
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strForm15GH);
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strForm15GH);
 
                 }
 
                 if (!partyMastRow1.IsNull("CasteId"))
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET CasteId ='" + partyMastRow1["CasteId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND CasteId IS NULL");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET CasteId ='" + partyMastRow1["CasteId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND CasteId IS NULL");
                 }
 
                 if (!partyMastRow1.IsNull("CategoryId"))
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET CategoryId ='" + partyMastRow1["CategoryId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND CategoryId IS NULL");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET CategoryId ='" + partyMastRow1["CategoryId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND CategoryId IS NULL");
                 }
                 if (!partyMastRow1.IsNull("BirthDt"))
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET BirthDt ='" + Common.Utility.CleanDate(partyMastRow1["BirthDt"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND BirthDt IS NULL");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET BirthDt ='" + Common.Utility.CleanDate(partyMastRow1["BirthDt"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND BirthDt IS NULL");
                 }
                 if (!partyMastRow1.IsNull("MobileNo") && partyMastRow1["MobileNo"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET MobileNo ='" + partyMastRow1["MobileNo"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (MobileNo IS NULL or MobileNo ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET MobileNo = @value WHERE PARTYMASTID = @new AND (MobileNo IS NULL or MobileNo ='')", "@value", partyMastRow1["MobileNo"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("Email") && partyMastRow1["Email"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Email ='" + partyMastRow1["Email"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Email IS NULL or Email ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET Email = @value WHERE PARTYMASTID = @new AND (Email IS NULL or Email ='')", "@value", partyMastRow1["Email"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("ResPhoneCode") && partyMastRow1["ResPhoneCode"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET ResPhoneCode ='" + partyMastRow1["ResPhoneCode"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (ResPhoneCode IS NULL or ResPhoneCode ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET ResPhoneCode = @value WHERE PARTYMASTID = @new AND (ResPhoneCode IS NULL or ResPhoneCode ='')", "@value", partyMastRow1["ResPhoneCode"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("ResPhoneNo") && partyMastRow1["ResPhoneNo"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET ResPhoneNo ='" + partyMastRow1["ResPhoneNo"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (ResPhoneNo IS NULL or ResPhoneNo ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET ResPhoneNo = @value WHERE PARTYMASTID = @new AND (ResPhoneNo IS NULL or ResPhoneNo ='')", "@value", partyMastRow1["ResPhoneNo"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("OfficePhoneCode") && partyMastRow1["OfficePhoneCode"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET OfficePhoneCode ='" + partyMastRow1["OfficePhoneCode"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (OfficePhoneCode IS NULL or OfficePhoneCode ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET OfficePhoneCode = @value WHERE PARTYMASTID = @new AND (OfficePhoneCode IS NULL or OfficePhoneCode ='')", "@value", partyMastRow1["OfficePhoneCode"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("OfficePhoneNo") && partyMastRow1["OfficePhoneNo"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET OfficePhoneNo ='" + partyMastRow1["OfficePhoneNo"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (OfficePhoneNo IS NULL or OfficePhoneNo ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET OfficePhoneNo = @value WHERE PARTYMASTID = @new AND (OfficePhoneNo IS NULL or OfficePhoneNo ='')", "@value", partyMastRow1["OfficePhoneNo"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("Pname") && partyMastRow1["Pname"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Pname ='" + Common.Utility.CleanString(partyMastRow1["Pname"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Pname IS NULL or Pname ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Pname ='" + Common.Utility.CleanString(partyMastRow1["Pname"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Pname IS NULL or Pname ='')");
                 }
                 if (!partyMastRow1.IsNull("DoorNo") && partyMastRow1["DoorNo"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET DoorNo ='" + partyMastRow1["DoorNo"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (DoorNo IS NULL or DoorNo ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET DoorNo = @value WHERE PARTYMASTID = @new AND (DoorNo IS NULL or DoorNo ='')", "@value", partyMastRow1["DoorNo"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("Add1") && partyMastRow1["Add1"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Add1 ='" + Common.Utility.CleanString(partyMastRow1["Add1"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Add1 IS NULL or Add1 ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Add1 ='" + Common.Utility.CleanString(partyMastRow1["Add1"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Add1 IS NULL or Add1 ='')");
                 }
                 if (!partyMastRow1.IsNull("Add2") && partyMastRow1["Add2"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Add2 ='" + Common.Utility.CleanString(partyMastRow1["Add2"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Add2 IS NULL or Add2 ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Add2 ='" + Common.Utility.CleanString(partyMastRow1["Add2"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Add2 IS NULL or Add2 ='')");
                 }
                 if (!partyMastRow1.IsNull("Add3") && partyMastRow1["Add3"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Add3 ='" + Common.Utility.CleanString(partyMastRow1["Add3"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Add3 IS NULL or Add3 ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Add3 ='" + Common.Utility.CleanString(partyMastRow1["Add3"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Add3 IS NULL or Add3 ='')");
                 }
                 if (!partyMastRow1.IsNull("post") && partyMastRow1["post"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET post ='" + Common.Utility.CleanString(partyMastRow1["post"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (post IS NULL or post ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET post ='" + Common.Utility.CleanString(partyMastRow1["post"].ToString()) + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (post IS NULL or post ='')");
                 }
                 if (!partyMastRow1.IsNull("PinCode") && partyMastRow1["PinCode"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET PinCode ='" + partyMastRow1["PinCode"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (PinCode IS NULL or PinCode ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET PinCode = @value WHERE PARTYMASTID = @new AND (PinCode IS NULL or PinCode ='')", "@value", partyMastRow1["PinCode"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("VillageId"))
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET VillageId ='" + partyMastRow1["VillageId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (VillageId IS NULL or VillageId ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET VillageId ='" + partyMastRow1["VillageId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (VillageId IS NULL or VillageId ='')");
                 }
                 if (!partyMastRow1.IsNull("AreaId"))
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET AreaId ='" + partyMastRow1["AreaId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (AreaId IS NULL or AreaId ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET AreaId ='" + partyMastRow1["AreaId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (AreaId IS NULL or AreaId ='')");
                 }
                 if (!partyMastRow1.IsNull("OccupationId"))
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET OccupationId ='" + partyMastRow1["OccupationId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (OccupationId IS NULL or OccupationId ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET OccupationId ='" + partyMastRow1["OccupationId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (OccupationId IS NULL or OccupationId ='')");
                 }
                 if (!partyMastRow1.IsNull("DesignationId"))
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET DesignationId ='" + partyMastRow1["DesignationId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (DesignationId IS NULL or DesignationId ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET DesignationId ='" + partyMastRow1["DesignationId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (DesignationId IS NULL or DesignationId ='')");
                 }
                 if (!partyMastRow1.IsNull("Prelation") && partyMastRow1["Prelation"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET Prelation ='" + partyMastRow1["Prelation"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (Prelation IS NULL or Prelation ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET Prelation = @value WHERE PARTYMASTID = @new AND (Prelation IS NULL or Prelation ='')", "@value", partyMastRow1["Prelation"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("salute") && partyMastRow1["salute"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET salute ='" + partyMastRow1["salute"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (salute IS NULL or salute ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET salute = @value WHERE PARTYMASTID = @new AND (salute IS NULL or salute ='')", "@value", partyMastRow1["salute"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("sex") && partyMastRow1["sex"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET sex ='" + partyMastRow1["sex"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (sex IS NULL or sex ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET sex = @value WHERE PARTYMASTID = @new AND (sex IS NULL or sex ='')", "@value", partyMastRow1["sex"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("FaxNo") && partyMastRow1["FaxNo"].ToString() != "")
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET FaxNo ='" + partyMastRow1["FaxNo"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (FaxNo IS NULL or FaxNo ='')");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYMAST SET FaxNo = @value WHERE PARTYMASTID = @new AND (FaxNo IS NULL or FaxNo ='')", "@value", partyMastRow1["FaxNo"].ToString(), "@new", strNewPartyMastId);
                 }
                 if (!partyMastRow1.IsNull("PinMastId"))
                 {
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYMAST SET PinMastId ='" + partyMastRow1["PinMastId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (PinMastId IS NULL or PinMastId ='')");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYMAST SET PinMastId ='" + partyMastRow1["PinMastId"] + "' WHERE PARTYMASTID ='" + strNewPartyMastId + "' AND (PinMastId IS NULL or PinMastId ='')");
                 }
 
                 //PARTYMAST PANNO
                 string strPartyMastCond1 = "SELECT PANNO FROM PARTYMAST " + Common.Settings.dbNoLockString + " WHERE PartyMastId ='" + stroldPartyMastID + "'";
-                System.Data.DataSet ds = dataBase.ExecuteDataset(DbConnection, System.Data.CommandType.Text, strPartyMastCond1);
+                System.Data.DataSet ds = dataBase.ExecuteDataset(tran, System.Data.CommandType.Text, strPartyMastCond1);
                 string strPartyMastval = (ds.Tables[0].Rows[0].IsNull("PanNO") || ds.Tables[0].Rows[0]["PANNO"].ToString() == string.Empty) ? string.Empty : ds.Tables[0].Rows[0]["PanNo"].ToString();
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PartyMast SET PANNO ='" + strPartyMastval + "' WHERE (Partymast.PANNO IS NULL OR Partymast.PANNO ='') AND PARTYMAST.PARTYMASTID ='" + strNewPartyMastId + "'");
+                dataBase.ExecuteNonQuery(tran, "UPDATE PartyMast SET PANNO = @value WHERE (Partymast.PANNO IS NULL OR Partymast.PANNO ='') AND PARTYMAST.PARTYMASTID = @new", "@value", strPartyMastval, "@new", strNewPartyMastId);
 
 
 
@@ -1197,9 +1204,9 @@ namespace Share.DAL
                     }
 
                     string strPartyExtraCond = "SELECT " + str + " FROM PARTYEXTRA " + Common.Settings.dbNoLockString + " WHERE PartyMastId ='" + stroldPartyMastID + "'";
-                    ds = dataBase.ExecuteDataset(DbConnection, System.Data.CommandType.Text, strPartyExtraCond);
+                    ds = dataBase.ExecuteDataset(tran, System.Data.CommandType.Text, strPartyExtraCond);
                     strPartyExtracolvalue = (ds.Tables[0].Rows[0].IsNull(str) || ds.Tables[0].Rows[0][str].ToString() == string.Empty) ? string.Empty : ds.Tables[0].Rows[0][str].ToString();
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYEXTRA SET " + str + " ='" + strPartyExtracolvalue + "' WHERE (PARTYEXTRA." + str + " IS NULL OR PARTYEXTRA." + str + " ='') AND PARTYEXTRA.PARTYMASTID ='" + strNewPartyMastId + "'");
+                    dataBase.ExecuteNonQuery(tran, "UPDATE PARTYEXTRA SET " + str + " = @value WHERE (PARTYEXTRA." + str + " IS NULL OR PARTYEXTRA." + str + " ='') AND PARTYEXTRA.PARTYMASTID = @new", "@value", strPartyExtracolvalue, "@new", strNewPartyMastId);
                 }
                 int intVal1 = 0;
                 for (int i = 0; i < 2; i++)
@@ -1217,12 +1224,12 @@ namespace Share.DAL
                     }
 
                     string strPartyExtraCond = "SELECT " + str + " FROM PARTYEXTRA " + Common.Settings.dbNoLockString + " WHERE PartyMastId ='" + stroldPartyMastID + "'";
-                    ds = dataBase.ExecuteDataset(DbConnection, System.Data.CommandType.Text, strPartyExtraCond);
+                    ds = dataBase.ExecuteDataset(tran, System.Data.CommandType.Text, strPartyExtraCond);
                     intVal1 = (!ds.Tables[0].Rows[0].IsNull(str)) ? int.Parse(ds.Tables[0].Rows[0][str].ToString()) : 0;
-                    dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, "UPDATE PARTYEXTRA SET " + str + " =" + intVal1 + " WHERE (PARTYEXTRA." + str + " IS NULL OR PARTYEXTRA." + str + " =0) AND PARTYEXTRA.PARTYMASTID ='" + strNewPartyMastId + "'");
+                    dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, "UPDATE PARTYEXTRA SET " + str + " =" + intVal1 + " WHERE (PARTYEXTRA." + str + " IS NULL OR PARTYEXTRA." + str + " =0) AND PARTYEXTRA.PARTYMASTID ='" + strNewPartyMastId + "'");
                 }
 
-                dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, strPartyMast2);
+                dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strPartyMast2);
 
                 //update document table
                 PhotoMastDB photoDB = new PhotoMastDB();
@@ -1248,13 +1255,14 @@ namespace Share.DAL
                     }
                     if (str1 !=null)
                     {
-                        dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, str1);
+                        dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, str1);
                     }
                     if (str2 !=null)
                     {
-                        dataBase.ExecuteNonQuery(DbConnection, System.Data.CommandType.Text, str2);
+                        dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, str2);
                     }
                 }
+                tran.Commit();
             }
 
             return true;
@@ -1283,7 +1291,7 @@ namespace Share.DAL
             {
                 ob=dataBase.ExecuteScalar(Dbconnection,System.Data.CommandType.Text,cmdstr);
             }
-            return (ob==null) ? 0 : int.Parse(ob.ToString());
+            return (ob==null || ob==DBNull.Value) ? 0 : int.Parse(ob.ToString());
         }
 
 
