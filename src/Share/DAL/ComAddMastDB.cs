@@ -73,7 +73,7 @@ namespace Share.DAL
 							myRow["edt"] = edt;
 							if (row.IsNull("PinMastId") || row["PinMastId"] == System.DBNull.Value || row["PinMastId"].ToString() == String.Empty )
 							{
-								myRow["PinMastId"] = null;
+								myRow["PinMastId"] = System.DBNull.Value;
 							}
 							else
 							{
@@ -123,7 +123,7 @@ namespace Share.DAL
 							myRow["edt"] = edt;
 							if (row.IsNull("PinMastId") || row["PinMastId"] == System.DBNull.Value || row["PinMastId"].ToString() == String.Empty )
 							{
-								myRow["PinMastId"] = null;
+								myRow["PinMastId"] = System.DBNull.Value;
 							}
 							else
 							{
