@@ -296,7 +296,7 @@ namespace Share.Tests
             DataSet ds = new DBAgent().GetDataSet("app", "u1", "note", "select 1", "MembersDS", "Load", "Members", "<in/>", file, ref result, ClosedPort, "ns");
             Assert.Equal(SalarySatus.DatabaseError, result);
             Assert.Equal("select 1", Status(ds)["WHAT"]);
-            Assert.EndsWith("<in/>", File.ReadAllText(Path.Combine("ErrLog", file + ".txt")));
+            Assert.EndsWith("<in/>", File.ReadAllText(Directory.GetFiles("ErrLog", file + "*.txt")[0]));
         }
 
         [Fact]

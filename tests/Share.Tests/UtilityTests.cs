@@ -238,11 +238,22 @@ namespace Share.Tests
         public void LogsGoToTheConfiguredFolder()
         {
             string name = Guid.NewGuid().ToString("N");
-            ErrorLogAgent.WriteFileByException(new InvalidOperationException("disk full"), name + "ex");
+            ErrorLogAgent.WriteFileByException(new InvalidOperationException("disk full"), "ex" + name);
             ErrorLogAgent.WriteLogFileByErroMessage("no rows", name);
             string folder = Path.Combine(Directory.GetCurrentDirectory(), "ErrLog");
-            Assert.Equal("disk full", File.ReadAllText(Directory.GetFiles(folder, name + "ex*.txt")[0]));
-            Assert.Equal("no rows", File.ReadAllText(Path.Combine(folder, name + ".txt")));
+            Assert.Equal("disk full", File.ReadAllText(Directory.GetFiles(folder, "ex" + name + "*.txt")[0]));
+            Assert.Equal("no rows", File.ReadAllText(Directory.GetFiles(folder, name + "*.txt")[0]));
+        }
+
+        [Fact]
+        public void EachMessageOfAClassIsKept()
+        {
+            string name = Guid.NewGuid().ToString("N");
+            ErrorLogAgent.WriteLogFileByErroMessage("no rows", name);
+            ErrorLogAgent.WriteLogFileByErroMessage("timed out", name);
+            string[] texts = Array.ConvertAll(Directory.GetFiles(Path.Combine(Directory.GetCurrentDirectory(), "ErrLog"), name + "*.txt"), File.ReadAllText);
+            Array.Sort(texts);
+            Assert.Equal(new[] { "no rows", "timed out" }, texts);
         }
 
         [Fact]

@@ -140,7 +140,7 @@ namespace SHARE.ERRORLOG
 		{
 			if (ErrLogPath == null || ErrLogPath ==string.Empty ) return ;
 			if(!Directory.Exists(ErrLogPath )) Directory.CreateDirectory(ErrLogPath ); 
-			string fn = ErrLogPath + FILE_NAME +".txt";  //将AUTOLOG FILE另存附档名
+			string fn = ErrLogPath + FILE_NAME + DateTime.Now.ToFileTime () +".txt";  //将AUTOLOG FILE另存附档名
 			WriteFileFunction(fn,msg);
 		}
 		
