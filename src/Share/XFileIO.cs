@@ -67,7 +67,7 @@ namespace Share
 			else if (ss.Length >= 2 && ss[0] == 0xFF && ss[1] == 0xFE)
 				return Encoding.Unicode;
 			else if (ss.Length == 0 || ss[0] <= 0xEF)
-				return Encoding.ASCII;
+				return Encoding.Default;
 			else
 				return Encoding.Default;
 		}

@@ -44,6 +44,14 @@ namespace Share.Tests
         }
 
         [Fact]
+        public void ReadWithDetectionOfAFileWithoutAMarkUsesTheDefaultEncoding()
+        {
+            string path = Scratch.Folder() + "nomark.txt";
+            File.WriteAllBytes(path, Encoding.Default.GetBytes("中文 text"));
+            Assert.Equal("中文 text", XFileIO.ReadData(path, true));
+        }
+
+        [Fact]
         public void ReadWithoutDetectionUsesTheDefaultEncoding()
         {
             string path = Scratch.Folder() + "plain.txt";
