@@ -59,6 +59,7 @@ namespace Share
 
         public static void LogEvent(string filePath, string message)
         {
+            FileStream fStream = null;
             try
             {
                 FileInfo objFile = new FileInfo(filePath);
@@ -69,7 +70,6 @@ namespace Share
                     objFile.Delete();
                 }
 
-                FileStream fStream = null;
                 try
                 {
                     fStream = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
@@ -102,6 +102,11 @@ namespace Share
                 fStream.Close();
             }
             catch (Exception) { }
+            finally
+            {
+                if (fStream != null)
+                    fStream.Close();
+            }
         }
 
         public static void WriteLog(string filePath, string content)
@@ -112,6 +117,8 @@ namespace Share
         #endregion
 
         #region 进程相关
+        private static List<System.Threading.Mutex> m_lstMutex = new List<System.Threading.Mutex>();
+
         public static bool GetRunningProcessByMutex(string strMark)
         {
             bool bRet = false;
@@ -119,7 +126,10 @@ namespace Share
             System.Threading.Mutex mutexClient = new System.Threading.Mutex(false, strMark, out bExist);
 
             if (bExist)
+            {
                 bRet = false;
+                m_lstMutex.Add(mutexClient);
+            }
             else
                 bRet = true;
 
@@ -159,6 +169,7 @@ namespace Share
             p.StartInfo.RedirectStandardError = true;
             //启动程序
             p.Start();
+            p.BeginErrorReadLine();
 
             p.StandardInput.AutoFlush = true;
             for (int idx = 0; idx < cmd.Length; idx++)

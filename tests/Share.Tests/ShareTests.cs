@@ -430,7 +430,17 @@ namespace Share.Tests
             Assert.Contains("third", File.ReadAllText(log));
 
             string mark = "share-" + Db.Id();
-            Assert.False(ShareData.GetRunningProcessByMutex(mark));
+            // The first instance's check on a thread of its own, so that no trace of its mutex stays on
+            // this stack when the collector runs.
+            bool running = true;
+            System.Threading.Thread first = new System.Threading.Thread(() => running = ShareData.GetRunningProcessByMutex(mark));
+            first.Start();
+            first.Join();
+            Assert.False(running);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Assert.True(ShareData.GetRunningProcessByMutex(mark));
 
             string sleeper = Path.Combine(Path.GetTempPath(), "shr" + Db.Code());
@@ -444,6 +454,12 @@ namespace Share.Tests
             // Last: under Mono a child just killed (here Cmd's shell) is listed until Mono reaps it, and
             // CloseProcess's walk throws when it meets it then.
             Assert.Contains("hello share", ShareData.Cmd(new[] { "echo hello share" }));
+            // More on standard error than its pipe holds, which Cmd does not return.
+            string noisy = null;
+            System.Threading.Thread run = new System.Threading.Thread(() => noisy = ShareData.Cmd(new[] { "head -c 200000 /dev/zero >&2", "echo after" })) { IsBackground = true };
+            run.Start();
+            Assert.True(run.Join(20000));
+            Assert.Contains("after", noisy);
         }
     }
 }
