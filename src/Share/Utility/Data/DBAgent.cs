@@ -26,8 +26,8 @@ namespace SHARE.Utility.Data
         }
          
       #region ---------------------Sql DataBase-------------------
-        private static SqlConnection newSysCon = null;
-        private static SqlDataAdapter da = null;
+        private SqlConnection newSysCon = null;
+        private SqlDataAdapter da = null;
         
         /// <summary>
         /// 取得DataSet
