@@ -2,9 +2,9 @@
  * Stands in for Windows' NetApi32.dll, with the two calls NetUseAgent declares:
  *   int NetUseAdd(string UncServerName, int level, ref USE_INFO2 ui, out int paramerror)
  *   int NetUseDel(string UncServerName, string UseName, uint ForceCond)
- * Mono passes the plain strings as UTF-8 and the strings of USE_INFO2 (CharSet.Unicode) as UTF-16.
+ * Every string comes as UTF-16, as NetApi32 takes it (CharSet.Unicode).
  * Nothing is mounted: the connections are kept in a table in memory, and the answers are the Win32
- * codes NetUseAgent.ErrorCodeHandler knows (0, 67, 1219, 2250), plus 53 for a host that does not
+ * codes NetUseAgent.ErrorCodeHandler knows (0, 67, 85, 2250), plus 53 for a host that does not
  * resolve and 124 for a level other than 2.
  */
 #include <stdint.h>
@@ -34,7 +34,7 @@ static void narrow(const uint16_t *w, char *out, size_t size)
     out[n] = 0;
 }
 
-int NetUseAdd(const char *server, int level, USE_INFO2 *ui, int *paramerror)
+int NetUseAdd(const uint16_t *server, int level, USE_INFO2 *ui, int *paramerror)
 {
     char local[64], remote[260], host[256];
     struct addrinfo *ai;
@@ -53,7 +53,7 @@ int NetUseAdd(const char *server, int level, USE_INFO2 *ui, int *paramerror)
     freeaddrinfo(ai);
     for (int i = 0; i < use_count; i++)
         if (local[0] && strcasecmp(uses[i].local, local) == 0)
-            return 1219;                   /* the local name is already in use */
+            return 85;                     /* ERROR_ALREADY_ASSIGNED */
     if (use_count == MAX_USES)
         return 8;                          /* ERROR_NOT_ENOUGH_MEMORY */
     strcpy(uses[use_count].local, local);
@@ -62,10 +62,12 @@ int NetUseAdd(const char *server, int level, USE_INFO2 *ui, int *paramerror)
     return 0;
 }
 
-int NetUseDel(const char *server, const char *usename, uint32_t force)
+int NetUseDel(const uint16_t *server, const uint16_t *usename, uint32_t force)
 {
+    char name[260];
+    narrow(usename, name, sizeof name);
     for (int i = 0; usename && i < use_count; i++)
-        if (strcasecmp(uses[i].local, usename) == 0 || strcasecmp(uses[i].remote, usename) == 0) {
+        if (strcasecmp(uses[i].local, name) == 0 || strcasecmp(uses[i].remote, name) == 0) {
             uses[i] = uses[--use_count];
             return 0;
         }

@@ -175,6 +175,7 @@ namespace Share.Tests
             {
                 Exception taken = Assert.Throws<Exception>(() => NetUseAgent.Instance.UseRecord("ops", "pw", "U:", @"\\localhost\other", out code, out msg));
                 Assert.Equal(NetUseAgent.ErrorCodeHandler(NetUseAgent.NetHasExisted), taken.Message);
+                Assert.EndsWith("Win32 Error Code:85", taken.Message);
             }
             finally
             {

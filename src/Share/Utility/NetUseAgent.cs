@@ -70,7 +70,7 @@ namespace SHARE.Utility
         /// <summary>
         /// NetUseError Code:ERROR_ALREADY_ASSIGNED
         /// </summary>
-        public const int NetHasExisted = 1219;
+        public const int NetHasExisted = 85;
 
         /// <summary>
         /// NetUseError Code:ERROR_NOT_CONNECTED
@@ -133,7 +133,7 @@ namespace SHARE.Utility
         /// <param name="ui">USE_INFO2 structure</param>
         /// <param name="paramerror"></param>
         /// <returns></returns>
-        [DllImport("NetApi32.dll",  EntryPoint = "NetUseAdd")]
+        [DllImport("NetApi32.dll",  EntryPoint = "NetUseAdd", CharSet = CharSet.Unicode)]
         public static extern int NetUseAdd(
             string UncServerName,
             int level,
@@ -147,7 +147,7 @@ namespace SHARE.Utility
         /// <param name="UseName"></param>
         /// <param name="ForceCond"></param>
         /// <returns></returns>
-        [DllImport("NetApi32.dll", EntryPoint = "NetUseDel")]
+        [DllImport("NetApi32.dll", EntryPoint = "NetUseDel", CharSet = CharSet.Unicode)]
         private static extern int NetUseDel(
             string UncServerName,
             string UseName,
