@@ -126,10 +126,12 @@ namespace SHARE.Utility
         /// </summary>
         public static void SendMessageByFEOI(string Label, string msg, string remoteQueueFormatName)
         {
-            MessageQueue remoteQueue = new MessageQueue(remoteQueueFormatName);
-            Message msg1 = new Message(msg);
-            msg1.Label =Label;
-            remoteQueue.Send(msg1);
+            using (MessageQueue remoteQueue = new MessageQueue(remoteQueueFormatName))
+            {
+                Message msg1 = new Message(msg);
+                msg1.Label =Label;
+                remoteQueue.Send(msg1);
+            }
         }
 
 
@@ -139,17 +141,21 @@ namespace SHARE.Utility
 		/// </summary>
 		public static void SendMessage(string msg, string remoteQueueFormatName)
 		{
-            MessageQueue remoteQueue = new MessageQueue(remoteQueueFormatName);
-            Message msg1 = new Message(msg);
-            remoteQueue.Send(msg1);
+            using (MessageQueue remoteQueue = new MessageQueue(remoteQueueFormatName))
+            {
+                Message msg1 = new Message(msg);
+                remoteQueue.Send(msg1);
+            }
 		}
 
 		public static void SendMessage(string Label, string msg, string remoteQueueFormatName)
 		{
-			MessageQueue remoteQueue = new MessageQueue(remoteQueueFormatName);
-			Message msg1 = new Message(msg);
-			msg1.Label = Label;
-			remoteQueue.Send(msg1);
+			using (MessageQueue remoteQueue = new MessageQueue(remoteQueueFormatName))
+			{
+				Message msg1 = new Message(msg);
+				msg1.Label = Label;
+				remoteQueue.Send(msg1);
+			}
 		}
 
     }
