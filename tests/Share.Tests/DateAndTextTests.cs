@@ -47,6 +47,7 @@ namespace Share.Tests
             Assert.Equal("20240105", DateUtility.CNS2GRE("113/1/5"));
             Assert.Equal("2024/1/5", DateUtility.CNS2GRE("1130105", '/'));
             Assert.Equal("20100413", DateUtility.CNS2GRE("990413", 4));
+            Assert.Equal("20120229", DateUtility.CNS2GRE("101/2/29"));
         }
 
         [Fact]
@@ -55,6 +56,7 @@ namespace Share.Tests
             Assert.Equal("1130105", DateUtility.GRE2CNS("20240105"));
             Assert.Equal("113/1/5", DateUtility.GRE2CNS("2024/1/5", '/'));
             Assert.Equal("0990413", DateUtility.GRE2CNS("2010/4/13", 3));
+            Assert.Equal("113/2/29", DateUtility.GRE2CNS("2024/2/29", '/'));
         }
 
         [Fact]
@@ -84,6 +86,9 @@ namespace Share.Tests
             Assert.Equal("1,234", Tool.GetCommaStr((object)"1234"));
             Assert.Equal("$1,234", Tool.GetMoneyStr(1234L));
             Assert.Equal("-$1,234", Tool.GetMoneyStr((object)-1234));
+            Assert.Equal("-1,234,567", Tool.GetCommaStr(-1234567));
+            Assert.Equal("-1,234", Tool.GetCommaStr((object)-1234));
+            Assert.Equal("-$1,234", Tool.GetMoneyStr(-1234L));
         }
 
         [Fact]

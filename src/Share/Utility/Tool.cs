@@ -66,7 +66,7 @@ namespace SHARE.Utility
         /// <returns></returns>
         public static string GetCommaStr(int iNumStr)
         {
-            return String.Format("{0:#,##0;0}", iNumStr);
+            return String.Format("{0:#,##0;-#,##0}", iNumStr);
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace SHARE.Utility
         /// <returns></returns>
         public static string GetCommaStr(long lNumStr)
         {
-            return String.Format("{0:#,##0;0}", lNumStr);
+            return String.Format("{0:#,##0;-#,##0}", lNumStr);
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace SHARE.Utility
                 oNumStr = Convert.ToInt64(oNumStr);
             }
 
-            return String.Format("{0:#,##0;0}", oNumStr);
+            return String.Format("{0:#,##0;-#,##0}", oNumStr);
         }
 
         #region "金額"
@@ -102,7 +102,7 @@ namespace SHARE.Utility
         /// <returns></returns>
         public static string GetMoneyStr(int iNumStr)
         {
-            return String.Format("{0:$#,##0;0}", iNumStr);
+            return String.Format("{0:$#,##0;-$#,##0;$0}", iNumStr);
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace SHARE.Utility
         /// <returns></returns>
         public static string GetMoneyStr(long lNumStr)
         {
-            return String.Format("{0:$#,##0;0}", lNumStr);
+            return String.Format("{0:$#,##0;-$#,##0;$0}", lNumStr);
         }
 
         /// <summary>

@@ -231,17 +231,17 @@ namespace SHARE.Utility.Data
         {
             //先將輸入字串格式化為yyyyMMdd
             string sNTWDate = getDateNoDelimiter(sInDate);
+            // An ROC year has the leap day of its Gregorian year (ROC 101/2/29 is 2012/2/29), so the
+            // date becomes a DateTime in its Gregorian year only.
+            if (iType == 2)
+                sNTWDate = (int.Parse(sNTWDate.Substring(0, 4)) + 1911).ToString("0000") + sNTWDate.Substring(4);
             DateTime dt = Str2DateTime(sNTWDate);
 
-            int iYear = dt.Year;
+            // The ROC year is formatted on its own, followed by the month and day of the Gregorian date.
             if (iType == 1)
-                iYear -= 1911;
-            else if (iType == 2)
-                iYear += 1911;
+                return DateTime2Str(new DateTime(dt.Year - 1911, 1, 1), yearLen, 0, (char)0) + DateTime2Str(dt, 0, monthLen, cDelimiter);
 
-            DateTime dtNew = new DateTime(iYear, dt.Month, dt.Day);
-
-            return DateTime2Str(dtNew, yearLen, monthLen, cDelimiter);
+            return DateTime2Str(dt, yearLen, monthLen, cDelimiter);
         }
 
         /// <summary>
