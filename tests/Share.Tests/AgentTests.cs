@@ -4,6 +4,12 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using SHARE.AGENT;
 using SHARE.Utility.Data;
 using SHARE.Utility.Satus;
@@ -59,6 +65,28 @@ namespace Share.Tests
         public void GetDataOrgJoinsTheCellsOfTheFirstTable()
         {
             Assert.Equal("1abc", new HtmlAgilityPackAgent().GetDataOrg(Page("<TABLE><TR><TD>a</TD><TD>b</TD></TR><TR><TD>c</TD></TR></TABLE>")));
+        }
+
+        [Fact]
+        public void GetDataOrgFetchesAWebAddress()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                Task.Run(() =>
+                {
+                    HttpListenerResponse response = server.GetContext().Response;
+                    byte[] page = Encoding.UTF8.GetBytes("<html><body><table><tr><td>a</td><td>b</td></tr></table></body></html>");
+                    response.OutputStream.Write(page, 0, page.Length);
+                    response.Close();
+                });
+                Assert.Equal("1ab", new HtmlAgilityPackAgent().GetDataOrg(url + "page.html"));
+            }
         }
     }
 

@@ -24,6 +24,18 @@ namespace SHARE.AGENT
             
         }
         /// <summary>
+        /// Fetches a web address (http or https); anything else is read as a file path.
+        /// </summary>
+        private static HtmlAgilityPack.HtmlDocument LoadPage(string url)
+        {
+            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                return new HtmlWeb().Load(url);
+            HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
+            document.Load(url);
+            return document;
+        }
+
+        /// <summary>
         /// Get  Data [Table]
         /// </summary>
         public string GetData(string url)
@@ -35,9 +47,9 @@ namespace SHARE.AGENT
             // Collects every cell's text with no separators after a leading 1; it is returned only
             // when an exception occurs.
             string strMsg = "1";
-            // Load runs before the try, so a page that cannot be read throws to the caller instead
-            // of being folded into the returned text.
-            document.Load(url);
+            // LoadPage runs before the try, so a page that cannot be read throws to the caller
+            // instead of being folded into the returned text.
+            document = LoadPage(url);
 
             try
             {
@@ -106,7 +118,7 @@ namespace SHARE.AGENT
 
             try
             {
-                document.Load(url);
+                document = LoadPage(url);
 
                 HtmlNodeCollection mytables = document.DocumentNode.SelectNodes("//table");
                 int mi = mytables.Count;
@@ -183,7 +195,7 @@ namespace SHARE.AGENT
             HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
             string strMsg = "1";
 
-            document.Load(url);
+            document = LoadPage(url);
 
             try
             {
