@@ -92,14 +92,14 @@ namespace Share.Tests
 
     public class ImageAgentTests
     {
-        // A picture of one colour, saved as PNG.
-        private static void Picture(string path, Color color, int width = 40, int height = 20)
+        // A picture of one colour, saved as PNG unless another format is given.
+        private static void Picture(string path, Color color, int width = 40, int height = 20, ImageFormat format = null)
         {
             using (Bitmap bitmap = new Bitmap(width, height))
             {
                 using (Graphics g = Graphics.FromImage(bitmap))
                     g.Clear(color);
-                bitmap.Save(path, ImageFormat.Png);
+                bitmap.Save(path, format ?? ImageFormat.Png);
             }
         }
 
@@ -134,6 +134,21 @@ namespace Share.Tests
             Assert.False(File.Exists(source + "new.png"));
             Assert.NotEqual(Color.White.ToArgb(), PixelOf(target + "new.png", 30, 15).ToArgb());
             Assert.Equal(Color.White.ToArgb(), PixelOf(source + "org.png", 30, 15).ToArgb());
+        }
+
+        [Fact]
+        public void MarkWaterKeepsTheFormatOfAJpegOrTiffName()
+        {
+            string source = Scratch.Folder();
+            string target = Scratch.Folder();
+            Picture(source + "org.png", Color.White);
+            Picture(source + "water.png", Color.Black);
+            ImageAgent.MarkWater(source, target, "org.png", "new.jpeg", "water.png");
+            ImageAgent.MarkWater(source, target, "org.png", "new.tiff", "water.png");
+            using (Image jpeg = Image.FromFile(target + "new.jpeg"))
+                Assert.Equal(ImageFormat.Jpeg, jpeg.RawFormat);
+            using (Image tiff = Image.FromFile(target + "new.tiff"))
+                Assert.Equal(ImageFormat.Tiff, tiff.RawFormat);
         }
 
         [Fact]
@@ -179,6 +194,44 @@ namespace Share.Tests
             ImageAgent.ResizeImageFileForCA(folder + "org.png", folder + "ca.jpg", 8, 0);
             using (Image ca = Image.FromFile(folder + "ca.jpg"))
                 Assert.Equal(new Size(4, 8), ca.Size);
+        }
+
+        [Fact]
+        public void ResizeGivesTheBytesOfTheSavedPicture()
+        {
+            string folder = Scratch.Folder();
+            // Noise, so that the JPEG outgrows the first buffer of the memory stream.
+            using (Bitmap bitmap = new Bitmap(400, 800, PixelFormat.Format24bppRgb))
+            {
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 400, 800), ImageLockMode.WriteOnly, bitmap.PixelFormat);
+                byte[] noise = new byte[data.Stride * 800];
+                new Random(1).NextBytes(noise);
+                System.Runtime.InteropServices.Marshal.Copy(noise, 0, data.Scan0, noise.Length);
+                bitmap.UnlockBits(data);
+                bitmap.Save(folder + "org.png", ImageFormat.Png);
+            }
+            byte[] jpeg = ImageAgent.ResizeImageFile(folder + "org.png", folder + "small.jpg", 800);
+            Assert.Equal(File.ReadAllBytes(folder + "small.jpg"), jpeg);
+            jpeg = ImageAgent.ResizeImageFileForCA(folder + "org.png", folder + "ca.jpg", 800, 0);
+            Assert.Equal(File.ReadAllBytes(folder + "ca.jpg"), jpeg);
+        }
+
+        [Fact]
+        public void IndexedColourPicturesAreCutAndMarked()
+        {
+            string source = Scratch.Folder();
+            string target = Scratch.Folder();
+            Picture(source + "org.gif", Color.Red, format: ImageFormat.Gif);
+            int red = PixelOf(source + "org.gif", 0, 0).ToArgb();
+            ImageAgent.CutImage(source, target, "org.gif", "cut.gif", 5, 5, 10, 8);
+            Assert.Equal(red, PixelOf(target + "cut.gif", 9, 7).ToArgb());
+            ImageAgent.CutOrResizeImage(source, target, "org.gif", "scaled.gif", 0, 0, 60, 30, 300, 300);
+            Assert.Equal(red, PixelOf(target + "scaled.gif", 50, 25).ToArgb());
+            using (Image gif = Image.FromFile(source + "org.gif"))
+                gif.Save(source + "org.png", ImageFormat.Png);
+            Picture(source + "water.png", Color.Black);
+            ImageAgent.MarkWater(source, target, "org.png", "marked.png", "water.png");
+            Assert.NotEqual(red, PixelOf(target + "marked.png", 30, 15).ToArgb());
         }
     }
 

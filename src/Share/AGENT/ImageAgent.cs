@@ -67,6 +67,12 @@ namespace SHARE.AGENT
 			
 			MemoryStream memoryStream = new MemoryStream ();
 			bmp.Save(memoryStream,System.Drawing.Imaging.ImageFormat.Jpeg);
+			g.Dispose();
+			font.Dispose();
+			brush.Dispose();
+			backColor.Dispose();
+			bmp.Dispose();
+			img.Dispose();
 			
 			return memoryStream.ToArray ();
 		}
@@ -140,6 +146,12 @@ namespace SHARE.AGENT
 			try
 			{
 				image=System.Drawing.Image.FromFile(sPath,true);    //原始图片对象
+				if ((image.PixelFormat & PixelFormat.Indexed) != 0)
+				{
+					System.Drawing.Image indexed = image;
+					image = new Bitmap(indexed);
+					indexed.Dispose();
+				}
 				copyImage   = System.Drawing.Image.FromFile(fileW,true);    //水印图片对象
 
 				g=System.Drawing.Graphics.FromImage(image);
@@ -178,6 +190,7 @@ namespace SHARE.AGENT
 				switch (fileInfo.Extension.ToLower()) 
 				{ 
 					case ".jpg": 
+					case ".jpeg": 
 						myFormat = System.Drawing.Imaging.ImageFormat.Jpeg; 
 						break; 
 					case ".gif": 
@@ -190,6 +203,7 @@ namespace SHARE.AGENT
 						myFormat = System.Drawing.Imaging.ImageFormat.Bmp; 
 						break; 
 					case ".tif": 
+					case ".tiff": 
 						myFormat = System.Drawing.Imaging.ImageFormat.Tiff; 
 						break; 
 					case ".wmf": 
@@ -240,7 +254,7 @@ namespace SHARE.AGENT
 			System.Drawing.Image image= System.Drawing.Image.FromFile (orgImage);
 
 			//依新檔(NewFile)長與寬建立新的image
-			Bitmap bitmap = new Bitmap(picW,picH,image.PixelFormat); 
+			Bitmap bitmap = new Bitmap(picW,picH,(image.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : image.PixelFormat); 
 			//做繪圖
 			Graphics g = Graphics.FromImage(bitmap); 
 
@@ -274,7 +288,7 @@ namespace SHARE.AGENT
 			System.Drawing.Image image= System.Drawing.Image.FromFile (orgImage);
 
 			//依新檔(NewFile)長與寬建立新的image
-			Bitmap bitmap = new Bitmap(picW,picH,image.PixelFormat); 
+			Bitmap bitmap = new Bitmap(picW,picH,(image.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : image.PixelFormat); 
 			bitmap.SetResolution(dpix, dpiy);
 
 			//做繪圖
@@ -342,7 +356,7 @@ namespace SHARE.AGENT
 			bmPhoto.Dispose();
 			grPhoto.Dispose();
 
-			return memoryStream.GetBuffer();
+			return memoryStream.ToArray();
 		}
 
 
@@ -387,7 +401,7 @@ namespace SHARE.AGENT
 			bmPhoto.Dispose();
 			grPhoto.Dispose();
 
-			return memoryStream.GetBuffer();
+			return memoryStream.ToArray();
 
 		}
 
