@@ -255,6 +255,26 @@ namespace Share.Tests
             return path;
         }
 
+        // A workbook of one sheet whose rows start at row top and column left; a null leaves the cell out.
+        private static string Sheet(int top, int left, params object[][] rows)
+        {
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Members");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(top + r);
+                for (int c = 0; c < rows[r].Length; c++)
+                    if (rows[r][c] is double)
+                        row.CreateCell(left + c).SetCellValue((double)rows[r][c]);
+                    else if (rows[r][c] != null)
+                        row.CreateCell(left + c).SetCellValue((string)rows[r][c]);
+            }
+            string path = Scratch.Folder() + "sheet.xls";
+            using (FileStream file = File.Create(path))
+                book.Write(file);
+            return path;
+        }
+
         [Fact]
         public void SavedSheetReadsBackWithNumberedColumns()
         {
@@ -289,6 +309,22 @@ namespace Share.Tests
         {
             DataTable table = NOPIExcelAgent.ReadExcelAsTableNOPIUsingFirstRow(Saved());
             Assert.Equal("012", table.Rows[1]["No"]);
+        }
+
+        [Fact]
+        public void FirstRowNamesTheColumnsWhereverItStarts()
+        {
+            DataTable table = NOPIExcelAgent.ReadExcelAsTableNOPIUsingFirstRow(Sheet(1, 1, new object[] { "No", "Name" }, new object[] { "007", "Ravi" }));
+            Assert.Equal(2, table.Columns.Count);
+            Assert.Equal("Ravi", table.Rows[0]["Name"]);
+        }
+
+        [Fact]
+        public void FirstRowWithAnEmptyOrNumericCellNamesTheColumns()
+        {
+            DataTable table = NOPIExcelAgent.ReadExcelAsTableNOPIUsingFirstRow(Sheet(0, 0, new object[] { "No", null, 2024.0 }, new object[] { "007", "x", "5" }));
+            Assert.Equal("x", table.Rows[0][1]);
+            Assert.Equal("5", table.Rows[0]["2024"]);
         }
 
         [Fact]

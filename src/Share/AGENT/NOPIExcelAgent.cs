@@ -238,12 +238,12 @@ namespace SHARE.AGENT
                 DataTable table = new DataTable();
 
                 // 加入table  using First Row
-                IRow firstrow = sheet.GetRow(0);
+                IRow firstrow = sheet.GetRow(sheet.FirstRowNum);
                 int firstlastcell = firstrow.LastCellNum;
                 int firstfirstcell = firstrow.FirstCellNum;
 
                 for (int i = firstfirstcell; i < firstlastcell; i++)
-                    table.Columns.Add(new DataColumn(firstrow.GetCell(i).StringCellValue));
+                    table.Columns.Add(new DataColumn(Convert.ToString(firstrow.GetCell(i))));
 
                 for (int i = sheet.FirstRowNum + 1; i <= sheet.LastRowNum; i++)
                 {
@@ -256,10 +256,10 @@ namespace SHARE.AGENT
 
 
                     //Use the first row
-                    for (int j = row.FirstCellNum; j < firstlastcell; j++)
+                    for (int j = firstfirstcell; j < firstlastcell; j++)
                         if (row.GetCell(j) != null)
                         {
-                            datarow[j] = row.GetCell(j).ToString();
+                            datarow[j - firstfirstcell] = row.GetCell(j).ToString();
                         }
 
                     table.Rows.Add(datarow);
