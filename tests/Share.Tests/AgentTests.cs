@@ -383,6 +383,39 @@ namespace Share.Tests
             Assert.True(OleDBAgent.LoadDataFromToXML(ref back, name, ref err), err);
             Assert.Equal("Ravi", back.Tables["Members"].Rows[0]["Name"]);
         }
+
+        [Fact]
+        public void SavingIntoAFolderThatIsMissingIsReported()
+        {
+            DataSet ds = new DataSet("Society");
+            string err = "";
+            Assert.False(OleDBAgent.SaveDataToXML(ref ds, "missing/" + Guid.NewGuid().ToString("N"), ref err));
+            Assert.NotEqual("", err);
+        }
+
+        [Fact]
+        public async Task TwoThreadsSaveAndLoadTheirOwnXmlFiles()
+        {
+            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "XML\\");
+            Action work = () =>
+            {
+                string name = Guid.NewGuid().ToString("N");
+                for (int i = 0; i < 200; i++)
+                {
+                    DataSet ds = new DataSet("Society");
+                    ds.Tables.Add("Members").Columns.Add("Name");
+                    ds.Tables[0].Rows.Add(name + i);
+                    string err = "";
+                    Assert.True(OleDBAgent.SaveDataToXML(ref ds, name, ref err), err);
+                    DataSet back = null;
+                    Assert.True(OleDBAgent.LoadDataFromToXML(ref back, name, ref err), err);
+                    Assert.Equal(name + i, back.Tables["Members"].Rows[0]["Name"]);
+                }
+            };
+            Task other = Task.Run(work);
+            work();
+            await other;
+        }
     }
 
     // The helpers that open a SqlConnection themselves, pointed at a closed port on this machine.

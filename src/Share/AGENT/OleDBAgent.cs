@@ -217,7 +217,9 @@ namespace SHARE.AGENT
             }
         }
 
+        [ThreadStatic]
         static StreamReader sr;
+        [ThreadStatic]
         static StreamWriter sw;
         /// <summary>
         /// 寫檔功能
@@ -237,11 +239,11 @@ namespace SHARE.AGENT
                 sw.Write(MSG);
                 sw.Close();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 if (sw != null)
                     sw.Close();
-                String Err = e.Message;
+                throw;
             }
         }
 
