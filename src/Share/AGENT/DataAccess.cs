@@ -114,11 +114,12 @@ namespace SHARE.AGENT
 
             
             }
-            catch
+            catch (System.Exception ex)
             {
                 try
                 {
-                    dr.Close();
+                    if (dr != null)
+                        dr.Close();
                     closeConnection();
 
                  
@@ -127,7 +128,7 @@ namespace SHARE.AGENT
                 {
                   
                 }
-
+                throw new System.Exception(ex.Message);
             }
 
             return dr;
@@ -149,7 +150,7 @@ namespace SHARE.AGENT
                 comm.CommandType = System.Data.CommandType.Text;
                 dr = comm.ExecuteReader(CommandBehavior.CloseConnection);
             }
-            catch
+            catch (System.Exception ex)
             {
                 try
                 {
@@ -163,6 +164,7 @@ namespace SHARE.AGENT
                 {
                     closeConnection();
                 }
+                throw new System.Exception(ex.Message);
             }
         }
 
