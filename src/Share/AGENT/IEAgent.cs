@@ -22,7 +22,9 @@ namespace SHARE.AGENT
 		{
 			data =string.Empty ;
 			HtmlDocument doc1 =webBrowser1.Document; 
-			data = doc1.GetElementsByTagName("Table")[0].InnerHtml ;
+			HtmlElementCollection tables =doc1.GetElementsByTagName("Table");
+			if (tables.Count > 0)
+				data = tables[0].InnerHtml ;
 		}
 	}
 	
