@@ -4,6 +4,12 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using SHARE.AGENT;
 using SHARE.Utility.Data;
 using SHARE.Utility.Satus;
@@ -60,18 +66,40 @@ namespace Share.Tests
         {
             Assert.Equal("1abc", new HtmlAgilityPackAgent().GetDataOrg(Page("<TABLE><TR><TD>a</TD><TD>b</TD></TR><TR><TD>c</TD></TR></TABLE>")));
         }
+
+        [Fact]
+        public void GetDataOrgFetchesAWebAddress()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                Task.Run(() =>
+                {
+                    HttpListenerResponse response = server.GetContext().Response;
+                    byte[] page = Encoding.UTF8.GetBytes("<html><body><table><tr><td>a</td><td>b</td></tr></table></body></html>");
+                    response.OutputStream.Write(page, 0, page.Length);
+                    response.Close();
+                });
+                Assert.Equal("1ab", new HtmlAgilityPackAgent().GetDataOrg(url + "page.html"));
+            }
+        }
     }
 
     public class ImageAgentTests
     {
-        // A picture of one colour, saved as PNG.
-        private static void Picture(string path, Color color, int width = 40, int height = 20)
+        // A picture of one colour, saved as PNG unless another format is given.
+        private static void Picture(string path, Color color, int width = 40, int height = 20, ImageFormat format = null)
         {
             using (Bitmap bitmap = new Bitmap(width, height))
             {
                 using (Graphics g = Graphics.FromImage(bitmap))
                     g.Clear(color);
-                bitmap.Save(path, ImageFormat.Png);
+                bitmap.Save(path, format ?? ImageFormat.Png);
             }
         }
 
@@ -106,6 +134,21 @@ namespace Share.Tests
             Assert.False(File.Exists(source + "new.png"));
             Assert.NotEqual(Color.White.ToArgb(), PixelOf(target + "new.png", 30, 15).ToArgb());
             Assert.Equal(Color.White.ToArgb(), PixelOf(source + "org.png", 30, 15).ToArgb());
+        }
+
+        [Fact]
+        public void MarkWaterKeepsTheFormatOfAJpegOrTiffName()
+        {
+            string source = Scratch.Folder();
+            string target = Scratch.Folder();
+            Picture(source + "org.png", Color.White);
+            Picture(source + "water.png", Color.Black);
+            ImageAgent.MarkWater(source, target, "org.png", "new.jpeg", "water.png");
+            ImageAgent.MarkWater(source, target, "org.png", "new.tiff", "water.png");
+            using (Image jpeg = Image.FromFile(target + "new.jpeg"))
+                Assert.Equal(ImageFormat.Jpeg, jpeg.RawFormat);
+            using (Image tiff = Image.FromFile(target + "new.tiff"))
+                Assert.Equal(ImageFormat.Tiff, tiff.RawFormat);
         }
 
         [Fact]
@@ -152,6 +195,44 @@ namespace Share.Tests
             using (Image ca = Image.FromFile(folder + "ca.jpg"))
                 Assert.Equal(new Size(4, 8), ca.Size);
         }
+
+        [Fact]
+        public void ResizeGivesTheBytesOfTheSavedPicture()
+        {
+            string folder = Scratch.Folder();
+            // Noise, so that the JPEG outgrows the first buffer of the memory stream.
+            using (Bitmap bitmap = new Bitmap(400, 800, PixelFormat.Format24bppRgb))
+            {
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, 400, 800), ImageLockMode.WriteOnly, bitmap.PixelFormat);
+                byte[] noise = new byte[data.Stride * 800];
+                new Random(1).NextBytes(noise);
+                System.Runtime.InteropServices.Marshal.Copy(noise, 0, data.Scan0, noise.Length);
+                bitmap.UnlockBits(data);
+                bitmap.Save(folder + "org.png", ImageFormat.Png);
+            }
+            byte[] jpeg = ImageAgent.ResizeImageFile(folder + "org.png", folder + "small.jpg", 800);
+            Assert.Equal(File.ReadAllBytes(folder + "small.jpg"), jpeg);
+            jpeg = ImageAgent.ResizeImageFileForCA(folder + "org.png", folder + "ca.jpg", 800, 0);
+            Assert.Equal(File.ReadAllBytes(folder + "ca.jpg"), jpeg);
+        }
+
+        [Fact]
+        public void IndexedColourPicturesAreCutAndMarked()
+        {
+            string source = Scratch.Folder();
+            string target = Scratch.Folder();
+            Picture(source + "org.gif", Color.Red, format: ImageFormat.Gif);
+            int red = PixelOf(source + "org.gif", 0, 0).ToArgb();
+            ImageAgent.CutImage(source, target, "org.gif", "cut.gif", 5, 5, 10, 8);
+            Assert.Equal(red, PixelOf(target + "cut.gif", 9, 7).ToArgb());
+            ImageAgent.CutOrResizeImage(source, target, "org.gif", "scaled.gif", 0, 0, 60, 30, 300, 300);
+            Assert.Equal(red, PixelOf(target + "scaled.gif", 50, 25).ToArgb());
+            using (Image gif = Image.FromFile(source + "org.gif"))
+                gif.Save(source + "org.png", ImageFormat.Png);
+            Picture(source + "water.png", Color.Black);
+            ImageAgent.MarkWater(source, target, "org.png", "marked.png", "water.png");
+            Assert.NotEqual(red, PixelOf(target + "marked.png", 30, 15).ToArgb());
+        }
     }
 
     public class NOPIExcelAgentTests
@@ -171,6 +252,26 @@ namespace Share.Tests
         {
             string path = Scratch.Folder() + "members.xls";
             NOPIExcelAgent.SaveDataSetToExcel(Members(), path);
+            return path;
+        }
+
+        // A workbook of one sheet whose rows start at row top and column left; a null leaves the cell out.
+        private static string Sheet(int top, int left, params object[][] rows)
+        {
+            HSSFWorkbook book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Members");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(top + r);
+                for (int c = 0; c < rows[r].Length; c++)
+                    if (rows[r][c] is double)
+                        row.CreateCell(left + c).SetCellValue((double)rows[r][c]);
+                    else if (rows[r][c] != null)
+                        row.CreateCell(left + c).SetCellValue((string)rows[r][c]);
+            }
+            string path = Scratch.Folder() + "sheet.xls";
+            using (FileStream file = File.Create(path))
+                book.Write(file);
             return path;
         }
 
@@ -208,6 +309,22 @@ namespace Share.Tests
         {
             DataTable table = NOPIExcelAgent.ReadExcelAsTableNOPIUsingFirstRow(Saved());
             Assert.Equal("012", table.Rows[1]["No"]);
+        }
+
+        [Fact]
+        public void FirstRowNamesTheColumnsWhereverItStarts()
+        {
+            DataTable table = NOPIExcelAgent.ReadExcelAsTableNOPIUsingFirstRow(Sheet(1, 1, new object[] { "No", "Name" }, new object[] { "007", "Ravi" }));
+            Assert.Equal(2, table.Columns.Count);
+            Assert.Equal("Ravi", table.Rows[0]["Name"]);
+        }
+
+        [Fact]
+        public void FirstRowWithAnEmptyOrNumericCellNamesTheColumns()
+        {
+            DataTable table = NOPIExcelAgent.ReadExcelAsTableNOPIUsingFirstRow(Sheet(0, 0, new object[] { "No", null, 2024.0 }, new object[] { "007", "x", "5" }));
+            Assert.Equal("x", table.Rows[0][1]);
+            Assert.Equal("5", table.Rows[0]["2024"]);
         }
 
         [Fact]
@@ -265,6 +382,39 @@ namespace Share.Tests
             DataSet back = null;
             Assert.True(OleDBAgent.LoadDataFromToXML(ref back, name, ref err), err);
             Assert.Equal("Ravi", back.Tables["Members"].Rows[0]["Name"]);
+        }
+
+        [Fact]
+        public void SavingIntoAFolderThatIsMissingIsReported()
+        {
+            DataSet ds = new DataSet("Society");
+            string err = "";
+            Assert.False(OleDBAgent.SaveDataToXML(ref ds, "missing/" + Guid.NewGuid().ToString("N"), ref err));
+            Assert.NotEqual("", err);
+        }
+
+        [Fact]
+        public async Task TwoThreadsSaveAndLoadTheirOwnXmlFiles()
+        {
+            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "XML\\");
+            Action work = () =>
+            {
+                string name = Guid.NewGuid().ToString("N");
+                for (int i = 0; i < 200; i++)
+                {
+                    DataSet ds = new DataSet("Society");
+                    ds.Tables.Add("Members").Columns.Add("Name");
+                    ds.Tables[0].Rows.Add(name + i);
+                    string err = "";
+                    Assert.True(OleDBAgent.SaveDataToXML(ref ds, name, ref err), err);
+                    DataSet back = null;
+                    Assert.True(OleDBAgent.LoadDataFromToXML(ref back, name, ref err), err);
+                    Assert.Equal(name + i, back.Tables["Members"].Rows[0]["Name"]);
+                }
+            };
+            Task other = Task.Run(work);
+            work();
+            await other;
         }
     }
 
