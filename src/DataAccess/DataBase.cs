@@ -102,10 +102,7 @@ namespace DataAccess
         public int ExecuteNonQuery(IDbTransaction transaction, string sql, params object[] parameters)
         {
             IDbCommand command = createCommand(transaction.Connection, transaction, CommandType.Text, sql);
-            for (int i = 0; i < parameters.Length; i += 2)
-            {
-                addParameter(command, (string)parameters[i], parameters[i + 1]);
-            }
+            addParameters(command, parameters);
             return command.ExecuteNonQuery();
         }
 
@@ -490,10 +487,7 @@ namespace DataAccess
             using (IDbConnection connection = db.GetConnection())
             {
                 IDbCommand command = db.createCommand(connection, null, CommandType.Text, sql);
-                for (int i = 0; i < parameters.Length; i += 2)
-                {
-                    addParameter(command, (string)parameters[i], parameters[i + 1]);
-                }
+                addParameters(command, parameters);
                 DataSet ds = new DataSet();
                 db.fill(command, ds, "Table");
                 return ds;
@@ -505,6 +499,15 @@ namespace DataAccess
         {
             DataTable table = query(sql, parameters).Tables[0];
             return table.Rows.Count == 0 || table.Rows[0][0] == DBNull.Value ? null : table.Rows[0][0];
+        }
+
+        /// <summary>Adds the parameters given as name, value, ...</summary>
+        private static void addParameters(IDbCommand command, object[] parameters)
+        {
+            for (int i = 0; i < parameters.Length; i += 2)
+            {
+                addParameter(command, (string)parameters[i], parameters[i + 1]);
+            }
         }
 
         internal static void addParameter(IDbCommand command, string name, object value)

@@ -20,17 +20,7 @@ namespace Share.DAL
 			" WHERE AcMem.R = 0 AND AcMem.T = 0 AND " + filterCondiString + 
 			" ORDER BY AcSubAll.MemNoPfix, AcSubAll.MemNoVcno,AcSubAll.MemNoSfix";
 
-		DataSet ds = new DataSet();
-		DataBase db = new DataBase();
-		IDbCommand command = db.getSqlStringCommand(strSql);
-		DataBase.addParameter(command, "@toDate", toDate);
-		DataBase.addParameter(command, "@yrStartDt", yrStartDt ?? String.Empty);
-		using (IDbConnection connection = db.GetConnection())
-		{
-			command.Connection = connection;
-			db.FillDataset(command, ds, "Table");
-		}
-		return ds;
+		return DataBase.query(strSql, "@toDate", toDate, "@yrStartDt", yrStartDt ?? String.Empty);
 	}
 
 }
