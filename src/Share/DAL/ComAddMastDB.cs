@@ -37,7 +37,7 @@ namespace Share.DAL
 					dataBase.UpdateDataForHO(comAddMastDS ,entry ,tran ,"ComAddMast" ,"ComAddMastId");
 
 
-					if ((int)entry == (int)Common.EntryEnum.Update )
+					if (entry == Common.EntryEnum.Update )
 					{
 						DataRow row = comAddMastDS.Tables["ComAddMast"].Rows[0];
 
