@@ -49,7 +49,7 @@ namespace Share.DAL
                     if (entry == EntryEnum.UpdateEntry)
                     {
                         PartyDB partyDB = new PartyDB();
-                        PartyMastIDByAcMastID = partyDB.getPartyMastIDbyAcmastID((string)drAcmast["AcmastID"].ToString());
+                        PartyMastIDByAcMastID = partyDB.getPartyMastIDbyAcmastID(drAcmast["AcmastID"].ToString());
                     }
 
                     Utility.FillLink(shareMastDS, "Acmast", "AcmastId", dataBase.GetEntrydt());
@@ -64,17 +64,17 @@ namespace Share.DAL
                     if (acDB.getAcSuperIDByID(drAcmast["AcParentId"].ToString()) == "#ACMASSHARECAPITAL")
                     {
 
-                        string expr = Utility.CleanDateTime(drAcmast["EDT"].ToString());
+                        string edt = Utility.CleanDateTime(drAcmast["EDT"].ToString());
 
                         if (entry == EntryEnum.UpdateEntry
                         && drAcmast["PartyMastId"].ToString().Equals(PartyMastIDByAcMastID) == false)
                         {
-                            string clearPartyMast = "UPDATE PartyMast SET MemId = null, MemHdID = null, MemHdPfix ='', MemNoPfix ='', MemNoPzero =00, MemNoVcno =0, MemNoSfix ='', MemberNo ='', MemShortAc ='', EDT ='" + expr + "' WHERE PartyMast.PartymastId = '" + SqlText(PartyMastIDByAcMastID) + "' AND PartyMast.MemId ='" + SqlText(drAcmast["AcmastId"]) + "'";
+                            string clearPartyMast = "UPDATE PartyMast SET MemId = null, MemHdID = null, MemHdPfix ='', MemNoPfix ='', MemNoPzero =00, MemNoVcno =0, MemNoSfix ='', MemberNo ='', MemShortAc ='', EDT ='" + edt + "' WHERE PartyMast.PartymastId = '" + SqlText(PartyMastIDByAcMastID) + "' AND PartyMast.MemId ='" + SqlText(drAcmast["AcmastId"]) + "'";
                             dataBase.ExecuteNonQuery(trans, CommandType.Text, clearPartyMast);
                         }
 
                         string HdpfixByAcparentId = acDB.getAcPfix(drAcmast["AcParentId"].ToString());
-                        string updatePartyMast = "UPDATE PartyMast SET MemId = '" + SqlText(drAcmast["AcmastId"].ToString().Trim()) + "', MemHdID ='" + SqlText(drAcmast["AcParentID"]) + "', MemHdPfix ='" + SqlText(HdpfixByAcparentId) + "', MemNoPfix ='" + SqlText(drAcmast["Pfix"]) + "', MemNoPzero ='" + SqlText(drAcmast["Pzero"]) + "', MemNoVcno ='" + SqlText(drAcmast["VcNo"]) + "', MemNoSfix ='" + SqlText(drAcmast["Sfix"]) + "', MemberNo ='" + SqlText(drAcmast["Account"]) + "', MemShortAc ='" + SqlText(drAcmast["AccountK"]) + "', Edt ='" + expr + "' WHERE PartyMast.PartymastId = '" + SqlText(drAcmast["PartymastId"]) + "'";
+                        string updatePartyMast = "UPDATE PartyMast SET MemId = '" + SqlText(drAcmast["AcmastId"].ToString().Trim()) + "', MemHdID ='" + SqlText(drAcmast["AcParentID"]) + "', MemHdPfix ='" + SqlText(HdpfixByAcparentId) + "', MemNoPfix ='" + SqlText(drAcmast["Pfix"]) + "', MemNoPzero ='" + SqlText(drAcmast["Pzero"]) + "', MemNoVcno ='" + SqlText(drAcmast["VcNo"]) + "', MemNoSfix ='" + SqlText(drAcmast["Sfix"]) + "', MemberNo ='" + SqlText(drAcmast["Account"]) + "', MemShortAc ='" + SqlText(drAcmast["AccountK"]) + "', Edt ='" + edt + "' WHERE PartyMast.PartymastId = '" + SqlText(drAcmast["PartymastId"]) + "'";
                         dataBase.ExecuteNonQuery(trans, CommandType.Text, updatePartyMast);
 
 
@@ -505,7 +505,7 @@ namespace Share.DAL
         {
             string cmdString = "SELECT PayOrgMastId FROM PaySalDmdMast " + Settings.dbNoLockString + " WHERE R = 0 AND T =0 AND PaySalDmdMastID = '" + SqlText(paySalDmdMastID) + "'";
             DataBase dataBase = new DataBase();
-            object payOrgMastId, payOrgMast;
+            object payOrgMastId, payOrgEmpId;
 
             using (IDbConnection conn = dataBase.GetConnection())
             {
@@ -514,11 +514,11 @@ namespace Share.DAL
 
                 cmdString = "SELECT PayOrgEmpID FROM PayOrgEmp " + Settings.dbNoLockString + " WHERE R = 0 AND T = 0 AND PartyMastId ='" + SqlText(partyMastID) + "' AND PayOrgMastID = '" + SqlText(payOrgMastId) + "'";
 
-                payOrgMast = dataBase.ExecuteScalar(conn, CommandType.Text, cmdString);
+                payOrgEmpId = dataBase.ExecuteScalar(conn, CommandType.Text, cmdString);
 
 
 
-                if (payOrgMast == null || payOrgMast == DBNull.Value)
+                if (payOrgEmpId == null || payOrgEmpId == DBNull.Value)
                 {
                     return false;
                 }
