@@ -124,7 +124,7 @@ namespace Share.DAL
             }
             finally
             {
-                if (fStream != null) ((IDisposable)fStream).Dispose();
+                if (fStream != null) fStream.Dispose();
             }
            
             string deleteStatement = "DELETE FROM PhotoMast WHERE PartyMastId ='" + EscapeSql(partyMastID) + "' AND Imagecode = '" + EscapeSql(imageCode) + "'";
@@ -136,8 +136,7 @@ namespace Share.DAL
             CompanyDB companyDAL = new CompanyDB();
             string strPHID = Settings.companyInfo.ActivePHID;
             MenuMast menuDB = new MenuMast();
-            string strMenuId = menuDB.getMenuItemIdByFormID("ShareUI.PhotoMastDetail");
-            string strMID = strMenuId;
+            string strMID = menuDB.getMenuItemIdByFormID("ShareUI.PhotoMastDetail");
             string strOID = strUserID;
             string strUN = Settings.userInfo.userName;
             string strSecID = partyMastRow["SEcId"].ToString();
