@@ -13,7 +13,6 @@ namespace Share.DAL
             return value == null ? null : value.Replace("'", "''");
         }
 
-        //Method(1.10) Start
         public DataSet getShareDividendStatusWithConDepositByCondi(string filterCondiString, string balCondiString, string statusDate, string strDivAcMastId, string dpLocID, string orderString, string yrStartDt)
         {
             statusDate = Utility.CleanDate(statusDate);
@@ -57,9 +56,8 @@ namespace Share.DAL
                 dsTr = db.ExecuteDataset(dbCon, CommandType.Text, strSql);
             }
             return dsTr;
-        }//Method(1.10) End
+        }
 
-        //Method(1.20) Start
         public DataSet getShareDividendStatusByCondi(string filterCondiString, string balCondiString, string statusDate, string strDivAcMastId, string orderString, bool isDivBalWithZero, string YrStartDt)
         {
             statusDate = Utility.CleanDate(statusDate);
@@ -115,7 +113,7 @@ namespace Share.DAL
                dsTr = db.ExecuteDataset(dbCon, CommandType.Text, strSql);
             }            
             return dsTr;
-        }//Method(1.20) End
+        }
         
         public DataSet GetShareDividendWtihSBRef(string strShareAcHead, string DiviAchead, string sbAcHead, string YearStartDt, string strdt, string strLocId, string strSecId)
         {
@@ -153,7 +151,6 @@ namespace Share.DAL
             return dsTr;
         }
 
-        //Method(2.10) Start
         public DataSet getShareDividendWarrantStatusByCondi(string filterCondiString, string balCondiString, string statusDate, string strDivAcMastId, string orderString, string yrStartDt)
         {
             string LinkedLedgerBalanceStr; string strSql;
@@ -201,9 +198,8 @@ namespace Share.DAL
                 dsTr = db.ExecuteDataset(dbCon, CommandType.Text, strSql);
             }           
             return dsTr;
-        }//Method(2.10) End
+        }
 
-        //Method(2.20) Start
         public DataSet getShareDividendStatusWithDepositByCondi(string filterCondiString, string statusDate, string strDivAcMastId, string dpAcmastID, string dpLocID, string orderString, string yrStartDt)
         {
             statusDate = Utility.CleanDate(statusDate);
@@ -239,9 +235,8 @@ namespace Share.DAL
                 dsTr = db.ExecuteDataset(dbCon, CommandType.Text, strSql);
             }            
             return dsTr;
-        }//Method(2.20) End
+        }
 
-        //Method(2.30) Start
         public DataSet getShareDividendStatusWithoutParaDepositByCondi(string filterCondiString, string statusDate, string strDivAcMastId, string dpAcmastID, string dpLocID, string orderString, string yrStartDt)
         {
             statusDate = Utility.CleanDate(statusDate);
@@ -277,9 +272,8 @@ namespace Share.DAL
                 dsTr = db.ExecuteDataset(dbCon, CommandType.Text, strSql);
             }            
             return dsTr;
-        }//Method(2.30) End
+        }
 
-        //Method(2.40) Start
         public DataSet getLoanCustomerShareDividendStatus(string filterCondiString, string statusDate, string strDivAcMastId, string lnLocID, string orderString, string yrStartDt)
         {
             statusDate = Utility.CleanDate(statusDate);
@@ -316,9 +310,8 @@ namespace Share.DAL
                 dsTr = db.ExecuteDataset(dbCon, CommandType.Text, strSql);
             }
             return dsTr;
-        }//Method(2.40) End
+        }
 
-        //Method(2.50) Start
         public DataSet getShareDividendAutoTrListByCondi(string filterCondiString,string balCondiString,string statusDate, string strDivAcMastId, string yrStartDt)
         {
             statusDate = Utility.CleanDate(statusDate);
