@@ -53,7 +53,7 @@ namespace Share.DAL
                     db.UpdateDataForHO(shgDistrictDS, entry, myTrans, "ShgDistrict", "ShgDistrictId");
 
                     myTrans.Commit();
-                    return true;;
+                    return true;
                 }
             }
             catch (Exception e)
