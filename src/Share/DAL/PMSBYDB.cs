@@ -47,15 +47,15 @@ namespace Share.DAL
                     }
 
                     
-                    string strAcMastID = null;
+                    string strPartyMastID = null;
 
                     #region Update
                     if (entry == EntryEnum.Modify)
                     {
 
-                        #region get AcMastId
+                        #region get PartyMastId
                         PartyDB partyDB = new PartyDB();
-                        strAcMastID = partyDB.getPartyMastIDbyAcmastID(newRow["AcmastID"].ToString());
+                        strPartyMastID = partyDB.getPartyMastIDbyAcmastID(newRow["AcmastID"].ToString());
                         #endregion
                     }
                     #endregion
