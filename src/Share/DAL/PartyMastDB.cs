@@ -164,7 +164,7 @@ namespace Share.DAL
                         }
                         else
                         {
-                            Number number = replanceNewNo(partyMastDS, tran, dataBase);
+                            replanceNewNo(partyMastDS, tran, dataBase);
                         }
                     }
 
@@ -1011,8 +1011,8 @@ namespace Share.DAL
             DataAccess.PartyDB partyDB = new DataAccess.PartyDB();
             System.Data.DataSet partyds = partyDB.getPartySharedFieldList(strNewPartyMastId);
             System.Data.DataRow partyRow = partyds.Tables[0].Rows[0];
-            string strUpdatePartyMast = @"Update Acmast  Set salute = @salute,edt= getdate(),name = @name,prelation = @prelation,Pname = @pname WHERE PartyMastID= @old";
-            string strUpdatePartyMastK = @"Update Acmastk  Set SaluteK = @saluteK,edt= getdate(),NameK = @nameK,PNameK = @pnameK WHERE PartyMastID= @old";
+            string strUpdateAcMast = @"Update Acmast  Set salute = @salute,edt= getdate(),name = @name,prelation = @prelation,Pname = @pname WHERE PartyMastID= @old";
+            string strUpdateAcMastK = @"Update Acmastk  Set SaluteK = @saluteK,edt= getdate(),NameK = @nameK,PNameK = @pnameK WHERE PartyMastID= @old";
 
             PartyMastDB partyMast = new PartyMastDB();
             System.Data.DataSet partyMastDS1 = partyMast.getPartyMastByPartyMastId(stroldPartyMastID);
@@ -1027,9 +1027,9 @@ namespace Share.DAL
             using (System.Data.IDbConnection DbConnection = dataBase.GetConnection())
             {
                 System.Data.IDbTransaction tran = DbConnection.BeginTransaction(IsolationLevel.ReadCommitted);
-                dataBase.ExecuteNonQuery(tran, strUpdatePartyMast, "@salute", partyRow["salute"].ToString(), "@name", partyRow["name"].ToString(),
+                dataBase.ExecuteNonQuery(tran, strUpdateAcMast, "@salute", partyRow["salute"].ToString(), "@name", partyRow["name"].ToString(),
                     "@prelation", partyRow["prelation"].ToString(), "@pname", partyRow["pname"].ToString(), "@old", stroldPartyMastID);
-                dataBase.ExecuteNonQuery(tran, strUpdatePartyMastK, "@saluteK", partyRow["SaluteK"].ToString(), "@nameK", partyRow["NameK"].ToString(),
+                dataBase.ExecuteNonQuery(tran, strUpdateAcMastK, "@saluteK", partyRow["SaluteK"].ToString(), "@nameK", partyRow["NameK"].ToString(),
                     "@pnameK", partyRow["PNameK"].ToString(), "@old", stroldPartyMastID);
 
                 dataBase.ExecuteNonQuery(tran, System.Data.CommandType.Text, strAcMast1);
