@@ -458,7 +458,7 @@ namespace Share
             }
 
             ConfigMast objConfigMast = new ConfigMast();
-            int intChkDuplicateBankAcNoForSingleCustomer = (int)objConfigMast.getConfigNByID("#CM414");
+            int intChkDuplicateBankAcNoForSingleCustomer = objConfigMast.getConfigNByID("#CM414");
             
             if (intChkDuplicateBankAcNoForSingleCustomer == 1 && !myPartyExtraRow.IsNull("OrgMastId") && !myPartyExtraRow.IsNull("OrgBrMastID") && !myPartyExtraRow.IsNull("OrgAcNo") && myPartyExtraRow["OrgAcNo"].ToString()!=string.Empty )
             {
@@ -475,7 +475,7 @@ namespace Share
             }
 
             if (myPartyMastRow["OrgTypeId"].ToString() == "#SHG"
-                && (int)objConfigMast.getConfigNByID("#CM700") == 1)
+                && objConfigMast.getConfigNByID("#CM700") == 1)
             {
                 string ConditionString = null;
                 PartyMem mysh=new PartyMem();
@@ -530,7 +530,7 @@ namespace Share
             PartyMastDB myPartyMastDb = new PartyMastDB();
             ConfigMast myConfigMast=new ConfigMast ();
 
-            int ChkminorAsPrimaryAccountHolder = (int)myConfigMast.getConfigNByID("#CM395");
+            int ChkminorAsPrimaryAccountHolder = myConfigMast.getConfigNByID("#CM395");
 
             DataSet partyExtraDs = myPartyMastDb.getPartyExtraMinorToMejorRowsByDt(statusDate, ChkminorAsPrimaryAccountHolder, locID);
             partyExtraDs.Tables[0].TableName = "PartyExtra";
