@@ -175,7 +175,7 @@ namespace Share
                 if (myAccount1.getAcSuperIDByID(myAcmastDR["AcParentId"].ToString().Trim()) == "#ACMASSHARECAPITAL")
                 {
                     BusinessRules.ConfigMast myConfig = new BusinessRules.ConfigMast();
-                    if (int.Parse(myConfig.getAcConfigNByAcMastID("#CM664", myAcmastDR["AcParentId"].ToString()).ToString()) == 0)
+                    if (myConfig.getAcConfigNByAcMastID("#CM664", myAcmastDR["AcParentId"].ToString()) == 0)
                     {
                         string acMastId = getAcMastIDByPartyMastID(myAcmastDR["AcParentId"].ToString(), myAcmastDR["PartyMastId"].ToString());
                         if (acMastId != null && acMastId != string.Empty)
@@ -324,7 +324,7 @@ namespace Share
         {
             bool isValid = true;
             BusinessRules.ConfigMast myConfig = new BusinessRules.ConfigMast();
-            if ((int)myConfig.getAcConfigNByAcMastID("#CM808", strAcMastID) == 1)
+            if (myConfig.getAcConfigNByAcMastID("#CM808", strAcMastID) == 1)
             {
                 FingerMast myFinger = new FingerMast();
                 if (!(myFinger.isFingerExists(partyMastID))) //If no finger impression presnet
