@@ -13,14 +13,12 @@ namespace Share
 
 		public DataSet getAcMemBalList(string partyMastID, string toDate, string yrStartDt, bool isWithClosedAc)
 		{
-			DataSet ds;
 			DAL.AcMemDB dl = new DAL.AcMemDB();
 			string filStr = "AcMem.PartyMastId ='" + (partyMastID ?? String.Empty).Replace("'", "''") + "'";
 			if (!isWithClosedAc)
 				filStr += " AND AcSubAll.IsClosed = 0" ;
 
-			ds = dl.getAcMemBalList(filStr ,Common.Utility.CleanDate(toDate), yrStartDt);
-			return ds;
+			return dl.getAcMemBalList(filStr ,Common.Utility.CleanDate(toDate), yrStartDt);
 		}
 	}
 }

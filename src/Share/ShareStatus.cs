@@ -80,8 +80,7 @@ namespace Share
             //used to calulate dividend
             paraCondi = paraCondi + " AND AcSub.AcSuperID ='#ACMASSHARECAPITAL'";
             ShareStatusDB shareStatusDataAccess = new ShareStatusDB();
-            DataSet resultDataSetAcSub = shareStatusDataAccess.getShareAcStatusForDividend(paraCondi, paraClBalDate, paraBalCondi, paraOrderString, yrStartDt);
-            return resultDataSetAcSub;
+            return shareStatusDataAccess.getShareAcStatusForDividend(paraCondi, paraClBalDate, paraBalCondi, paraOrderString, yrStartDt);
         }
 
         public DataSet getShareReceivedRegister(string filterCondiString, string strFromDt, string strToDt, string orderString)
