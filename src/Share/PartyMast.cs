@@ -303,7 +303,7 @@ namespace Share
 
             if (rowtoFind.Length > 0)
             {
-                strAddressId = rowtoFind[0]["AddressId"].ToString(); ;
+                strAddressId = rowtoFind[0]["AddressId"].ToString();
                 CommAddressKRows = partyMastDs.Tables["AddressK"].Select("AddressId ='"+strAddressId+"'");
                 if (CommAddressKRows.Length > 0)
                 { 
