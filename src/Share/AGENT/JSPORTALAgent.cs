@@ -23,9 +23,7 @@ namespace SHARE.AGENT {
 
             // DataSetName is not passed on; the literal CompMainDS is used instead, together with
             // the method name and the JSPORTAL namespace string.
-            DataSet DS = DBA.GetDataSet(AppName, ID, Note, strQry, "CompMainDS", Point, TableName, sqlConnectionString, NameSpace);
-
-            return DS;
+            return DBA.GetDataSet(AppName, ID, Note, strQry, "CompMainDS", Point, TableName, sqlConnectionString, NameSpace);
         }
 
     }
