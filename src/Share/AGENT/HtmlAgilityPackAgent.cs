@@ -96,7 +96,7 @@ namespace SHARE.AGENT
             {
                 // The partial listing in sw is dropped; the caller gets the raw cell text followed
                 // by the exception message.
-                return strMsg += ex.Message; ;
+                return strMsg + ex.Message;
             }
 
         }
