@@ -114,7 +114,7 @@ namespace SHARE.AGENT
             HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
             // Naming prefix: the second HTML table becomes DataTable A2, with columns A2_1, A2_2
             // and so on.
-            string strMsg = "A";
+            string namePrefix = "A";
 
             try
             {
@@ -127,7 +127,7 @@ namespace SHARE.AGENT
                 {
                     sw.WriteLine("--------------------------------------------------");
                     sw.WriteLine("Found: table " + (tableindex + 1));
-                    DataTable dt = new DataTable(strMsg + (tableindex + 1));
+                    DataTable dt = new DataTable(namePrefix + (tableindex + 1));
                     DS.Tables.Add( dt);
                     tableindex++;
                     sw.WriteLine("--------------------------------------------------");
@@ -149,8 +149,8 @@ namespace SHARE.AGENT
                                 // tableindex was already incremented, so the third cell of the
                                 // first table creates column A1_3, and the columns grow to the
                                 // widest row seen.
-                                string stmp = strMsg + tableindex + "_" + (xj+1);
-                                dt.Columns.Add(stmp);
+                                string columnName = namePrefix + tableindex + "_" + (xj+1);
+                                dt.Columns.Add(columnName);
                             }
 
                             sw.Write("[ " + (xj + 1) + " cell: " + cell.InnerText + "]");
