@@ -44,7 +44,7 @@ namespace SHARE.AGENT {
             if (RemoteFlag != "Y") {
                 return true;
             }
-            bool Flag = true;
+            bool connected = true;
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = "net.exe";
             // Password and user name are each wrapped in double quotes with inner quotes escaped,
@@ -72,7 +72,7 @@ namespace SHARE.AGENT {
                 // Any text on standard error marks failure; the exit code is not checked.
                 if (errormsg != "") {
                     ErrDsc = ErrDsc + " errormsg [" + errormsg + "]";
-                    Flag = false;
+                    connected = false;
                 }
                 proc.StandardError.Close();
             }
@@ -80,14 +80,14 @@ namespace SHARE.AGENT {
                 // An exception replaces ErrDsc entirely, dropping what the caller and the command
                 // line added.
                 ErrDsc = ex.Message;
-                Flag = false;
+                connected = false;
             }
             finally {
                 proc.Close();
                 proc.Dispose();
             }
 
-            return Flag;
+            return connected;
         }
 
         public static string ReplaceNetWorkPath(string path) {
