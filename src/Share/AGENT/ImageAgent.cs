@@ -138,7 +138,7 @@ namespace SHARE.AGENT
 
 				
 			string sPath =fileA;  //原始图片路径
-			int Success=25; //透明度
+			int opacity=25; //透明度
 			
 			System.Drawing.Image image=null;
 			System.Drawing.Image copyImage = null;
@@ -165,7 +165,7 @@ namespace SHARE.AGENT
 				fColorMatrix[0] = new float[]{1, 0, 0, 0, 0}; 
 				fColorMatrix[1] = new float[]{0, 1, 0, 0, 0}; 
 				fColorMatrix[2] = new float[]{0, 0, 1, 0, 0}; 
-				fColorMatrix[3] = new float[]{0, 0, 0, Success/100f, 0};//注意透明度的小数点：#.## 
+				fColorMatrix[3] = new float[]{0, 0, 0, opacity/100f, 0};//注意透明度的小数点：#.## 
 				fColorMatrix[4] = new float[]{0, 0, 0, 0, 1}; 
 				ColorMatrix imageColorMatrix = new ColorMatrix(fColorMatrix); 
         
