@@ -93,41 +93,41 @@ namespace SHARE.AGENT
 			if(!Directory.Exists(TargetPath)) Directory.CreateDirectory(TargetPath); 
 
 			//原檔案路徑
-			string fileB= SourcePath + OrgFileName;
+			string orgFile= SourcePath + OrgFileName;
 			//新檔案路徑
-			string fileA= TargetPath + NewFileName;
+			string newFile= TargetPath + NewFileName;
 			//浮水印路徑
-			string fileW=SourcePath + waterFileName;
+			string waterFile=SourcePath + waterFileName;
 		
 			//檔案是否存在
-			if(!File.Exists(fileW))
+			if(!File.Exists(waterFile))
 			{
 				throw new FileNotFoundException("The waterFile file don't exist!");
 			}
 				
 			//檔案是否存在
-			if(!File.Exists(fileB))
+			if(!File.Exists(orgFile))
 			{
 				throw new FileNotFoundException("The OrgFile file don't exist!");
 			}				
 
 			//複制OrgFile==>NewFile
-			if (File.Exists(fileA)) 
+			if (File.Exists(newFile)) 
 			{
-				File.Delete(fileA);
+				File.Delete(newFile);
 			}
-			File.Copy (fileB,fileA);
+			File.Copy (orgFile,newFile);
 
 			//檔案是否存在
-			if(!File.Exists(fileA))
+			if(!File.Exists(newFile))
 			{
 				throw new FileNotFoundException("The NewFile file don't exist!");
 			}
 
 
 			//產生檔案的副檔名
-			int intExt = fileA.LastIndexOf(".");
-			string str_Ext = fileA.Substring(intExt , fileA.Length -intExt );
+			int intExt = newFile.LastIndexOf(".");
+			string str_Ext = newFile.Substring(intExt , newFile.Length -intExt );
 			
 			//設定不加浮水印圖檔副檔名
 			if (string.Compare(str_Ext,".gif",true) == 0 ) 
@@ -137,7 +137,7 @@ namespace SHARE.AGENT
 			}
 
 				
-			string sPath =fileA;  //原始图片路径
+			string sPath =newFile;  //原始图片路径
 			int opacity=25; //透明度
 			
 			System.Drawing.Image image=null;
@@ -152,7 +152,7 @@ namespace SHARE.AGENT
 					image = new Bitmap(indexed);
 					indexed.Dispose();
 				}
-				copyImage   = System.Drawing.Image.FromFile(fileW,true);    //水印图片对象
+				copyImage   = System.Drawing.Image.FromFile(waterFile,true);    //水印图片对象
 
 				g=System.Drawing.Graphics.FromImage(image);
         
