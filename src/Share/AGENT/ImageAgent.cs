@@ -54,7 +54,6 @@ namespace SHARE.AGENT
 			//创建画笔
 			Graphics g=Graphics.FromImage(bmp);
 			
-			float font_W=text.Length*fontSize;
 			float x=0,y=0;
 			float width= text.Length * (fontSize+ 8 );
 			float height = fontSize+ 8 ;
@@ -184,7 +183,6 @@ namespace SHARE.AGENT
 					imgAttributes); 
 
 				//generate gif jpg 
-				string [] strImageExt={".jpg", ".gif", ".png", ".bmp", ".tiff", ".wmf", ".ico"};
 				System.IO.FileInfo fileInfo = new System.IO.FileInfo(sPath); 
 				System.Drawing.Imaging.ImageFormat myFormat = System.Drawing.Imaging.ImageFormat.Gif; 
 				switch (fileInfo.Extension.ToLower()) 
