@@ -9,7 +9,7 @@ namespace SHARE.AGENT
 
 		public IEAgent()
 		{	
-			webBrowser1.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(PrintDocument);
+			webBrowser1.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(ReadFirstTable);
 		}
 
 		public void GetIEAgent(string url)
@@ -18,7 +18,7 @@ namespace SHARE.AGENT
 			HtmlDocument doc1 =webBrowser1.Document; 
 		}
 		
-		private void PrintDocument(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
+		private void ReadFirstTable(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
 		{
 			data =string.Empty ;
 			HtmlDocument doc1 =webBrowser1.Document; 
