@@ -38,13 +38,13 @@ namespace SHARE.Utility
       if (info.GetValue("XmlSchema", typeof (string)) is string str)
       {
         DataSet dataSet = new DataSet();
-        dataSet.ReadXmlSchema((XmlReader) new XmlTextReader((TextReader) new StringReader(str)));
+        dataSet.ReadXmlSchema(new XmlTextReader(new StringReader(str)));
         if (dataSet.Tables["Moudule"] != null)
-          this.Tables.Add((DataTable) new Config.MouduleDataTable(dataSet.Tables["Moudule"]));
+          this.Tables.Add(new Config.MouduleDataTable(dataSet.Tables["Moudule"]));
         if (dataSet.Tables["appSettings"] != null)
-          this.Tables.Add((DataTable) new Config.appSettingsDataTable(dataSet.Tables["appSettings"]));
+          this.Tables.Add(new Config.appSettingsDataTable(dataSet.Tables["appSettings"]));
         if (dataSet.Tables["add"] != null)
-          this.Tables.Add((DataTable) new Config.addDataTable(dataSet.Tables["add"]));
+          this.Tables.Add(new Config.addDataTable(dataSet.Tables["add"]));
         this.DataSetName = dataSet.DataSetName;
         this.Prefix = dataSet.Prefix;
         this.Namespace = dataSet.Namespace;
@@ -96,7 +96,7 @@ namespace SHARE.Utility
     {
       Config config = (Config) base.Clone();
       config.InitVars();
-      return (DataSet) config;
+      return config;
     }
 
     protected override bool ShouldSerializeTables()
@@ -115,11 +115,11 @@ namespace SHARE.Utility
       DataSet dataSet = new DataSet();
       dataSet.ReadXml(reader);
       if (dataSet.Tables["Moudule"] != null)
-        this.Tables.Add((DataTable) new Config.MouduleDataTable(dataSet.Tables["Moudule"]));
+        this.Tables.Add(new Config.MouduleDataTable(dataSet.Tables["Moudule"]));
       if (dataSet.Tables["appSettings"] != null)
-        this.Tables.Add((DataTable) new Config.appSettingsDataTable(dataSet.Tables["appSettings"]));
+        this.Tables.Add(new Config.appSettingsDataTable(dataSet.Tables["appSettings"]));
       if (dataSet.Tables["add"] != null)
-        this.Tables.Add((DataTable) new Config.addDataTable(dataSet.Tables["add"]));
+        this.Tables.Add(new Config.addDataTable(dataSet.Tables["add"]));
       this.DataSetName = dataSet.DataSetName;
       this.Prefix = dataSet.Prefix;
       this.Namespace = dataSet.Namespace;
@@ -133,9 +133,9 @@ namespace SHARE.Utility
     protected override XmlSchema GetSchemaSerializable()
     {
       MemoryStream memoryStream = new MemoryStream();
-      this.WriteXmlSchema((XmlWriter) new XmlTextWriter((Stream) memoryStream, (Encoding) null));
+      this.WriteXmlSchema(new XmlTextWriter(memoryStream, null));
       memoryStream.Position = 0L;
-      return XmlSchema.Read((XmlReader) new XmlTextReader((Stream) memoryStream), (ValidationEventHandler) null);
+      return XmlSchema.Read(new XmlTextReader(memoryStream), null);
     }
 
     internal void InitVars()
@@ -162,12 +162,12 @@ namespace SHARE.Utility
       this.CaseSensitive = false;
       this.EnforceConstraints = true;
       this.tableMoudule = new Config.MouduleDataTable();
-      this.Tables.Add((DataTable) this.tableMoudule);
+      this.Tables.Add(this.tableMoudule);
       this.tableappSettings = new Config.appSettingsDataTable();
-      this.Tables.Add((DataTable) this.tableappSettings);
+      this.Tables.Add(this.tableappSettings);
       this.tableadd = new Config.addDataTable();
-      this.Tables.Add((DataTable) this.tableadd);
-      this.tableappSettings.Constraints.Add((Constraint) new ForeignKeyConstraint("Moudule_appSettings", new DataColumn[1]
+      this.Tables.Add(this.tableadd);
+      this.tableappSettings.Constraints.Add(new ForeignKeyConstraint("Moudule_appSettings", new DataColumn[1]
       {
         this.tableMoudule.Moudule_IdColumn
       }, new DataColumn[1]
@@ -179,7 +179,7 @@ namespace SHARE.Utility
         DeleteRule = Rule.Cascade,
         UpdateRule = Rule.Cascade
       });
-      this.tableadd.Constraints.Add((Constraint) new ForeignKeyConstraint("appSettings_add", new DataColumn[1]
+      this.tableadd.Constraints.Add(new ForeignKeyConstraint("appSettings_add", new DataColumn[1]
       {
         this.tableappSettings.appSettings_IdColumn
       }, new DataColumn[1]
@@ -263,7 +263,7 @@ namespace SHARE.Utility
         if (table.Namespace != table.DataSet.Namespace)
           this.Namespace = table.Namespace;
         this.Prefix = table.Prefix;
-        ((DataTable) this).MinimumCapacity = table.MinimumCapacity;
+        this.MinimumCapacity = table.MinimumCapacity;
         this.DisplayExpression = table.DisplayExpression;
       }
 
@@ -382,7 +382,7 @@ namespace SHARE.Utility
 
       public void AddMouduleRow(Config.MouduleRow row)
       {
-        this.Rows.Add((DataRow) row);
+        this.Rows.Add(row);
       }
 
       public Config.MouduleRow AddMouduleRow(string Name, string TypeName, string Location, string Value, string Note)
@@ -397,7 +397,7 @@ namespace SHARE.Utility
           Note,
           null
         };
-        this.Rows.Add((DataRow) row);
+        this.Rows.Add(row);
         return row;
       }
 
@@ -410,12 +410,12 @@ namespace SHARE.Utility
       {
         Config.MouduleDataTable mouduleDataTable = (Config.MouduleDataTable) base.Clone();
         mouduleDataTable.InitVars();
-        return (DataTable) mouduleDataTable;
+        return mouduleDataTable;
       }
 
       protected override DataTable CreateInstance()
       {
-        return (DataTable) new Config.MouduleDataTable();
+        return new Config.MouduleDataTable();
       }
 
       internal void InitVars()
@@ -430,19 +430,19 @@ namespace SHARE.Utility
 
       private void InitClass()
       {
-        this.columnName = new DataColumn("Name", typeof (string), (string) null, MappingType.Element);
+        this.columnName = new DataColumn("Name", typeof (string), null, MappingType.Element);
         this.Columns.Add(this.columnName);
-        this.columnTypeName = new DataColumn("TypeName", typeof (string), (string) null, MappingType.Element);
+        this.columnTypeName = new DataColumn("TypeName", typeof (string), null, MappingType.Element);
         this.Columns.Add(this.columnTypeName);
-        this.columnLocation = new DataColumn("Location", typeof (string), (string) null, MappingType.Element);
+        this.columnLocation = new DataColumn("Location", typeof (string), null, MappingType.Element);
         this.Columns.Add(this.columnLocation);
-        this.columnValue = new DataColumn("Value", typeof (string), (string) null, MappingType.Element);
+        this.columnValue = new DataColumn("Value", typeof (string), null, MappingType.Element);
         this.Columns.Add(this.columnValue);
-        this.columnNote = new DataColumn("Note", typeof (string), (string) null, MappingType.Element);
+        this.columnNote = new DataColumn("Note", typeof (string), null, MappingType.Element);
         this.Columns.Add(this.columnNote);
-        this.columnMoudule_Id = new DataColumn("Moudule_Id", typeof (int), (string) null, MappingType.Hidden);
+        this.columnMoudule_Id = new DataColumn("Moudule_Id", typeof (int), null, MappingType.Hidden);
         this.Columns.Add(this.columnMoudule_Id);
-        this.Constraints.Add((Constraint) new UniqueConstraint("Constraint1", new DataColumn[1]
+        this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[1]
         {
           this.columnMoudule_Id
         }, true));
@@ -458,7 +458,7 @@ namespace SHARE.Utility
 
       protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
       {
-        return (DataRow) new Config.MouduleRow(builder);
+        return new Config.MouduleRow(builder);
       }
 
       protected override Type GetRowType()
@@ -471,7 +471,7 @@ namespace SHARE.Utility
         base.OnRowChanged(e);
         if (this.MouduleRowChangedEvent == null)
           return;
-        this.MouduleRowChangedEvent((object) this, new Config.MouduleRowChangeEvent((Config.MouduleRow) e.Row, e.Action));
+        this.MouduleRowChangedEvent(this, new Config.MouduleRowChangeEvent((Config.MouduleRow) e.Row, e.Action));
       }
 
       protected override void OnRowChanging(DataRowChangeEventArgs e)
@@ -479,7 +479,7 @@ namespace SHARE.Utility
         base.OnRowChanging(e);
         if (this.MouduleRowChangingEvent == null)
           return;
-        this.MouduleRowChangingEvent((object) this, new Config.MouduleRowChangeEvent((Config.MouduleRow) e.Row, e.Action));
+        this.MouduleRowChangingEvent(this, new Config.MouduleRowChangeEvent((Config.MouduleRow) e.Row, e.Action));
       }
 
       protected override void OnRowDeleted(DataRowChangeEventArgs e)
@@ -487,7 +487,7 @@ namespace SHARE.Utility
         base.OnRowDeleted(e);
         if (this.MouduleRowDeletedEvent == null)
           return;
-        this.MouduleRowDeletedEvent((object) this, new Config.MouduleRowChangeEvent((Config.MouduleRow) e.Row, e.Action));
+        this.MouduleRowDeletedEvent(this, new Config.MouduleRowChangeEvent((Config.MouduleRow) e.Row, e.Action));
       }
 
       protected override void OnRowDeleting(DataRowChangeEventArgs e)
@@ -495,12 +495,12 @@ namespace SHARE.Utility
         base.OnRowDeleting(e);
         if (this.MouduleRowDeletingEvent == null)
           return;
-        this.MouduleRowDeletingEvent((object) this, new Config.MouduleRowChangeEvent((Config.MouduleRow) e.Row, e.Action));
+        this.MouduleRowDeletingEvent(this, new Config.MouduleRowChangeEvent((Config.MouduleRow) e.Row, e.Action));
       }
 
       public void RemoveMouduleRow(Config.MouduleRow row)
       {
-        this.Rows.Remove((DataRow) row);
+        this.Rows.Remove(row);
       }
     }
 
@@ -525,12 +525,12 @@ namespace SHARE.Utility
           }
           catch (InvalidCastException ex)
           {
-            throw new StrongTypingException("", (Exception) ex);
+            throw new StrongTypingException("", ex);
           }
         }
         set
         {
-          this[this.tableMoudule.NameColumn] = (object) value;
+          this[this.tableMoudule.NameColumn] = value;
         }
       }
 
@@ -544,12 +544,12 @@ namespace SHARE.Utility
           }
           catch (InvalidCastException ex)
           {
-            throw new StrongTypingException("", (Exception) ex);
+            throw new StrongTypingException("", ex);
           }
         }
         set
         {
-          this[this.tableMoudule.TypeNameColumn] = (object) value;
+          this[this.tableMoudule.TypeNameColumn] = value;
         }
       }
 
@@ -563,12 +563,12 @@ namespace SHARE.Utility
           }
           catch (InvalidCastException ex)
           {
-            throw new StrongTypingException("", (Exception) ex);
+            throw new StrongTypingException("", ex);
           }
         }
         set
         {
-          this[this.tableMoudule.LocationColumn] = (object) value;
+          this[this.tableMoudule.LocationColumn] = value;
         }
       }
 
@@ -582,12 +582,12 @@ namespace SHARE.Utility
           }
           catch (InvalidCastException ex)
           {
-            throw new StrongTypingException("", (Exception) ex);
+            throw new StrongTypingException("", ex);
           }
         }
         set
         {
-          this[this.tableMoudule.ValueColumn] = (object) value;
+          this[this.tableMoudule.ValueColumn] = value;
         }
       }
 
@@ -601,12 +601,12 @@ namespace SHARE.Utility
           }
           catch (InvalidCastException ex)
           {
-            throw new StrongTypingException("", (Exception) ex);
+            throw new StrongTypingException("", ex);
           }
         }
         set
         {
-          this[this.tableMoudule.NoteColumn] = (object) value;
+          this[this.tableMoudule.NoteColumn] = value;
         }
       }
 
@@ -721,7 +721,7 @@ namespace SHARE.Utility
         if (table.Namespace != table.DataSet.Namespace)
           this.Namespace = table.Namespace;
         this.Prefix = table.Prefix;
-        ((DataTable) this).MinimumCapacity = table.MinimumCapacity;
+        this.MinimumCapacity = table.MinimumCapacity;
         this.DisplayExpression = table.DisplayExpression;
       }
 
@@ -808,7 +808,7 @@ namespace SHARE.Utility
 
       public void AddappSettingsRow(Config.appSettingsRow row)
       {
-        this.Rows.Add((DataRow) row);
+        this.Rows.Add(row);
       }
 
       public Config.appSettingsRow AddappSettingsRow(Config.MouduleRow parentMouduleRowByMoudule_appSettings)
@@ -817,7 +817,7 @@ namespace SHARE.Utility
         object[] values = new object[2];
         values[1] = parentMouduleRowByMoudule_appSettings[5];
         row.ItemArray = values;
-        this.Rows.Add((DataRow) row);
+        this.Rows.Add(row);
         return row;
       }
 
@@ -830,12 +830,12 @@ namespace SHARE.Utility
       {
         Config.appSettingsDataTable appSettingsDataTable = (Config.appSettingsDataTable) base.Clone();
         appSettingsDataTable.InitVars();
-        return (DataTable) appSettingsDataTable;
+        return appSettingsDataTable;
       }
 
       protected override DataTable CreateInstance()
       {
-        return (DataTable) new Config.appSettingsDataTable();
+        return new Config.appSettingsDataTable();
       }
 
       internal void InitVars()
@@ -846,11 +846,11 @@ namespace SHARE.Utility
 
       private void InitClass()
       {
-        this.columnappSettings_Id = new DataColumn("appSettings_Id", typeof (int), (string) null, MappingType.Hidden);
+        this.columnappSettings_Id = new DataColumn("appSettings_Id", typeof (int), null, MappingType.Hidden);
         this.Columns.Add(this.columnappSettings_Id);
-        this.columnMoudule_Id = new DataColumn("Moudule_Id", typeof (int), (string) null, MappingType.Hidden);
+        this.columnMoudule_Id = new DataColumn("Moudule_Id", typeof (int), null, MappingType.Hidden);
         this.Columns.Add(this.columnMoudule_Id);
-        this.Constraints.Add((Constraint) new UniqueConstraint("Constraint1", new DataColumn[1]
+        this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[1]
         {
           this.columnappSettings_Id
         }, true));
@@ -866,7 +866,7 @@ namespace SHARE.Utility
 
       protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
       {
-        return (DataRow) new Config.appSettingsRow(builder);
+        return new Config.appSettingsRow(builder);
       }
 
       protected override Type GetRowType()
@@ -879,7 +879,7 @@ namespace SHARE.Utility
         base.OnRowChanged(e);
         if (this.appSettingsRowChangedEvent == null)
           return;
-        this.appSettingsRowChangedEvent((object) this, new Config.appSettingsRowChangeEvent((Config.appSettingsRow) e.Row, e.Action));
+        this.appSettingsRowChangedEvent(this, new Config.appSettingsRowChangeEvent((Config.appSettingsRow) e.Row, e.Action));
       }
 
       protected override void OnRowChanging(DataRowChangeEventArgs e)
@@ -887,7 +887,7 @@ namespace SHARE.Utility
         base.OnRowChanging(e);
         if (this.appSettingsRowChangingEvent == null)
           return;
-        this.appSettingsRowChangingEvent((object) this, new Config.appSettingsRowChangeEvent((Config.appSettingsRow) e.Row, e.Action));
+        this.appSettingsRowChangingEvent(this, new Config.appSettingsRowChangeEvent((Config.appSettingsRow) e.Row, e.Action));
       }
 
       protected override void OnRowDeleted(DataRowChangeEventArgs e)
@@ -895,7 +895,7 @@ namespace SHARE.Utility
         base.OnRowDeleted(e);
         if (this.appSettingsRowDeletedEvent == null)
           return;
-        this.appSettingsRowDeletedEvent((object) this, new Config.appSettingsRowChangeEvent((Config.appSettingsRow) e.Row, e.Action));
+        this.appSettingsRowDeletedEvent(this, new Config.appSettingsRowChangeEvent((Config.appSettingsRow) e.Row, e.Action));
       }
 
       protected override void OnRowDeleting(DataRowChangeEventArgs e)
@@ -903,12 +903,12 @@ namespace SHARE.Utility
         base.OnRowDeleting(e);
         if (this.appSettingsRowDeletingEvent == null)
           return;
-        this.appSettingsRowDeletingEvent((object) this, new Config.appSettingsRowChangeEvent((Config.appSettingsRow) e.Row, e.Action));
+        this.appSettingsRowDeletingEvent(this, new Config.appSettingsRowChangeEvent((Config.appSettingsRow) e.Row, e.Action));
       }
 
       public void RemoveappSettingsRow(Config.appSettingsRow row)
       {
-        this.Rows.Remove((DataRow) row);
+        this.Rows.Remove(row);
       }
     }
 
@@ -931,7 +931,7 @@ namespace SHARE.Utility
         }
         set
         {
-          this.SetParentRow((DataRow) value, this.Table.ParentRelations["Moudule_appSettings"]);
+          this.SetParentRow(value, this.Table.ParentRelations["Moudule_appSettings"]);
         }
       }
 
@@ -998,7 +998,7 @@ namespace SHARE.Utility
         if (table.Namespace != table.DataSet.Namespace)
           this.Namespace = table.Namespace;
         this.Prefix = table.Prefix;
-        ((DataTable) this).MinimumCapacity = table.MinimumCapacity;
+        this.MinimumCapacity = table.MinimumCapacity;
         this.DisplayExpression = table.DisplayExpression;
       }
 
@@ -1101,7 +1101,7 @@ namespace SHARE.Utility
 
       public void AddaddRow(Config.addRow row)
       {
-        this.Rows.Add((DataRow) row);
+        this.Rows.Add(row);
       }
 
       public Config.addRow AddaddRow(string Idflag, string key, string value, Config.appSettingsRow parentappSettingsRowByappSettings_add)
@@ -1114,7 +1114,7 @@ namespace SHARE.Utility
           value,
           parentappSettingsRowByappSettings_add[0]
         };
-        this.Rows.Add((DataRow) row);
+        this.Rows.Add(row);
         return row;
       }
 
@@ -1127,12 +1127,12 @@ namespace SHARE.Utility
       {
         Config.addDataTable addDataTable = (Config.addDataTable) base.Clone();
         addDataTable.InitVars();
-        return (DataTable) addDataTable;
+        return addDataTable;
       }
 
       protected override DataTable CreateInstance()
       {
-        return (DataTable) new Config.addDataTable();
+        return new Config.addDataTable();
       }
 
       internal void InitVars()
@@ -1145,13 +1145,13 @@ namespace SHARE.Utility
 
       private void InitClass()
       {
-        this.columnIdflag = new DataColumn("Idflag", typeof (string), (string) null, MappingType.Attribute);
+        this.columnIdflag = new DataColumn("Idflag", typeof (string), null, MappingType.Attribute);
         this.Columns.Add(this.columnIdflag);
-        this.columnkey = new DataColumn("key", typeof (string), (string) null, MappingType.Attribute);
+        this.columnkey = new DataColumn("key", typeof (string), null, MappingType.Attribute);
         this.Columns.Add(this.columnkey);
-        this.columnvalue = new DataColumn("value", typeof (string), (string) null, MappingType.Attribute);
+        this.columnvalue = new DataColumn("value", typeof (string), null, MappingType.Attribute);
         this.Columns.Add(this.columnvalue);
-        this.columnappSettings_Id = new DataColumn("appSettings_Id", typeof (int), (string) null, MappingType.Hidden);
+        this.columnappSettings_Id = new DataColumn("appSettings_Id", typeof (int), null, MappingType.Hidden);
         this.Columns.Add(this.columnappSettings_Id);
         this.columnIdflag.Namespace = "";
         this.columnkey.Namespace = "";
@@ -1165,7 +1165,7 @@ namespace SHARE.Utility
 
       protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
       {
-        return (DataRow) new Config.addRow(builder);
+        return new Config.addRow(builder);
       }
 
       protected override Type GetRowType()
@@ -1178,7 +1178,7 @@ namespace SHARE.Utility
         base.OnRowChanged(e);
         if (this.addRowChangedEvent == null)
           return;
-        this.addRowChangedEvent((object) this, new Config.addRowChangeEvent((Config.addRow) e.Row, e.Action));
+        this.addRowChangedEvent(this, new Config.addRowChangeEvent((Config.addRow) e.Row, e.Action));
       }
 
       protected override void OnRowChanging(DataRowChangeEventArgs e)
@@ -1186,7 +1186,7 @@ namespace SHARE.Utility
         base.OnRowChanging(e);
         if (this.addRowChangingEvent == null)
           return;
-        this.addRowChangingEvent((object) this, new Config.addRowChangeEvent((Config.addRow) e.Row, e.Action));
+        this.addRowChangingEvent(this, new Config.addRowChangeEvent((Config.addRow) e.Row, e.Action));
       }
 
       protected override void OnRowDeleted(DataRowChangeEventArgs e)
@@ -1194,7 +1194,7 @@ namespace SHARE.Utility
         base.OnRowDeleted(e);
         if (this.addRowDeletedEvent == null)
           return;
-        this.addRowDeletedEvent((object) this, new Config.addRowChangeEvent((Config.addRow) e.Row, e.Action));
+        this.addRowDeletedEvent(this, new Config.addRowChangeEvent((Config.addRow) e.Row, e.Action));
       }
 
       protected override void OnRowDeleting(DataRowChangeEventArgs e)
@@ -1202,12 +1202,12 @@ namespace SHARE.Utility
         base.OnRowDeleting(e);
         if (this.addRowDeletingEvent == null)
           return;
-        this.addRowDeletingEvent((object) this, new Config.addRowChangeEvent((Config.addRow) e.Row, e.Action));
+        this.addRowDeletingEvent(this, new Config.addRowChangeEvent((Config.addRow) e.Row, e.Action));
       }
 
       public void RemoveaddRow(Config.addRow row)
       {
-        this.Rows.Remove((DataRow) row);
+        this.Rows.Remove(row);
       }
     }
 
@@ -1232,12 +1232,12 @@ namespace SHARE.Utility
           }
           catch (InvalidCastException ex)
           {
-            throw new StrongTypingException("", (Exception) ex);
+            throw new StrongTypingException("", ex);
           }
         }
         set
         {
-          this[this.tableadd.IdflagColumn] = (object) value;
+          this[this.tableadd.IdflagColumn] = value;
         }
       }
 
@@ -1251,12 +1251,12 @@ namespace SHARE.Utility
           }
           catch (InvalidCastException ex)
           {
-            throw new StrongTypingException("", (Exception) ex);
+            throw new StrongTypingException("", ex);
           }
         }
         set
         {
-          this[this.tableadd.keyColumn] = (object) value;
+          this[this.tableadd.keyColumn] = value;
         }
       }
 
@@ -1270,12 +1270,12 @@ namespace SHARE.Utility
           }
           catch (InvalidCastException ex)
           {
-            throw new StrongTypingException("", (Exception) ex);
+            throw new StrongTypingException("", ex);
           }
         }
         set
         {
-          this[this.tableadd.valueColumn] = (object) value;
+          this[this.tableadd.valueColumn] = value;
         }
       }
 
@@ -1287,7 +1287,7 @@ namespace SHARE.Utility
         }
         set
         {
-          this.SetParentRow((DataRow) value, this.Table.ParentRelations["appSettings_add"]);
+          this.SetParentRow(value, this.Table.ParentRelations["appSettings_add"]);
         }
       }
 
