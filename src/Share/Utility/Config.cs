@@ -35,10 +35,10 @@ namespace SHARE.Utility
 
     protected Config(SerializationInfo info, StreamingContext context)
     {
-      if (info.GetValue("XmlSchema", typeof (string)) is string str)
+      if (info.GetValue("XmlSchema", typeof (string)) is string strSchema)
       {
         DataSet dataSet = new DataSet();
-        dataSet.ReadXmlSchema(new XmlTextReader(new StringReader(str)));
+        dataSet.ReadXmlSchema(new XmlTextReader(new StringReader(strSchema)));
         if (dataSet.Tables["Moudule"] != null)
           this.Tables.Add(new Config.MouduleDataTable(dataSet.Tables["Moudule"]));
         if (dataSet.Tables["appSettings"] != null)
