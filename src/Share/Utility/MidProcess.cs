@@ -52,8 +52,7 @@ namespace SHARE.Utility
         /// <returns></returns>
         public static object GenObjectFromXMLFile(string fileName, Type tp)
         {
-            object otempObject = Request.DeserializeToClassFromXMLFile(fileName, tp);
-            return otempObject;
+            return Request.DeserializeToClassFromXMLFile(fileName, tp);
         }
 
         public class Request
