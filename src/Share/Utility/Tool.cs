@@ -33,8 +33,7 @@ namespace SHARE.Utility
         /// <returns></returns>
         public static decimal GetDecimal(int x, int y, int point)
         {
-            decimal retVal = Math.Round(((decimal)x / (decimal)y), point);
-            return retVal;
+            return Math.Round(((decimal)x / (decimal)y), point);
         }
         #endregion
 
