@@ -281,8 +281,7 @@ namespace SHARE.Utility.Data
             int year = int.Parse(sInDate.Substring(0, 4));
             int month = int.Parse(sInDate.Substring(4, 2));
             int day = int.Parse(sInDate.Substring(6, 2));
-            DateTime dt = new DateTime(year, month, day);
-            return dt;
+            return new DateTime(year, month, day);
         }
 
         /// <summary>
