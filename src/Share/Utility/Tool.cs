@@ -461,13 +461,13 @@ namespace SHARE.Utility
         public static double StrLenByCA(string sLine)
         {
             char[] line = sLine.ToCharArray();
-            double num1 = 0.00;
+            double len = 0.00;
             for (int v = 0; v < line.Length; v++)
             {
-                num1 += GetCACharLen(line[v]);
+                len += GetCACharLen(line[v]);
             }
 
-            return num1;
+            return len;
         }
 
 
