@@ -252,7 +252,7 @@ namespace SHARE.Utility.Data
         private static string getDateNoDelimiter(string sInDate)
         {
             //先取得分隔符號
-            string sFmt = null; ;
+            string sFmt = null;
             char cDelimiter = getDelimiter(sInDate);
             if (cDelimiter == (char)0)
             {
